@@ -1,0 +1,130 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.ExceptionServices;
+using System.Windows.Input;
+using ClrCoreType_System=System;
+using NativeLayout;
+using ManagedUI.Interop;
+
+namespace BriraTro.ViewModels
+{
+    /// <summary>
+    /// Thread chain row with a select command, a pitch and a chain name on top of the native chain
+    /// model.
+    /// </summary>
+    public class ToolpathLatheThreadCustomShapeChainViewModel : ChainNativeViewModelBase
+    {
+#region 'structors
+        private bool
+        m_IsDisposed;
+
+        private void FinalRelease()
+        {
+            if ( !m_IsDisposed )
+            {
+                m_IsDisposed = true;
+            }
+        }
+        
+        private void PostConstruct() {}        
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose( bool disposing )
+        {
+            if ( disposing )
+            {
+                try
+                {
+                    FinalRelease();
+                }
+                finally
+                {
+                    base.Dispose( true );
+                }
+            }
+            else
+            {
+                base.Dispose( false );
+            }
+        }
+
+#endregion   // 'structors
+
+#region Instance ViewModelProperties
+
+        ICommand
+        m_SelectChainCommand;
+
+        [DisplayName( "SelectChainCommand" )]
+        public ICommand
+        SelectChainCommand
+        {
+            get
+            {
+                return m_SelectChainCommand;
+            }
+        }
+
+        private void DestroySelectChainCommandProperty()
+        {
+            // Marks that teardown is in progress before the cleared value is announced.
+            m_InPropertyDestroyer = true;
+            var
+            lastValue_ = m_SelectChainCommand;
+            m_SelectChainCommand = null;
+            RaisePropertyChanged( "SelectChainCommand" );
+            // A command that is not IDisposable is just released.
+            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            {
+                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+            }
+            GC.KeepAlive( this );
+        }
+
+        EditableDoubleViewModel
+        m_Pitch;
+
+        /// <summary>
+        /// Clears the pitch before disposing it, so bindings see null and never a disposed editor.
+        /// </summary>
+        private void DestroyPitchProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var
+            lastValue_ = m_Pitch;
+            m_Pitch = null;
+            RaisePropertyChanged( "Pitch" );
+            // Casts without a type test, so the pitch editor must implement IDisposable.
+            if ( null != lastValue_ )
+            {
+                ( lastValue_ as IDisposable ).Dispose();
+            }
+            GC.KeepAlive( this );
+        }
+
+        EditableStringViewModel
+        m_ChainName;
+
+        /// <summary>
+        /// Same order as the pitch: clear, notify, then dispose the old editor.
+        /// </summary>
+        private void DestroyChainNameProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var
+            lastValue_ = m_ChainName;
+            m_ChainName = null;
+            RaisePropertyChanged( "ChainName" );
+            if ( null != lastValue_ )
+            {
+                ( lastValue_ as IDisposable ).Dispose();
+            }
+            GC.KeepAlive( this );
+        }
+
+#endregion // Instance ViewModelProperties
+
+
+	}
+}

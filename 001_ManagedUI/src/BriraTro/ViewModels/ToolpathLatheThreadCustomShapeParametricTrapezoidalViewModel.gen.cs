@@ -1,0 +1,129 @@
+#pragma warning disable
+
+using CNCSoftware.MVVM;
+using CSS.Observable;
+using CSS.ObservableCollection;
+using ManagedUI.Interop;
+using NativeLayout;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Windows.Markup;
+
+namespace BriraTro.ViewModels
+{
+    /// <summary>
+    /// View model for the trapezoidal thread shape; the base class owns the native model and
+    /// observer.
+    /// </summary>
+    public class ToolpathLatheThreadCustomShapeParametricTrapezoidalViewModel : ManagedUI.Interop.TrapezoidalViewModelBase
+    {
+        private bool m_IsDisposed;
+        private ManagedUI.Interop.EditableDoubleViewModel m_TopRadius;
+        private ManagedUI.Interop.EditableDoubleViewModel m_BottomRadius;
+        private ManagedUI.Interop.EditableDoubleViewModel m_DepthOfThread;
+        private ManagedUI.Interop.EditableDoubleViewModel m_TopWidth;
+        private ManagedUI.Interop.EditableDoubleViewModel m_BottomWidth;
+        /// <summary>
+        /// Only flips the flag once; a second call is a no-op.
+        /// </summary>
+        private void MarkDisposeObject()
+        {
+            if (!m_IsDisposed) {
+                m_IsDisposed = true;
+            }
+        }
+        private void DoConstructor()
+        {
+        }
+        /// <summary>
+        /// Each destroyer follows one order: mark teardown, clear the field, raise the notice, then
+        /// dispose the old value, so bindings never read a disposed object.
+        /// </summary>
+        private void DestroyTopRadiusProperty()
+        {
+            // Lets handlers tell teardown apart from a user edit.
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableDoubleViewModel oldvalue = this.m_TopRadius;
+            this.m_TopRadius = null;
+            this.RaisePropertyChanged("TopRadius");
+            if ((oldvalue != null)) {
+                oldvalue.Dispose();
+            }
+            // Keeps this object reachable until the notice and disposal have finished.
+            GC.KeepAlive(this);
+        }
+        private void DestroyBottomRadiusProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableDoubleViewModel oldvalue = this.m_BottomRadius;
+            this.m_BottomRadius = null;
+            this.RaisePropertyChanged("BottomRadius");
+            if ((oldvalue != null)) {
+                oldvalue.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        private void DestroyDepthOfThreadProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableDoubleViewModel oldvalue = this.m_DepthOfThread;
+            this.m_DepthOfThread = null;
+            this.RaisePropertyChanged("DepthOfThread");
+            if ((oldvalue != null)) {
+                oldvalue.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        private void DestroyTopWidthProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableDoubleViewModel oldvalue = this.m_TopWidth;
+            this.m_TopWidth = null;
+            this.RaisePropertyChanged("TopWidth");
+            if ((oldvalue != null)) {
+                oldvalue.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        private void DestroyBottomWidthProperty()
+        {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableDoubleViewModel oldvalue = this.m_BottomWidth;
+            this.m_BottomWidth = null;
+            this.RaisePropertyChanged("BottomWidth");
+            if ((oldvalue != null)) {
+                oldvalue.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        /// <summary>
+        /// The base Dispose sits in finally, so native release happens even if the local step
+        /// throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) {
+                try {
+                    if ((!this.m_IsDisposed)) {
+                        this.m_IsDisposed = true;
+                    }
+                }
+                finally {
+                    base.Dispose(true);
+                }
+            }
+            else {
+                // The finalizer path does no local work and passes false to the base.
+                try {
+                }
+                finally {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+}
+
+#pragma warning restore

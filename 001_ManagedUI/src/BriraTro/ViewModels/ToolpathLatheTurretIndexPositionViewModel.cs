@@ -1,0 +1,183 @@
+using System;
+using ManagedUI.Interop;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Windows.Input;
+
+namespace BriraTro.ViewModels
+{
+    /// <summary>
+    /// View model that exposes the turret index position as an editable enum with its own command.
+    /// </summary>
+    public class ToolpathLatheTurretIndexPositionViewModel : TurretIndexViewModelBase
+    {
+        /// <summary>
+        /// Contains a combobox of predefines values and an entry that
+        /// description an arbitrary value which should not exist in 
+        /// the predefined value set but may have been the default
+        /// value for newly inserted toolpath statements.
+        /// </summary>
+        public class EditableTurretIndexPositionViewModel : ManagedUI.Interop.EditableEnumValue
+        {
+            #region fields
+
+            private bool                   m_IsDisposed;
+            #endregion //fields
+
+            #region destruction
+            private void ___OnDisposing()
+            {
+                if (!m_IsDisposed)
+                {
+                    m_IsDisposed = true;
+                }
+            }
+
+            //This is required because the fast dispose path does not generate a call
+            //to partial void OnDisposed()
+            private void ___OnDisposed()
+            {
+            }
+
+            #endregion //destruction
+
+            #region dfm IDisposable impl
+            /// <summary>
+            /// Same dispose pattern as the parent classes: set the local flag, then always forward
+            /// to the base.
+            /// </summary>
+            [HandleProcessCorruptedStateExceptions]
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                {
+                    try
+                    {
+                        if (!m_IsDisposed)
+                        {
+                            m_IsDisposed = true;
+                        }
+                    }
+                    finally //continue destructor chain
+                    {
+                        base.Dispose(true);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                    }
+                    finally //continue destructor chain
+                    {
+                        base.Dispose(false);
+                    }
+                }
+            }
+            #endregion //dfm IDisposable impl
+        }
+
+        /// <summary>
+        /// The order of the names sets their underlying values: Left is 0 and Right is 1.
+        /// </summary>
+        public enum TurretIndexPosition
+        {
+            Left,
+            Right
+        }
+
+        #region fields
+
+        private bool              m_IsDisposed;
+        private ICommand          m_EnumIndexTurretToCommand;
+        private EditableTurretIndexPositionViewModel
+                                  m_IndexTurretTo;
+
+        #endregion //fields
+
+        #region destruction
+        private void ___OnDisposing()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
+        //This is required because the fast dispose path does not generate a call
+        //to partial void OnDisposed()
+        private void ___OnDisposed()
+        {
+        }
+
+        #endregion //destruction
+
+        #region commands
+        [DisplayName("EnumIndexTurretToCommand")]
+        public ICommand EnumIndexTurretToCommand => m_EnumIndexTurretToCommand;
+        /// <summary>
+        /// Clears the field and raises the change before disposing the old command, so bindings
+        /// release it first.
+        /// </summary>
+        private void DestroyEnumIndexTurretToCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+            ICommand __t = m_EnumIndexTurretToCommand;
+            m_EnumIndexTurretToCommand = null;
+            RaisePropertyChanged("EnumIndexTurretToCommand");
+            (__t as IDisposable)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        #endregion //commands
+
+        #region properties
+        /// <summary>
+        /// The nested editor is disposed only after listeners have been told that IndexTurretTo is
+        /// now null.
+        /// </summary>
+        private void DestroyIndexTurretToProperty()
+        {
+            m_InPropertyDestroyer = true;
+            EditableTurretIndexPositionViewModel __t = m_IndexTurretTo;
+            m_IndexTurretTo = null;
+            RaisePropertyChanged("IndexTurretTo");
+            ((IDisposable)__t)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        #endregion
+        #region dfm IDisposable impl
+        /// <summary>
+        /// Sets the local flag, then always continues the base dispose chain through the finally
+        /// block.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    if (!m_IsDisposed)
+                    {
+                        m_IsDisposed = true;
+                    }
+                }
+                finally //continue destructor chain
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                }
+                finally //continue destructor chain
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+        #endregion //dfm IDisposable impl
+    }
+}

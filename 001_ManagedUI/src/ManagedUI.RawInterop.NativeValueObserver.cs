@@ -1,0 +1,38 @@
+using System;
+
+public sealed partial class NativeValueObserver : IDisposable
+{
+   private unsafe NativeLayout.Record16_30* pPtr;
+
+   public unsafe ManagedUI.Interop.NativeSelection* op_MemberSelection()
+   {
+      // Dereferences the native record to get the selection pointer; pPtr must still be live.
+      return *(ManagedUI.Interop.NativeSelection**)pPtr;
+   }
+
+   public unsafe void reset()
+   {
+      NativeMethods.ResetValueObserver(pPtr);
+   }
+
+   /// <summary>
+   /// Explicit disposal destroys the native object, while the finalizer path only finalizes it.
+   /// </summary>
+   protected void Dispose(bool disposing)
+   {
+      if (disposing)
+      {
+         DestroyNative();
+      }
+      else
+      {
+         FinalizeNative();
+      }
+   }
+
+   public void Dispose()
+   {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+   }
+}

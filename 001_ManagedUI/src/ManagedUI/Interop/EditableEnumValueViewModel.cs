@@ -1,0 +1,71 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Input;
+using OvercutUnit = BriraTro.ViewModels.ToolpathLatheThreadOvercutViewModel.OvercutUnit;
+
+namespace ManagedUI.Interop
+{
+    public partial class EditableEnumValueViewModel : EditableValueViewModel
+    {
+        private bool m_IsDisposed;
+        private ICommand m_AssignValueCommand;
+
+        [Browsable(false)]
+        [DisplayName("AssignValueCommand")]
+        public ICommand AssignValueCommand
+        {
+            get { return m_AssignValueCommand; }
+        }
+
+        private void DestroyAssignValueCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+
+            ICommand spOldValue = m_AssignValueCommand;
+            m_AssignValueCommand = null;
+
+            RaisePropertyChanged("AssignValueCommand");
+
+            IDisposable spDispOldValue = spOldValue as IDisposable;
+
+            if (spDispOldValue != null)
+                spDispOldValue.Dispose();
+        }
+
+        /// <summary>
+        /// Overrides with an auto property, so the base field is no longer used by this type.
+        /// </summary>
+        public override OvercutUnit Value { get; set; }
+
+        /// <summary>
+        /// Value is the enum member name as text; Enum.Parse throws on an unknown name and matches
+        /// case exactly.
+        /// </summary>
+        private void OnAssignValueCommand(string value)
+        {
+            Value = (OvercutUnit)Enum.Parse(typeof(OvercutUnit), value);
+        }
+
+        protected override void Dispose(bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    if (!m_IsDisposed)
+                        m_IsDisposed = true;
+                }
+                finally
+                {
+                    // Base teardown in finally releases the collection observers even if this step
+                    // throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayout;
+
+namespace ManagedUI.Interop
+{
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class EditableViewModelBase2 : IViewModelBase, IDisposable
+    {
+        /// <summary>
+        /// Shared names for validation and severity values, common to every instance.
+        /// </summary>
+        public static string IsInvalidPropertyName;
+        public static string ErrorSeverity;
+        public static string WarningSeverity;
+        public static string InformationSeverity;
+
+        protected readonly NativeFeedRateUnitHandle m_spNativeModel;
+        /// <summary>
+        /// Raw proxy pointer to the observable native model; it is not released by Dispose here.
+        /// </summary>
+        protected unsafe global::IObservableModelProxy* m_pModelProxy;
+        /// <summary>
+        /// Set by the property destroyers while a property is being cleared and disposed.
+        /// </summary>
+        protected bool m_InPropertyDestroyer;
+        private readonly NativeModelObserverHandle m_spModelObserver;
+        private bool m_IsDisposed;
+        private Action m_PropertyDestroyer;
+
+        private void DoFinalize()
+        {
+        }
+
+        public virtual event PropertyChangedEventHandler PropertyChanged;
+        [SpecialName]
+        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        {
+            // Copies the delegate first so a handler removed during the call cannot make it null
+            // between check and invoke.
+            PropertyChangedEventHandler local_0 = this.PropertyChanged;
+            local_0?.Invoke(value0, value1);
+        }
+
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+        [SpecialName]
+        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        {
+            EventHandler<DataErrorsChangedEventArgs> local_0 = this.ErrorsChanged;
+            local_0?.Invoke(value0, value1);
+        }
+
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
+        [Browsable(false)]
+        public unsafe global::IToolpathLatheLead.IEditableFeedRateUnit* RawNativeModel => this.m_spNativeModel.@get();
+
+        /// <summary>
+        /// Adds a destroyer only once; a destroyer already in the invocation list is ignored, so a
+        /// repeated registration does not dispose twice.
+        /// </summary>
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            if (!(this.m_PropertyDestroyer == null) && Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) != -1)
+            {
+                GC.KeepAlive(this);
+                return;
+            }
+
+            this.m_PropertyDestroyer = (Action)Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+            GC.KeepAlive(this);
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        {
+            // The nested finally blocks make sure the observer and then the native model are
+            // disposed even if an earlier step throws; the observer goes first so it is detached
+            // before the model it watches.
+            if (isDisposing)
+            {
+                try
+                {
+                    this.DoDispose();
+                }
+                finally
+                {
+                    try
+                    {
+                        this.m_spModelObserver.Dispose();
+                    }
+                    finally
+                    {
+                        try
+                        {
+                            this.m_spNativeModel.Dispose();
+                        }
+                        finally
+                        {
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Public dispose; runs the explicit path and suppresses finalization.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.Versioning;
+using Microsoft.Win32.SafeHandles;
+using System.ComponentModel;
+using System.Xaml;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace ManagedUI.Interop
+{
+   [TypeConverter(typeof(ExpandableObjectConverter))]
+   public partial class ViewModelBase : IViewModelBase, IDisposable
+   {
+      #region Properties (fields generated for use by adapter interop layer)
+      static public string IsInvalidPropertyName;
+      static public string ErrorSeverity;
+      static public string WarningSeverity;
+      static public string InformationSeverity;
+      #endregion  // Properties (fields generated for use by adapter interop layer)
+
+      private PropertyChangedEventHandler m_PropertyChanged;
+      private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
+      protected readonly NativeToolAngleHandle m_spNativeModel;
+      protected unsafe IObservableModelProxy* m_pModelProxy;
+      protected bool m_InPropertyDestroyer;
+      private readonly NativeModelObserver m_spModelObserver;
+      private bool m_IsDisposed;
+      private Action m_PropertyDestroyer;
+
+      /// <summary>
+      /// Add and remove are synchronized on the instance, so handlers added or removed at the same
+      /// time are not lost.
+      /// </summary>
+      public virtual event PropertyChangedEventHandler PropertyChanged
+      {
+         [MethodImpl(MethodImplOptions.Synchronized)]
+         add
+         {
+            m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChanged, value);
+         }
+         [MethodImpl(MethodImplOptions.Synchronized)]
+         remove
+         {
+            m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(m_PropertyChanged, value);
+         }
+      }
+
+      /// <summary>
+      /// This method should be called by derived classes when needed.
+      /// </summary>
+      protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
+      {
+      // Make a temporary copy of the event to avoid possibility of
+      // a race condition if the last subscriber unsubscribes
+      // immediately after the null check and before the event is raised.
+         PropertyChangedEventHandler func = m_PropertyChanged;
+
+         if ((func != null))
+         {
+            func(value0, value1);
+         }
+      }
+
+      /// <summary>
+      /// Passes this instance as the sender. Overrides can add derived notifications after calling
+      /// the base.
+      /// </summary>
+      public virtual void RaisePropertyChanged(String propertyName)
+      {
+         raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+      }
+
+      public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+      {
+         [MethodImpl(MethodImplOptions.Synchronized)]
+         add
+         {
+            m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(m_ErrorsChanged, value);
+         }
+         [MethodImpl(MethodImplOptions.Synchronized)]
+         remove
+         {
+            m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChanged, value);
+         }
+      }
+
+      protected virtual void raise_ErrorsChanged(Object value0, DataErrorsChangedEventArgs value1)
+      {
+      // Make a temporary copy of the event to avoid possibility of
+      // a race condition if the last subscriber unsubscribes
+      // immediately after the null check and before the event is raised.
+         EventHandler<DataErrorsChangedEventArgs> func = m_ErrorsChanged;
+
+         if ((func != null))
+         {
+            func(value0, value1);
+         }
+      }
+
+      /// <summary>
+      /// Reads the interface pointer straight from the native handle; it is only valid until
+      /// m_spNativeModel is disposed.
+      /// </summary>
+      [Browsable(false)]
+      public unsafe IToolpathLatheToolAngle* RawNativeModel
+      {
+         get
+         {
+            return m_spNativeModel.GetNativeToolAngle();
+         }
+      }
+
+      /// <summary>
+      /// Ignores a destroyer that is already in the invocation list, so each one runs only once.
+      /// </summary>
+      protected void RegisterPropertyDestroyer(Action destroyer)
+      {
+         if (m_PropertyDestroyer == null ||
+            Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+         {
+            m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+         }
+      }
+
+      /// <summary>
+      /// Overridable method to destroy unmanaged objects, and, if "disposing" is true, manged objects.
+      /// </summary>
+      protected virtual void Dispose(bool disposing)
+      {
+         // The model is released first, then the observer is disposed, then the native handle is
+         // disposed last, so neither the model nor the observer outlives the handle it uses. Each
+         // step runs even if the previous one throws.
+         if (disposing)
+         {
+            try
+            {
+               ReleaseModel();
+            }
+            finally
+            {
+               try
+               {
+                  ((IDisposable)m_spModelObserver).Dispose();
+               }
+               finally
+               {
+                  ((IDisposable)m_spNativeModel).Dispose();
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// Suppresses finalization because the native objects have already been disposed here.
+      /// </summary>
+      public void Dispose()
+      {
+         Dispose(true);
+         GC.SuppressFinalize(this);
+      }
+
+      public void RaiseErrorsChanged(String propertyName)
+      {
+         raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+      }
+   }  // class ViewModelBase
+}

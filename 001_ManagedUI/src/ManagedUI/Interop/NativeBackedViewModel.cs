@@ -1,0 +1,197 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+namespace ManagedUI.Interop
+{
+    /// <summary>
+    /// View model wrapper for BriraTro.ToolpathLatheToolSelection
+    /// </summary>
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class NativeBackedViewModel : IViewModelBase, IDisposable
+    {
+        /// <summary>
+        /// These static names are shared by every instance and are never assigned here.
+        /// </summary>
+        public static string IsInvalidPropertyName;
+
+        public static string ErrorSeverity;
+
+        public static string WarningSeverity;
+
+        public static string InformationSeverity;
+        #region fields
+
+        private                                        PropertyChangedEventHandler
+                                                       m_resvPropertyChanged;
+
+        private                                        EventHandler<DataErrorsChangedEventArgs>
+                                                       m_resvErrorsChanged;
+
+        protected readonly NativeToolSelectionModel    m_spNativeModel;
+
+        protected unsafe IObservableModelProxy
+                                                       *m_pModelProxy;
+
+        protected bool                                 m_InPropertyDestroyer;
+
+        /// <summary>
+        /// Disposed before the native model, so the observer never outlives the model it watches.
+        /// </summary>
+        private readonly NativeToolSelectionObserver   m_spModelObserver;
+
+        private bool                                   m_IsDisposed;
+
+        private Action                                 m_PropertyDestroyer;
+
+        #endregion //fields
+
+        #region destruction
+
+        //This is required because the fast dispose path does not generate a call
+        //to partial void OnDisposed()
+        private void ___OnDisposed()
+        {
+        }
+
+        #endregion //destruction
+
+         #region notifications
+        /// <summary>
+        /// The synchronized accessors lock on the instance, so adding and removing handlers from
+        /// several threads cannot lose a subscription.
+        /// </summary>
+        public virtual event PropertyChangedEventHandler PropertyChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add
+            {
+                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                GC.KeepAlive(this);
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove
+            {
+                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName]
+        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        {
+            // Copies the delegate into a local first, so an unsubscribe on another thread cannot
+            // null it between the check and the call.
+            var __t = m_resvPropertyChanged;
+            __t?.Invoke(value0, value1);
+        }
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add
+            {
+                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                GC.KeepAlive(this);
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove
+            {
+                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName]
+        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        {
+            // Same local copy as for PropertyChanged, to guard against a concurrent unsubscribe.
+            var __t = m_resvErrorsChanged;
+            __t?.Invoke(value0, value1);
+        }
+        #endregion //notifications
+        #region user api impl
+        /// <summary>
+        /// Raw pointer into native memory; it is valid only while this view model and its native
+        /// model are alive.
+        /// </summary>
+        [Browsable(false)]
+        public unsafe IToolpathLatheToolSelection
+            *RawNativeModel =>
+         m_spNativeModel.GetModelPointer();
+       #endregion //user api impl
+
+        #region impl
+        /// <summary>
+        /// Adds a destroyer only if that exact delegate is not yet in the list, so registering
+        /// twice never makes it run twice. A null list counts as empty.
+        /// </summary>
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            if(m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+            {
+                m_PropertyDestroyer =
+                    (Action) Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+            GC.KeepAlive(this);
+        }
+        #endregion //impl
+
+        #region dfm IDisposable impl
+        /// <summary>
+        /// On the disposing path, local teardown runs first, then the observer, then the native
+        /// model. Each step is in a finally block so that a failure does not skip the later ones.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    ___OnDisposing();
+                }
+                finally //continue destructor chain
+                {
+                        // The observer must be released before the model it is attached to.
+                        try
+                        {
+                            m_spModelObserver.Dispose();
+                        }
+                        finally
+                        {
+                            try
+                            {
+                                m_spNativeModel.Dispose();
+                            }
+                            finally
+                            {
+                            }
+                        }
+                }
+            }
+        }
+        /// <summary>
+        /// Suppressing finalization here means a disposed object is not finalized later.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+        #endregion //dfm IDisposable impl
+
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using QuameFen.MVVM;
+using System;
+using System.ComponentModel;
+
+namespace ManagedUI.Interop
+{
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public unsafe partial class NativeParametersViewModelBase : IViewModelBase, IDisposable
+    {
+        /// <summary>
+        /// Validation names shared by every parameters view model.
+        /// </summary>
+        public static string IsInvalidPropertyName;
+        public static string ErrorSeverity;
+        public static string WarningSeverity;
+        public static string InformationSeverity;
+
+        protected readonly NativeParametersHandle m_spNativeModel;
+        protected IObservableModelProxy* m_pModelProxy;
+        protected bool m_InPropertyDestroyer;
+        private readonly NativeParametersObserverHandle m_spModelObserver;
+        private bool m_IsDisposed;
+        private Action m_PropertyDestroyer;
+
+        public virtual event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs args)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+
+            if (handler != null)
+                handler(sender, args);
+        }
+
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
+        protected virtual void OnErrorsChanged(object sender, DataErrorsChangedEventArgs args)
+        {
+            EventHandler<DataErrorsChangedEventArgs> handler = ErrorsChanged;
+
+            if (handler != null)
+                handler(sender, args);
+        }
+
+        [Browsable(false)]
+        public IToolpathLatheThreadParameters* RawNativeModel
+        {
+            // Reads the native parameters pointer on each access; not valid after disposal.
+            get { return m_spNativeModel.GetNativeParameters(); }
+        }
+
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            // Skips a destroyer already registered so it runs at most once during teardown.
+            if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+                m_PropertyDestroyer += destroyer;
+        }
+
+        /// <summary>
+        /// Same order as the overcut base: view model, observer, then native parameters.
+        /// </summary>
+        protected virtual void Dispose(bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    DisposeViewModel();
+                }
+                finally
+                {
+                    try
+                    {
+                        m_spModelObserver.Dispose();
+                    }
+                    finally
+                    {
+                        m_spNativeModel.Dispose();
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+    }
+}

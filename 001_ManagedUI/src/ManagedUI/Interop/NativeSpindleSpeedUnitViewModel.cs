@@ -1,0 +1,153 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+namespace ManagedUI.Interop;
+
+[TypeConverter(typeof (ExpandableObjectConverter))]
+public partial class NativeSpindleSpeedUnitViewModel : 
+  IViewModelBase,
+  IDisposable
+{
+  public static string IsInvalidPropertyName;
+  public static string ErrorSeverity;
+  public static string WarningSeverity;
+  public static string InformationSeverity;
+  /// <summary>
+  /// Handlers are stored in this field rather than a field-like event so that the synchronized add
+  /// and remove accessors and the raise method share one delegate.
+  /// </summary>
+  private PropertyChangedEventHandler m_PropertyChangedHandler;
+  private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+  protected readonly SpindleSpeedUnitNativeHandle m_spNativeModel;
+  protected unsafe IObservableModelProxy* m_pModelProxy;
+  protected bool m_InPropertyDestroyer;
+  private readonly ValueListHandle m_spModelObserver;
+  private bool m_IsDisposed;
+  private Action m_PropertyDestroyer;
+
+  public virtual event PropertyChangedEventHandler PropertyChanged
+  {
+    [MethodImpl(MethodImplOptions.Synchronized)] add
+    {
+      // Delegate.Combine builds a new delegate, so a raise already running keeps the list it
+      // copied.
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+    [MethodImpl(MethodImplOptions.Synchronized)] remove
+    {
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+  }
+
+  [SpecialName]
+  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  {
+    // The handler is copied to a local first so a concurrent remove cannot make it null between
+    // the check and the call.
+    PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
+    if (propertyChanged == null)
+      return;
+    propertyChanged(value0, value1);
+  }
+
+  public virtual void RaisePropertyChanged(string propertyName)
+  {
+    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+  }
+
+  public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
+
+  public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+  {
+    [MethodImpl(MethodImplOptions.Synchronized)] add
+    {
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+    [MethodImpl(MethodImplOptions.Synchronized)] remove
+    {
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+  }
+
+  [SpecialName]
+  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  {
+    EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
+    if (errorsChanged == null)
+      return;
+    errorsChanged(value0, value1);
+  }
+
+  public void RaiseErrorsChanged(string propertyName)
+  {
+    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+  }
+
+  public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
+
+  [Browsable(false)]
+  public unsafe IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* RawNativeModel
+  {
+    get
+    {
+      // The pointer is owned by m_spNativeModel; callers must not use it after this view model is
+      // disposed.
+      IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* originalPtr = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
+      // Keeps this object, and with it the handle, reachable until the native pointer has been
+      // read.
+      GC.KeepAlive((object) this);
+      return originalPtr;
+    }
+  }
+
+  protected void RegisterPropertyDestroyer(Action destroyer)
+  {
+    // A destroyer already present in the invocation list is not added again, so each runs at most
+    // once per registration.
+    if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+      this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    // On the finalizer path nothing is released here, because the owned handles may already have
+    // been finalized.
+    if (!disposing)
+      return;
+    try
+    {
+      // The nested finally blocks make sure the observer and then the native handle are disposed
+      // even if an earlier step throws.
+      this.ReleaseNativeModel();
+    }
+    finally
+    {
+      try
+      {
+        this.m_spModelObserver.Dispose();
+      }
+      finally
+      {
+        // The native model handle is disposed last, after the observer that watches it.
+        this.m_spNativeModel.Dispose();
+      }
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

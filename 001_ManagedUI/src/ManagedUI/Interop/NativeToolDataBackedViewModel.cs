@@ -1,0 +1,194 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+namespace ManagedUI.Interop
+{
+    /// <summary>
+    /// View model wrapper for BriraTro.ToolpathLatheToolData
+    /// </summary>
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class NativeToolDataBackedViewModel : IViewModelBase, IDisposable
+    {
+        /// <summary>
+        /// These static names are shared by all instances and are never set in this class.
+        /// </summary>
+        public static string IsInvalidPropertyName;
+
+        public static string ErrorSeverity;
+
+        public static string WarningSeverity;
+
+        public static string InformationSeverity;
+        #region fields
+
+        private                                        PropertyChangedEventHandler
+                                                       m_resvPropertyChanged;
+
+        private                                        EventHandler<DataErrorsChangedEventArgs>
+                                                       m_resvErrorsChanged;
+
+        protected readonly NativeToolDataModel         m_spNativeModel;
+
+        protected unsafe IObservableModelProxy
+                                                       *m_pModelProxy;
+
+        protected bool                                 m_InPropertyDestroyer;
+
+        /// <summary>
+        /// Released before the native model so that no notification arrives from a freed model.
+        /// </summary>
+        private readonly NativeToolDataObserver        m_spModelObserver;
+
+        private bool                                   m_IsDisposed;
+
+        private Action                                 m_PropertyDestroyer;
+
+        #endregion //fields
+
+        #region destruction
+
+        //This is required because the fast dispose path does not generate a call
+        //to partial void OnDisposed()
+        private void ___OnDisposed()
+        {
+        }
+
+        #endregion //destruction
+
+        #region notifications
+        /// <summary>
+        /// The synchronized accessors lock on the instance while the handler list is rebuilt.
+        /// </summary>
+        public virtual event PropertyChangedEventHandler PropertyChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                GC.KeepAlive(this);
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName]
+        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        {
+            // The null-conditional reads the field once, so a concurrent unsubscribe cannot cause
+            // a null call.
+            m_resvPropertyChanged?.Invoke(value0, value1);
+        }
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                GC.KeepAlive(this);
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName]
+        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        {
+            m_resvErrorsChanged?.Invoke(value0, value1);
+        }
+        #endregion //notifications
+        #region user api impl
+        /// <summary>
+        /// The pointer is valid only while this object and its native model are alive.
+        /// </summary>
+        [Browsable(false)]
+        public unsafe IToolpathLatheToolData* RawNativeModel
+        {
+            get
+            {
+                IToolpathLatheToolData* __pModel = m_spNativeModel.GetModelPointer();
+                GC.KeepAlive(this);
+                return __pModel;
+            }
+        }
+        #endregion //user api impl
+
+        #region impl
+        /// <summary>
+        /// Skips a destroyer that is already registered, so one teardown action never runs twice. A
+        /// null list counts as none registered.
+        /// </summary>
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            bool alreadyRegistered = m_PropertyDestroyer != null
+                && Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) != -1;
+            if (!alreadyRegistered)
+            {
+                m_PropertyDestroyer = (Action) Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+            GC.KeepAlive(this);
+        }
+        #endregion //impl
+
+        #region dfm IDisposable impl
+        /// <summary>
+        /// The finalizer path does nothing here. On the disposing path, the observer is released
+        /// before the model, and both releases run in finally blocks even if local teardown throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                return;
+            }
+
+            try
+            {
+                ___OnDisposing();
+            }
+            finally //continue destructor chain
+            {
+                try
+                {
+                    m_spModelObserver.Dispose();
+                }
+                finally
+                {
+                    m_spNativeModel.Dispose();
+                }
+            }
+        }
+        /// <summary>
+        /// Suppressing finalization after the explicit dispose stops a second cleanup pass.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+        #endregion //dfm IDisposable impl
+
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+    }
+}

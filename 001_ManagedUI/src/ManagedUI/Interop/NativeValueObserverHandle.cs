@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayout;
+
+namespace ManagedUI.Interop
+{
+    public sealed partial class NativeValueObserverHandle : IDisposable
+    {
+        /// <summary>
+        /// Native record whose first word points to the value observer.
+        /// </summary>
+        private unsafe Record16_29* pPtr;
+
+        [SpecialName]
+        public unsafe NativeValueObserver* op_MemberSelection() => *(NativeValueObserver**)this.pPtr;
+
+        public unsafe void reset() => global::Module1.ResetValueObserver(this.pPtr);
+
+        [HandleProcessCorruptedStateExceptions]
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        {
+            if (isDisposing)
+            {
+                this.DoDispose();
+                return;
+            }
+
+            this.DoFinalize();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            // Suppressing finalization avoids a second release of the native observer.
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+namespace ManagedUI.Interop;
+
+[TypeConverter(typeof (ExpandableObjectConverter))]
+public partial class NativeViewModel : 
+  IViewModelBase,
+  IDisposable
+{
+  public static string IsInvalidPropertyName;
+  public static string ErrorSeverity;
+  public static string WarningSeverity;
+  public static string InformationSeverity;
+  /// <summary>
+  /// Handlers are kept in explicit fields so that the synchronized accessors and the raise methods
+  /// share one delegate.
+  /// </summary>
+  private PropertyChangedEventHandler m_PropertyChangedHandler;
+  private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+  protected readonly NativeModelHandle5 m_spNativeModel;
+  protected unsafe IObservableModelProxy* m_pModelProxy;
+  protected bool m_InPropertyDestroyer;
+  private readonly NativeModelObserver6 m_spModelObserver;
+  private bool m_IsDisposed;
+  private Action m_PropertyDestroyer;
+
+  public virtual event PropertyChangedEventHandler PropertyChanged
+  {
+    [MethodImpl(MethodImplOptions.Synchronized)] add
+    {
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+    [MethodImpl(MethodImplOptions.Synchronized)] remove
+    {
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+  }
+
+  [SpecialName]
+  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  {
+    // Copying the handler to a local protects the call from a concurrent unsubscribe.
+    PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
+    if (propertyChanged == null)
+      return;
+    propertyChanged(value0, value1);
+  }
+
+  public virtual void RaisePropertyChanged(string propertyName)
+  {
+    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+  }
+
+  public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
+
+  public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+  {
+    [MethodImpl(MethodImplOptions.Synchronized)] add
+    {
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+    [MethodImpl(MethodImplOptions.Synchronized)] remove
+    {
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
+      GC.KeepAlive((object) this);
+    }
+  }
+
+  [SpecialName]
+  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  {
+    // The same local-copy rule as for PropertyChanged applies here.
+    EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
+    if (errorsChanged == null)
+      return;
+    errorsChanged(value0, value1);
+  }
+
+  public void RaiseErrorsChanged(string propertyName)
+  {
+    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+  }
+
+  public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
+
+  [Browsable(false)]
+  public unsafe NativeFeedRateUnitValue* RawNativeModel
+  {
+    get
+    {
+      // This is a non-owning pointer into m_spNativeModel, so it must not be used after Dispose.
+      NativeFeedRateUnitValue* originalPtr = this.m_spNativeModel.GetNativePointer();
+      // Keeps this object alive until the pointer has been read, so the handle cannot be finalized
+      // in the middle of the read.
+      GC.KeepAlive((object) this);
+      return originalPtr;
+    }
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    // On the finalizer path nothing is released here, because the owned handles may already be
+    // gone.
+    if (!disposing)
+      return;
+    try
+    {
+      // Release order is the model first, then the observer, then the native handle, and each
+      // later step runs even if an earlier one throws.
+      this.ReleaseNativeModel();
+    }
+    finally
+    {
+      try
+      {
+        this.m_spModelObserver.Dispose();
+      }
+      finally
+      {
+        this.m_spNativeModel.Dispose();
+      }
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

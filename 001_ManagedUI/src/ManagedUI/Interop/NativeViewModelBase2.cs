@@ -1,0 +1,171 @@
+using System;
+using System.ComponentModel;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using NativeLayout;
+
+#pragma warning disable 108, 114, 1591, 1701
+
+namespace ManagedUI.Interop;
+
+[TypeConverter(typeof(ExpandableObjectConverter))]
+public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
+{
+	public static string IsInvalidPropertyName;
+
+	public static string ErrorSeverity;
+
+	public static string WarningSeverity;
+
+	public static string InformationSeverity;
+
+	private PropertyChangedEventHandler m_PropertyChanged;
+
+	private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
+
+	protected readonly NativeModelHandle3 m_spNativeModel;
+
+	private bool m_IsDisposed;
+
+	protected bool m_InPropertyDestroyer;
+
+	private Action m_PropertyDestroyer;
+
+	private readonly NativeModelObserver4 m_spModelObserver;
+
+	protected unsafe global::IObservableModelProxy* m_pModelProxy;
+
+	public virtual event PropertyChangedEventHandler PropertyChanged
+	{
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		add
+		{
+			// Events are combined under a lock on this instance, so concurrent subscribers cannot
+			// lose each other's handlers.
+			m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChanged, value);
+			// Keeps this object reachable until the handler field is written, so a finalizer
+			// cannot run against a half-updated model.
+			GC.KeepAlive(this);
+		}
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		remove
+		{
+			m_PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(m_PropertyChanged, value);
+			GC.KeepAlive(this);
+		}
+	}
+
+	[SpecialName]
+	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	{
+		// The null check means raising with no subscribers does nothing.
+		this.m_PropertyChanged?.Invoke(value0, value1);
+	}
+
+	public virtual void RaisePropertyChanged(string propertyName)
+	{
+		raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+	}
+
+	public virtual bool HasErrors
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get;
+	}
+
+	public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+	{
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		add
+		{
+			m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(m_ErrorsChanged, value);
+			GC.KeepAlive(this);
+		}
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		remove
+		{
+			m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChanged, value);
+			GC.KeepAlive(this);
+		}
+	}
+
+	[SpecialName]
+	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	{
+		this.m_ErrorsChanged?.Invoke(value0, value1);
+	}
+
+	public void RaiseErrorsChanged(string propertyName)
+	{
+		raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+	}
+
+	public bool IsInvalid
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get;
+	}
+
+	[Browsable(false)]
+	public unsafe global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* RawNativeModel
+	{
+		get
+		{
+			// The pointer is read from the handle while this object is kept alive below; a caller
+			// must not use it after Dispose.
+			IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* result = m_spNativeModel.get();
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
+	protected void RegisterPropertyDestroyer(Action destroyer)
+	{
+		// A destroyer is added only once; registering the same delegate again leaves the chain
+		// unchanged.
+		if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+		{
+			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+		}
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Teardown runs only when disposing is true; the finalizer path releases nothing here.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			try
+			{
+				// Nested finally blocks ensure the observer and then the native model are disposed
+				// even if an earlier step throws.
+				acxk();
+			}
+			finally
+			{
+				try
+				{
+					((IDisposable)m_spModelObserver).Dispose();
+				}
+				finally
+				{
+					((IDisposable)m_spNativeModel).Dispose();
+				}
+			}
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		// Finalization is suppressed only after native resources have been released.
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,264 @@
+#pragma warning disable 1591
+
+public sealed partial class NativeWrappingHandle : global::System.IDisposable
+{
+    
+    private unsafe global::NativeLayout.Record16_113* pPtr;
+    
+    public unsafe NativeWrappingHandle(global::NativeLayout.NativeObservableSource* source)
+    {
+        global::NativeLayout.Record16_113* memory = ((global::NativeLayout.Record16_113*)(global::Module1.@new(16ul)));
+        bool constructed = false;
+        global::NativeLayout.Record16_113* handle;
+        try
+        {
+            if ((memory != null))
+            {
+                handle = global::Module1.ConstructWrappingHandle(memory, source);
+            }
+            else
+            {
+                handle = null;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                global::Module1.delete(((void*)(memory)), 16ul);
+            }
+        }
+        pPtr = handle;
+    }
+    
+    public unsafe global::NativeLayout.NativeObservableSource* GetSource()
+    {
+        global::NativeLayout.NativeObservableSource* source = *((global::NativeLayout.NativeObservableSource**)(pPtr));
+        global::System.GC.KeepAlive(this);
+        return source;
+    }
+    
+    public unsafe void reset()
+    {
+        global::Module1.ResetWrappingHandle(pPtr);
+        global::System.GC.KeepAlive(this);
+    }
+    
+    [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+    
+    public void Dispose()
+    {
+        this.Dispose(true);
+        global::System.GC.SuppressFinalize(this);
+        global::System.GC.KeepAlive(this);
+    }
+    
+    ~NativeWrappingHandle()
+    {
+        this.Dispose(false);
+    }
+}
+
+public sealed partial class NativeCollectionHandle : global::System.IDisposable
+{
+    
+    private unsafe global::NativeLayout.Record16_18* pPtr;
+    
+    public unsafe global::ManagedUI.Interop.NativeCollectionData* GetNativeCollection()
+    {
+        global::ManagedUI.Interop.NativeCollectionData* collection = *((global::ManagedUI.Interop.NativeCollectionData**)(pPtr));
+        global::System.GC.KeepAlive(this);
+        return collection;
+    }
+    
+    [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
+    public unsafe global::ManagedUI.Interop.NativeCollectionData* op_MemberSelection()
+    {
+        global::ManagedUI.Interop.NativeCollectionData* collection = *((global::ManagedUI.Interop.NativeCollectionData**)(pPtr));
+        global::System.GC.KeepAlive(this);
+        return collection;
+    }
+    
+    public unsafe void reset()
+    {
+        global::Module1.ResetCollectionHandle(pPtr);
+        global::System.GC.KeepAlive(this);
+    }
+    
+    [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+    
+    public void Dispose()
+    {
+        this.Dispose(true);
+        global::System.GC.SuppressFinalize(this);
+        global::System.GC.KeepAlive(this);
+    }
+    
+    ~NativeCollectionHandle()
+    {
+        this.Dispose(false);
+    }
+}
+
+namespace ManagedUI.Interop
+{
+    using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Specialized;
+    using System.Windows;
+    
+    [global::System.Reflection.DefaultMemberAttribute("Item")]
+    public partial class ObservableViewModelCollectionBase : System.Collections.ObjectModel.ReadOnlyObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel>, System.IDisposable
+    {
+        public unsafe delegate global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel ProxyWrapping(global::IObservableModelProxy* proxy);
+        
+        private bool m_IsDisposed;
+        
+        private global::ManagedUI.Interop.ObservableViewModelCollectionBase.ProxyWrapping m_ProxyWrapping;
+        
+        private readonly global::NativeWrappingHandle m_spWrapping;
+        
+        private readonly global::NativeCollectionHandle m_spCollectionObserver;
+        
+        private unsafe void __DesignerDispose(
+                    )
+        {
+            m_spWrapping.reset();
+            m_ProxyWrapping = null;
+            global::Module1.DetachCollectionObserver(m_spCollectionObserver.op_MemberSelection());
+            m_spCollectionObserver.reset();
+            global::System.Collections.Generic.IEnumerator<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel> arrayEnumerator = this.ObservableItems.GetEnumerator();
+            try
+            {
+                for (
+                ; arrayEnumerator.MoveNext(); 
+                )
+                {
+                    global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel arrayItem = arrayEnumerator.Current;
+                    global::System.IDisposable disposable = ((global::System.IDisposable)(arrayItem));
+                    if ((disposable != null))
+                    {
+                        disposable.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                if ((arrayEnumerator != null))
+                {
+                    arrayEnumerator.Dispose();
+                }
+            }
+            if (!(m_IsDisposed))
+            {
+                OnDispose();
+                m_IsDisposed = true;
+            }
+        }
+        
+        private void OnDispose()
+        {
+        }
+        
+        protected override unsafe void OnCollectionChanged(global::System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
+        {
+            if ((m_spCollectionObserver.GetNativeCollection() != null))
+            {
+                base.OnCollectionChanged(args);
+            }
+        }
+        
+        protected global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel> ObservableItems
+        {
+            get
+            {
+                return ((global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel>)(this.Items));
+            }
+        }
+        
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+        protected virtual void Dispose(
+                    bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    __DesignerDispose();
+                }
+                finally
+                {
+                    try
+                    {
+                        m_spCollectionObserver.Dispose();
+                    }
+                    finally
+                    {
+                        try
+                        {
+                            m_spWrapping.Dispose();
+                        }
+                        finally
+                        {
+                        }
+                    }
+                }
+                return;
+            }
+            OnDispose();
+        }
+        
+        public void Dispose()
+        {
+            this.Dispose(true);
+            global::System.GC.SuppressFinalize(this);
+        }
+        
+        ~ObservableViewModelCollectionBase()
+        {
+            this.Dispose(false);
+        }
+    }
+}
+
+namespace BriraTro.ViewModels
+{
+    [global::System.Reflection.DefaultMemberAttribute("Item")]
+    public class ToolpathLatheThreadCustomShapeParametricViewModelCollection : ManagedUI.Interop.ObservableViewModelCollectionBase
+    {
+        
+        public unsafe ToolpathLatheThreadCustomShapeParametricViewModelCollection(global::IToolpathLatheThreadCustomShapeParametricCollection* input, ProxyWrapping wrapping) : 
+                base(((global::NativeCollectionInput*)(input)), wrapping, 0)
+        {
+        }
+        
+        public unsafe ToolpathLatheThreadCustomShapeParametricViewModelCollection(global::IToolpathLatheThreadCustomShapeParametricCollection* input) : 
+                base(((global::NativeCollectionInput*)(input)))
+        {
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,156 @@
+#pragma warning disable
+
+using CNCSoftware.MVVM;
+using CSS.Observable;
+using CSS.ObservableCollection;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Resources;
+using System.ComponentModel;
+using System.Windows.Markup;
+
+namespace ManagedUI.Interop
+{
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class ParametricViewModelBase : IViewModelBase, System.IDisposable
+    {
+        public static string IsInvalidPropertyName;
+        public static string ErrorSeverity;
+        public static string WarningSeverity;
+        public static string InformationSeverity;
+        /// <summary>
+        /// Empty hook; the partial class may hold constructor work elsewhere.
+        /// </summary>
+        private void DoConstructor()
+        {
+        }
+        /// <summary>
+        /// Combined handler delegate; add and remove lock on the instance.
+        /// </summary>
+        private System.ComponentModel.PropertyChangedEventHandler m_PropertyChangedHandlers;
+        public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                m_PropertyChangedHandlers = (System.ComponentModel.PropertyChangedEventHandler)Delegate.Combine(m_PropertyChangedHandlers, value);
+                // Keeps the instance alive across the combine.
+                GC.KeepAlive(this);
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                m_PropertyChangedHandlers = (System.ComponentModel.PropertyChangedEventHandler)Delegate.Remove(m_PropertyChangedHandlers, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName()]
+        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        {
+            // Single read of the field guards against a concurrent remove nulling it.
+            System.ComponentModel.PropertyChangedEventHandler handler = this.m_PropertyChangedHandlers;
+            if ((handler != null)) {
+                handler.Invoke(value0, value1);
+            }
+        }
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            this.raise_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
+        private System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> m_ErrorsChangedHandlers;
+        public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                m_ErrorsChangedHandlers = (System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs>)Delegate.Combine(m_ErrorsChangedHandlers, value);
+                GC.KeepAlive(this);
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                m_ErrorsChangedHandlers = (System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChangedHandlers, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        [SpecialName()]
+        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        {
+            System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandlers;
+            if ((handler != null)) {
+                handler.Invoke(value0, value1);
+            }
+        }
+        /// <summary>
+        /// Owns the native parametric model; released after the observer.
+        /// </summary>
+        protected readonly ParametricModelHandle m_spNativeModel;
+        [Browsable(false)]
+        public unsafe IToolpathLatheThreadCustomShapeParametric* RawNativeModel
+        {
+            get {
+                // The pointer must not be used after Dispose releases the handle.
+                IToolpathLatheThreadCustomShapeParametric* ret = this.m_spNativeModel.GetNativeModel();
+                GC.KeepAlive(this);
+                return ret;
+            }
+        }
+        private readonly ParametricModelObserver m_spModelObserver;
+        protected unsafe IObservableModelProxy* m_pModelProxy;
+        protected bool m_InPropertyDestroyer;
+        private bool m_IsDisposed;
+        private System.Action m_PropertyDestroyer;
+        /// <summary>
+        /// A destroyer is added only if not already present, so none runs twice.
+        /// </summary>
+        protected void RegisterPropertyDestroyer(System.Action destroyer)
+        {
+            // A null list short-circuits before GetInvocationList.
+            if (((object)(this.m_PropertyDestroyer) == null)
+                        || (Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)) {
+                this.m_PropertyDestroyer = ((System.Action)(System.Delegate.Combine(this.m_PropertyDestroyer, destroyer)));
+            }
+            GC.KeepAlive(this);
+        }
+        /// <summary>
+        /// Nested finally blocks release the observer and the model even if an earlier step throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (disposing) {
+                try {
+                    this.MarkDisposeObject();
+                }
+                finally {
+                    try {
+                        // The observer is released first so no native notice hits a half-torn-down
+                        // object.
+                        this.m_spModelObserver.Dispose();
+                    }
+                    finally {
+                        try {
+                            this.m_spNativeModel.Dispose();
+                        }
+                        finally {
+                        }
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Finalization is suppressed since the native data was released here.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            System.GC.KeepAlive(this);
+        }
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            this.raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
+        }
+    }
+}
+
+#pragma warning restore

@@ -1,0 +1,171 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class PassMethodViewModelBase : IViewModelBase, IDisposable
+	{
+		/// <summary>
+		/// These are static and shared by all pass method view models.
+		/// </summary>
+		public static string IsInvalidPropertyName;
+
+		public static string ErrorSeverity;
+
+		public static string WarningSeverity;
+
+		public static string InformationSeverity;
+
+		private PropertyChangedEventHandler m_PropertyChangedHandler;
+
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+
+		protected readonly PassMethodHandle m_spNativeModel;
+
+		protected unsafe IObservableModelProxy* m_pModelProxy;
+
+		protected bool m_InPropertyDestroyer;
+
+		private readonly PassMethodObserverHandle m_spModelObserver;
+
+		private bool m_IsDisposed;
+
+		private Action m_PropertyDestroyer;
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			// Synchronized so handler lists stay consistent under concurrent subscription.
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Remove(m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			m_PropertyChangedHandler?.Invoke(sender, e);
+		}
+
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		/// <summary>
+		/// Get-only auto property, so its value is fixed once it is set during construction.
+		/// </summary>
+		public virtual bool HasErrors
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+		}
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
+		{
+			m_ErrorsChangedHandler?.Invoke(sender, e);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+
+		/// <summary>
+		/// Get-only as well; it never changes after construction.
+		/// </summary>
+		public bool IsInvalid
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+		}
+
+		[Browsable(false)]
+		public unsafe IToolpathLatheThreadCustomConditions.IEditablePassMethod* RawNativeModel
+		{
+			get
+			{
+				IToolpathLatheThreadCustomConditions.IEditablePassMethod* result = m_spNativeModel.GetPassMethod();
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// A destroyer is added only if it is not already in the list, which keeps teardown from
+		/// running twice.
+		/// </summary>
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// The observer is disposed before the model it observes; the finally blocks make sure
+			// the model is released even if an earlier step throws.
+			if (A_0)
+			{
+				try
+				{
+					ReleaseManagedResources();
+				}
+				finally
+				{
+					try
+					{
+						m_spModelObserver.Dispose();
+					}
+					finally
+					{
+						m_spNativeModel.Dispose();
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Always disposes explicitly and suppresses finalization.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(A_0: true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,197 @@
+using NativeLayout;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class OvercutHandle : IDisposable
+{
+	unsafe private Record16_02* pPtr;
+	unsafe public IToolpathLatheThreadOvercut* GetPointer()
+	{
+		IToolpathLatheThreadOvercut* _result = *(IToolpathLatheThreadOvercut**)pPtr;
+		GC.KeepAlive(this);
+		return _result;
+	}
+	unsafe public IToolpathLatheThreadOvercut* op_MemberSelection()
+	{
+		IToolpathLatheThreadOvercut* _result = *(IToolpathLatheThreadOvercut**)pPtr;
+		GC.KeepAlive(this);
+		return _result;
+	}
+	/// <summary>
+	/// Frees the native overcut. RawNativeModel reads through this handle, so it must not be used
+	/// after a reset.
+	/// </summary>
+	unsafe public void reset()
+	{
+		BriraTro_PInvokeLoader.OvercutHandle_reset(this.pPtr);
+		GC.KeepAlive(this);
+	}
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose (bool disposing)
+	{
+		if (disposing) {
+			this.UnmanagedMemberPacker ();
+		} else {
+			this.MemberDestroyer ();
+		}
+	}
+	public void Dispose ()
+	{
+		Dispose (true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+public sealed partial class OvercutObserverHandle : IDisposable
+{
+	unsafe private Record16_97* pPtr;
+	unsafe public void reset()
+	{
+		BriraTro_PInvokeLoader.OvercutObserverHandle_reset(this.pPtr);
+		GC.KeepAlive(this);
+	}
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose (bool disposing)
+	{
+		if (disposing) {
+			this.UnmanagedMemberPacker ();
+		} else {
+			this.MemberDestroyer ();
+		}
+	}
+	public void Dispose ()
+	{
+		Dispose (true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class OvercutViewModelBase : IViewModelBase, IDisposable
+	{
+		public static string IsInvalidPropertyName;
+		public static string ErrorSeverity;
+		public static string WarningSeverity;
+		public static string InformationSeverity;
+		private PropertyChangedEventHandler m_PropertyChanged;
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
+		protected readonly global::OvercutHandle m_spNativeModel;
+		protected unsafe global::IObservableModelProxy* m_pModelProxy;
+		protected bool m_InPropertyDestroyer;
+		private readonly global::OvercutObserverHandle m_spModelObserver;
+		private bool m_IsDisposed;
+		private Action m_PropertyDestroyer;
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_PropertyChanged += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_PropertyChanged -= value;
+			}
+		}
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			PropertyChangedEventHandler handler = m_PropertyChanged;
+			if (handler != null)
+				handler(sender, e);
+		}
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_ErrorsChanged += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_ErrorsChanged -= value;
+			}
+		}
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
+		{
+			EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChanged;
+			if (handler != null)
+				handler(sender, e);
+		}
+
+		[Browsable(false)]
+		public unsafe global::IToolpathLatheThreadOvercut* RawNativeModel
+		{
+			get
+			{
+				global::IToolpathLatheThreadOvercut* _result = m_spNativeModel.GetPointer();
+				GC.KeepAlive(this);
+				return _result;
+			}
+		}
+
+		/// <summary>
+		/// Each destroyer is registered only once, so teardown notifies each property a single
+		/// time.
+		/// </summary>
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+				m_PropertyDestroyer += destroyer;
+		}
+
+		/// <summary>
+		/// Only the disposing path frees anything; a call from the finalizer does nothing here and
+		/// leaves cleanup to the handles' own finalizers.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					UnmanagedMemberPacker();
+				}
+				finally
+				{
+					try
+					{
+						m_spModelObserver.Dispose();
+					}
+					finally
+					{
+						m_spNativeModel.Dispose();
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// KeepAlive keeps this object reachable until the handles have been disposed.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+	}
+}

@@ -1,0 +1,121 @@
+namespace ManagedUI
+{
+	namespace Interop
+	{
+		/// <summary>
+		/// View model base that wraps a native align solid body manager model.
+		/// </summary>
+		[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
+		public unsafe partial class AlignSolidBodyNativeViewModelBase : IViewModelBase, System.IDisposable
+		{
+			public static System.String IsInvalidPropertyName;
+			public static System.String ErrorSeverity;
+			public static System.String WarningSeverity;
+			public static System.String InformationSeverity;
+
+			protected readonly global::AlignSolidBodyManagerHandle m_spNativeModel;
+			protected global::IObservableModelProxy* m_pModelProxy;
+			protected System.Boolean m_InPropertyDestroyer;
+			private readonly global::NativeObserverHandle m_spModelObserver;
+			private System.Boolean m_IsDisposed;
+			private System.Action m_PropertyDestroyer;
+
+			public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+			protected virtual void raise_PropertyChanged(System.Object sender, System.ComponentModel.PropertyChangedEventArgs e)
+			{
+				System.ComponentModel.PropertyChangedEventHandler handler = this.PropertyChanged;
+				if (handler != null)
+				{
+					handler(sender, e);
+				}
+			}
+
+			public virtual void RaisePropertyChanged(System.String propertyName)
+			{
+				this.raise_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			}
+
+			public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
+
+			protected virtual void raise_ErrorsChanged(System.Object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
+			{
+				System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.ErrorsChanged;
+				if (handler != null)
+				{
+					handler(sender, e);
+				}
+			}
+
+			public void RaiseErrorsChanged(System.String propertyName)
+			{
+				this.raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
+			}
+
+			/// <summary>
+			/// The wrapped native model.
+			/// </summary>
+			[System.ComponentModel.Browsable(false)]
+			public global::IAlignSolidBodyManager* RawNativeModel
+			{
+				get
+				{
+					global::IAlignSolidBodyManager* model = this.m_spNativeModel.GetManager();
+					System.GC.KeepAlive(this);
+					return model;
+				}
+			}
+
+			/// <summary>
+			/// Registers a property destroyer once.
+			/// </summary>
+			protected void RegisterPropertyDestroyer(System.Action destroyer)
+			{
+				// Registration is idempotent: a destroyer already in the invocation list is not
+				// added again, so each property is destroyed once.
+				if (this.m_PropertyDestroyer == null || System.Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+				{
+					this.m_PropertyDestroyer = (System.Action)System.Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+				}
+				System.GC.KeepAlive(this);
+			}
+
+			protected virtual void Dispose(System.Boolean disposing)
+			{
+				if (disposing)
+				{
+					try
+					{
+						// Managed state is torn down first, then the observer, then the native
+						// model, so property destroyers still run against a live native model.
+						this.DisposeManagedState();
+					}
+					finally
+					{
+						// The nested finally blocks make sure the native model is released even if
+						// releasing the observer throws.
+						try
+						{
+							((System.IDisposable)this.m_spModelObserver).Dispose();
+						}
+						finally
+						{
+							((System.IDisposable)this.m_spNativeModel).Dispose();
+						}
+					}
+				}
+			}
+
+			/// <summary>
+			/// SuppressFinalize follows the full disposal; the class itself declares no finalizer,
+			/// so the handles' own finalizers release native memory when Dispose is never called.
+			/// </summary>
+			public void Dispose()
+			{
+				this.Dispose(true);
+				System.GC.SuppressFinalize(this);
+				System.GC.KeepAlive(this);
+			}
+		}
+	}
+}

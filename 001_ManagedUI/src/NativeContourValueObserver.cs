@@ -1,0 +1,49 @@
+using System;
+using System.Windows;
+using System.Xaml;
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using QuameFen.MVVM;
+
+public sealed partial class NativeContourValueObserver : IDisposable
+{
+	unsafe NativeLayout.Record16_27* pPtr;
+
+	[SpecialName]
+	unsafe public ManagedUI.Interop.ContourValueObserverNative* op_MemberSelection()
+	{
+		// Reads the observer pointer stored in the record's first field; ownership stays with this
+		// wrapper.
+		var __ret = *(ManagedUI.Interop.ContourValueObserverNative**)pPtr;
+		GC.KeepAlive(this);
+		return __ret;
+	}
+
+	unsafe public void reset()
+	{
+		NativeMethods.ResetContourValueObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			// An explicit Dispose destroys the pointer; the finalizer path only finalizes it.
+			DestroyPointer();
+		}
+		else
+		{
+			FinalizePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		System.GC.SuppressFinalize(this);
+		System.GC.KeepAlive(this);
+	}
+}

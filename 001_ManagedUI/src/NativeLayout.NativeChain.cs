@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+public sealed partial class GeometryChainHandle : IDisposable
+{
+    public unsafe IToolpathLatheBAxisGeometryChain* GetChainPointer()
+    {
+        // The first eight bytes of the native chain hold the interface pointer, so it is read as a
+        // 64-bit value.
+        long result = *(long*)pPtr;
+        // Keeps this wrapper reachable until the read is done, so the finalizer cannot free the
+        // chain mid-read.
+        GC.KeepAlive(this);
+        return (IToolpathLatheBAxisGeometryChain*)result;
+    }
+
+    [SpecialName]
+    public unsafe IToolpathLatheBAxisGeometryChain* op_MemberSelection()
+    {
+        long result = *(long*)pPtr;
+        GC.KeepAlive(this);
+        return (IToolpathLatheBAxisGeometryChain*)result;
+    }
+
+    public unsafe void reset()
+    {
+        Module1.ygp(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // False means the call came from the finalizer, so it takes a separate path from explicit
+        // disposal.
+        if (!disposing)
+        {
+            adbb();
+        }
+        else
+        {
+            adbc();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        // After explicit disposal the finalizer is not needed.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+    private unsafe NativeLayout.NativeChain* pPtr;
+}

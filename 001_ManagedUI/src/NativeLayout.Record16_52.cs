@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+public sealed partial class NativeBufferHandle : IDisposable
+{
+    public unsafe void reset()
+    {
+        Module1.ygb(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // False means finalizer cleanup; true means explicit disposal.
+        if (!disposing)
+        {
+            adbd();
+        }
+        else
+        {
+            adbe();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        // Keeps this wrapper alive until disposal has fully finished.
+        GC.KeepAlive(this);
+    }
+
+    private unsafe NativeLayout.Record16_52* pPtr;
+}

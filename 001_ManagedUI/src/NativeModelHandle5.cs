@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+
+public sealed partial class NativeModelHandle5 : IDisposable
+{
+  private unsafe NativeLayout.NativeValue* pPtr;
+
+  public unsafe NativeFeedRateUnitValue* GetNativePointer()
+  {
+    // The first field at pPtr holds the model pointer; the handle keeps ownership of it.
+    NativeFeedRateUnitValue* model = *(NativeFeedRateUnitValue**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return model;
+  }
+
+  [SpecialName]
+  public unsafe NativeFeedRateUnitValue* op_MemberSelection()
+  {
+    // Reads the same pointer as GetNativePointer.
+    NativeFeedRateUnitValue* model = *(NativeFeedRateUnitValue**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return model;
+  }
+
+  public unsafe void reset()
+  {
+    NativeMethods.ResetNativeModel((void*) this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+    {
+      this.ReleasePointer();
+    }
+    else
+    {
+      // On the finalizer path only FinalizePointer runs, so no managed objects are used.
+      this.FinalizePointer();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+
+public sealed partial class NativeModelObserver6 : IDisposable
+{
+  private unsafe NativeLayout.Record16_45* pPtr;
+
+  public unsafe void reset()
+  {
+    // Resets the native observer through the raw pointer; the call does not check whether the
+    // handle was disposed.
+    NativeMethods.ResetModelObserver((void*) this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+    {
+      this.ReleasePointer();
+    }
+    else
+    {
+      // On the finalizer path only FinalizePointer runs, so other managed objects are left
+      // untouched.
+      this.FinalizePointer();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

@@ -1,0 +1,55 @@
+using NativeLayout;
+using System;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class NativeRecentObserver : IDisposable
+{
+    #region Members
+
+    private unsafe Record16_99* pPtr;
+
+    #endregion
+
+    #region Protected Methods
+
+    /// <summary>
+    /// Hands the record to Module1.tlm; reads through pPtr must not follow this.
+    /// </summary>
+    public unsafe void reset()
+    {
+        Module1.tlm(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// The disposing flag selects the explicit cleanup path or the finalizer path.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            interop_Dispose();
+        }
+        else
+        {
+            interop_Finalize();
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Disposes explicitly and suppresses finalization so the native record is released once.
+    /// </summary>
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+    #endregion
+}

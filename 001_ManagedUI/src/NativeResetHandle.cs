@@ -1,0 +1,39 @@
+using System;
+using System.Windows;
+using System.Xaml;
+using System.Xml.Serialization;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using QuameFen.MVVM;
+
+public sealed partial class NativeResetHandle : IDisposable
+{
+	unsafe NativeLayout.Record16_60* pPtr;
+
+	unsafe public void reset()
+	{
+		// Resets the held native object while the wrapper stays alive and can be disposed later.
+		NativeMethods.ResetNativeHandle(pPtr);
+		GC.KeepAlive(this);
+	}
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			// Only an explicit Dispose destroys; the finalizer only finalizes.
+			DestroyPointer();
+		}
+		else
+		{
+			FinalizePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		System.GC.SuppressFinalize(this);
+		System.GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+#region native pointer wrapper
+
+public sealed unsafe partial class NativeToolDataObserver : IDisposable
+{
+    /// <summary>
+    /// Native observer holder for tool data; only reset and dispose act on it.
+    /// </summary>
+    private NativeLayout.Record16_105* pPtr;
+
+    #region reset
+    public void reset()
+    {
+        NativeModule.ResetToolDataObserver(pPtr);
+        GC.KeepAlive(this);
+    }
+    #endregion
+    #region dispose
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            OnDispose();
+        }
+        else
+        {
+            Finalizing_Destructor();
+        }
+    }
+
+    /// <summary>
+    /// Suppressing finalization after the explicit dispose means the native release happens once.
+    /// </summary>
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+
+        GC.KeepAlive(this);
+    }
+    #endregion
+}
+
+#endregion

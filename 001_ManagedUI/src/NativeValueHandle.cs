@@ -1,0 +1,75 @@
+using NativeLayout;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+
+public sealed partial class NativeValueHandle : IDisposable
+{
+  private unsafe NativeLayout.Record16_111* pPtr;
+
+  public unsafe NativeValueHandle(NativeBlock* block)
+  {
+    // Allocates 16 bytes of native storage for the handle record before it is constructed.
+    Record16_111* pPtr1 = (Record16_111*) NativeMethods.@new(16UL);
+    bool flag = false;
+    try
+    {
+      // When the allocation returns null, pPtr is left null, so the other members would
+      // dereference null.
+      if (pPtr1 != null)
+      {
+        this.pPtr = NativeMethods.ConstructValueHandle((void*) pPtr1, (void*) block);
+        flag = true;
+      }
+      else
+      {
+        this.pPtr = (Record16_111*) null;
+        flag = true;
+      }
+    }
+    finally
+    {
+      // If construction throws, the raw 16-byte block is freed here so that it does not leak.
+      if (!flag)
+        NativeMethods.delete((void*) pPtr1, 16UL);
+    }
+  }
+
+  public unsafe NativeBlock* GetNativeTarget()
+  {
+    // The first field of the record is the target block pointer, which is returned without taking
+    // ownership.
+    NativeBlock* target = *(NativeBlock**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return target;
+  }
+
+  public unsafe void reset()
+  {
+    NativeMethods.ResetValueHandle((void*) this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+    {
+      this.ReleasePointer();
+    }
+    else
+    {
+      // On the finalizer path only FinalizePointer runs.
+      this.FinalizePointer();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using ManagedUI.Interop;
+using NativeLayout;
+
+public sealed partial class NativeValueObserver3 : IDisposable
+{
+	private unsafe Record16_22* pPtr;
+
+	[SpecialName]
+	public unsafe NativeMemberTarget* op_MemberSelection()
+	{
+		// The first eight bytes at pPtr hold the target address, so this assumes a 64-bit process.
+		NativeMemberTarget* result = (NativeMemberTarget*)(*(long*)pPtr);
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.xwj(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Disposing and finalizing take different cleanup paths.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			acxn();
+		}
+		else
+		{
+			acxm();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Windows;
+using System.Xaml;
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using QuameFen.MVVM;
+
+public sealed partial class NativeValueObserver4 : IDisposable
+{
+	unsafe NativeLayout.Record16_28* pPtr;
+
+	[SpecialName]
+	unsafe public ManagedUI.Interop.FeedRateValueObserverNative* op_MemberSelection()
+	{
+		// pPtr points at a record whose first field is the observer pointer, so the read returns
+		// that field and does not take ownership.
+		var __ret = *(ManagedUI.Interop.FeedRateValueObserverNative**)pPtr;
+		GC.KeepAlive(this);
+		return __ret;
+	}
+
+	unsafe public void reset()
+	{
+		NativeMethods.ResetFeedRateValueObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			// An explicit Dispose destroys the pointer; the finalizer path only finalizes it.
+			DestroyPointer();
+		}
+		else
+		{
+			FinalizePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		System.GC.SuppressFinalize(this);
+		System.GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class RetractMethodHandle
+	: IDisposable
+{
+	private unsafe NativeLayout.Record16_05* pPtr;
+
+	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* GetNativeMethod()
+	{
+		// Dereferences the record's first 8 bytes as the method pointer. This assumes a 64-bit
+		// process.
+		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = (IToolpathLatheThreadRetractMotion.IEditableRetractMethod*)(nint)(*(long*)pPtr);
+		// Prevents the handle from being finalized while the pointer is being read.
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	[SpecialName]
+	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* op_MemberSelection()
+	{
+		// Identical to GetNativeMethod.
+		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = (IToolpathLatheThreadRetractMotion.IEditableRetractMethod*)(nint)(*(long*)pPtr);
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.ttz(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		// An explicit dispose and the finalizer path call different release routines.
+		if (A_0)
+		{
+			aapc();
+			return;
+		}
+		aapb();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class RetractMethodObserver
+	: IDisposable
+{
+	private unsafe NativeLayout.Record16_100* pPtr;
+
+	public unsafe void reset()
+	{
+		// Keeps the observer reachable until the native call has finished.
+		Module1.tlc(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		// Explicit dispose and finalizer call take separate release paths.
+		if (A_0)
+		{
+			aape();
+			return;
+		}
+		aapd();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

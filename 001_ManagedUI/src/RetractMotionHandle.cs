@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class RetractMotionHandle
+	: IDisposable
+{
+	private unsafe NativeLayout.Record16_06* pPtr;
+
+	public unsafe IToolpathLatheThreadRetractMotion* GetNative()
+	{
+		// Reads the first 8 bytes of the record as the interface pointer. This relies on 64-bit
+		// pointers.
+		IToolpathLatheThreadRetractMotion* ptr = (IToolpathLatheThreadRetractMotion*)(nint)(*(long*)pPtr);
+		// Keeps the handle alive until the read is done, so finalization cannot free the record
+		// mid-read.
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	[SpecialName]
+	public unsafe IToolpathLatheThreadRetractMotion* op_MemberSelection()
+	{
+		// Same read as GetNative.
+		IToolpathLatheThreadRetractMotion* ptr = (IToolpathLatheThreadRetractMotion*)(nint)(*(long*)pPtr);
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.ttw(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		// An explicit dispose and a finalizer call take different release paths.
+		if (A_0)
+		{
+			aaor();
+			return;
+		}
+		aaoq();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

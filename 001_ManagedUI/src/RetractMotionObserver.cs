@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class RetractMotionObserver
+	: IDisposable
+{
+	private unsafe NativeLayout.Record16_101* pPtr;
+
+	public unsafe void reset()
+	{
+		// Keeps this observer alive until the native call returns.
+		Module1.tla(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		// Explicit dispose and finalizer call take separate release paths.
+		if (A_0)
+		{
+			aaot();
+			return;
+		}
+		aaos();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

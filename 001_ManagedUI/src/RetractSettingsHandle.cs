@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using ManagedUI.Interop;
+
+public sealed partial class RetractSettingsHandle
+	: IDisposable
+{
+	private unsafe NativeLayout.Record16_41* pPtr;
+
+	[SpecialName]
+	public unsafe RetractSettingsModel* op_MemberSelection()
+	{
+		// Treats the record's first 8 bytes as the model pointer, which requires 64-bit pointers.
+		RetractSettingsModel* ptr = (RetractSettingsModel*)(nint)(*(long*)pPtr);
+		// Stops the handle from being finalized before the read completes.
+		GC.KeepAlive(this);
+		return ptr;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.tlh(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		// An explicit dispose and the finalizer use different release routines.
+		if (A_0)
+		{
+			aapk();
+			return;
+		}
+		aapj();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Shared handle to the native stock-to-leave model.
+/// </summary>
+public sealed partial class NativeModelHandle : System.IDisposable
+{
+    #region Private Fields
+    private unsafe NativeLayout.NativeStockModel* pPtr;
+    #endregion Private Fields
+    #region Public Methods
+#pragma warning disable HAA0303
+    public unsafe IToolpathLatheStockToLeave* GetStockToLeave()
+    {
+        // Reads the interface pointer stored at the start of the native block; pPtr must be valid
+        // when this is called.
+        IToolpathLatheStockToLeave* ret = *(IToolpathLatheStockToLeave**)pPtr;
+        GC.KeepAlive(this);
+        return ret;
+    }
+
+    [SpecialName]
+    public unsafe IToolpathLatheStockToLeave* op_MemberSelection()
+    {
+        IToolpathLatheStockToLeave* ret = *(IToolpathLatheStockToLeave**)pPtr;
+        GC.KeepAlive(this);
+        return ret;
+    }
+
+    /// <summary>
+    /// Hands the pointer to Module1.spk; it does not null pPtr, so later calls still see the old
+    /// address.
+    /// </summary>
+    public unsafe void reset()
+    {
+        Module1.spk(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+    {
+        // Explicit disposal and finalization release the pointer by different routines.
+        if (isDisposing)
+        {
+            DisposeOwnedPointer();
+        }
+        else
+        {
+            ReleaseOwnedPointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        // After explicit disposal the finalizer is suppressed, so the pointer is not released
+        // twice.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+#pragma warning restore HAA0303
+    #endregion Public Methods
+}
+/// <summary>
+/// Shared handle to the native model observer.
+/// </summary>
+public sealed partial class ModelObserverHandle : System.IDisposable
+{
+    #region Private Fields
+    private unsafe NativeLayout.Record16_69* pPtr;
+    #endregion Private Fields
+    #region Public Methods
+#pragma warning disable HAA0303
+    /// <summary>
+    /// Passes the observer pointer to Module1.spe; pPtr keeps its old value.
+    /// </summary>
+    public unsafe void reset()
+    {
+        Module1.spe(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+    {
+        // The explicit and finalizer paths use different release routines.
+        if (isDisposing)
+        {
+            DisposeOwnedPointer();
+        }
+        else
+        {
+            ReleaseOwnedPointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+#pragma warning restore HAA0303
+    #endregion Public Methods
+}

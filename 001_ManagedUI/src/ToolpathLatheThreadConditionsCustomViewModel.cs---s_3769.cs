@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayout;
+
+public sealed partial class CustomConditionsHandle : IDisposable
+{
+	private unsafe CustomConditionsNative* pPtr;
+
+	/// <summary>
+	/// Returns the interface pointer held first in the native block; it is valid only while this
+	/// handle is not disposed.
+	/// </summary>
+	public unsafe IToolpathLatheThreadCustomConditions* GetCustomConditions()
+	{
+		IToolpathLatheThreadCustomConditions* result = *(IToolpathLatheThreadCustomConditions**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	[SpecialName]
+	public unsafe IToolpathLatheThreadCustomConditions* op_MemberSelection()
+	{
+		IToolpathLatheThreadCustomConditions* result = *(IToolpathLatheThreadCustomConditions**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	/// <summary>
+	/// Releases through the module helper.
+	/// </summary>
+	public unsafe void reset()
+	{
+		Module1.sjt(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			DisposeHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	/// <summary>
+	/// Explicit disposal, then finalization is suppressed.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(A_0: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

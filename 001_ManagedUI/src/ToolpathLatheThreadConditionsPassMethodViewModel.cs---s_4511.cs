@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayout;
+
+public sealed partial class PassMethodHandle : IDisposable
+{
+	private unsafe PassMethodNative* pPtr;
+
+	/// <summary>
+	/// Dereferences pPtr for the pass method interface; the result must not outlive this handle.
+	/// </summary>
+	public unsafe IToolpathLatheThreadCustomConditions.IEditablePassMethod* GetPassMethod()
+	{
+		IToolpathLatheThreadCustomConditions.IEditablePassMethod* result = *(IToolpathLatheThreadCustomConditions.IEditablePassMethod**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	[SpecialName]
+	public unsafe IToolpathLatheThreadCustomConditions.IEditablePassMethod* op_MemberSelection()
+	{
+		IToolpathLatheThreadCustomConditions.IEditablePassMethod* result = *(IToolpathLatheThreadCustomConditions.IEditablePassMethod**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	/// <summary>
+	/// Releases the native pass method through the module helper.
+	/// </summary>
+	public unsafe void reset()
+	{
+		Module1.sju(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			DisposeHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	/// <summary>
+	/// Explicit disposal, then finalization is suppressed.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(A_0: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayout;
+
+public sealed partial class PassMethodObserverHandle : IDisposable
+{
+	private unsafe Record16_75* pPtr;
+
+	/// <summary>
+	/// Releases the native observer record.
+	/// </summary>
+	public unsafe void reset()
+	{
+		Module1.sjj(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			DisposeHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	/// <summary>
+	/// Explicit disposal; the finalizer is skipped afterwards.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(A_0: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,37 @@
+#pragma warning disable
+
+using System;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class TrapezoidalModelObserver : IDisposable
+{
+    private unsafe NativeLayout.Record16_89* pPtr;
+
+    /// <summary>
+    /// Hands the observer block to the native module to reset.
+    /// </summary>
+    public unsafe void reset()
+    {
+        NativeModule.ResetTrapezoidalObserver(this.pPtr);
+        GC.KeepAlive(this);
+    }
+    [HandleProcessCorruptedStateExceptions()]
+    protected void Dispose(bool disposing)
+    {
+        if (disposing) {
+            this.ReleaseOnDispose();
+        }
+        else {
+            this.ReleaseOnFinalize();
+        }
+    }
+    public void Dispose()
+    {
+        // Finalizer is suppressed after explicit release.
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+#pragma warning restore

@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Owns the native manager of a lathe thread toolpath model.
+/// </summary>
+public sealed partial class NativeModelManager : IDisposable
+{
+    #region Members
+    private unsafe NativeLayout.NativeModelHandle* pPtr;
+    #endregion
+
+    #region Methods
+    /// <summary>
+    /// Gets the native manager.
+    /// </summary>
+    public unsafe IToolpathLatheThreadCustomManager* GetManager()
+    {
+        // The handle's first field holds the manager pointer; this must not be called after reset.
+        IToolpathLatheThreadCustomManager* pManager = *(IToolpathLatheThreadCustomManager**)pPtr;
+        GC.KeepAlive(this);
+        return pManager;
+    }   // method GetManager
+
+    /// <summary>
+    /// Gets the native manager.
+    /// </summary>
+    public unsafe IToolpathLatheThreadCustomManager* op_MemberSelection()
+    {
+        // Same read as GetManager, kept for callers that use the member-selection form.
+        IToolpathLatheThreadCustomManager* pManager = *(IToolpathLatheThreadCustomManager**)pPtr;
+        GC.KeepAlive(this);
+        return pManager;
+    }   // method op_MemberSelection
+
+    /// <summary>
+    /// Releases the native manager.
+    /// </summary>
+    public unsafe void reset()
+    {
+        // Releases the native manager; pointers obtained earlier from it must no longer be used.
+        Module1.tub(pPtr);
+        GC.KeepAlive(this);
+    }   // method reset
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Only a disposing call runs OnDestroy; the finalizer runs OnFinalize instead.
+        if (disposing)
+        {
+            OnDestroy();
+        }
+        else
+        {
+            OnFinalize();
+        }
+    }   // method Dispose(bool)
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }   // method Dispose
+    #endregion
+}   // class NativeModelManager

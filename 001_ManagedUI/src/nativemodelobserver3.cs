@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Owns the native observer of a model.
+/// </summary>
+public sealed partial class NativeModelObserver3 : IDisposable
+{
+    #region Members
+    private unsafe NativeLayout.Record16_78* pPtr;
+    #endregion
+
+    #region Methods
+    /// <summary>
+    /// Releases the native observer.
+    /// </summary>
+    public unsafe void reset()
+    {
+        // Releases the native observer; the wrapper is then no longer tied to a model.
+        Module1.trx(pPtr);
+        GC.KeepAlive(this);
+    }   // method reset
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Only a disposing call runs OnDestroy; the finalizer runs OnFinalize instead.
+        if (disposing)
+        {
+            OnDestroy();
+        }
+        else
+        {
+            OnFinalize();
+        }
+    }   // method Dispose(bool)
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }   // method Dispose
+    #endregion
+}   // class NativeModelObserver3

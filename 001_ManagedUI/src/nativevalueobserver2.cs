@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Owns the native observer of an editable value.
+/// </summary>
+public sealed partial class NativeValueObserver2 : IDisposable
+{
+    #region Members
+    private unsafe NativeLayout.Record16_38* pPtr;
+    #endregion
+
+    #region Methods
+    /// <summary>
+    /// Gets the observed native value.
+    /// </summary>
+    public unsafe ManagedUI.Interop.NativeValueTarget* op_MemberSelection()
+    {
+        // The handle's first field holds the target pointer; this must not be called after reset
+        // has released the handle.
+        ManagedUI.Interop.NativeValueTarget* pTarget = *(ManagedUI.Interop.NativeValueTarget**)pPtr;
+        GC.KeepAlive(this);
+        return pTarget;
+    }   // method op_MemberSelection
+
+    /// <summary>
+    /// Releases the native observer.
+    /// </summary>
+    public unsafe void reset()
+    {
+        // Releases the native observer; after this call op_MemberSelection must not be used.
+        Module1.trs(pPtr);
+        GC.KeepAlive(this);
+    }   // method reset
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Only a disposing call runs OnDestroy; the finalizer runs OnFinalize instead.
+        if (disposing)
+        {
+            OnDestroy();
+        }
+        else
+        {
+            OnFinalize();
+        }
+    }   // method Dispose(bool)
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }   // method Dispose
+    #endregion
+}   // class NativeValueObserver2

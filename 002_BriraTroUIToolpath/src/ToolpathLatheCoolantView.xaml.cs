@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace BriraTro.UI.Toolpath
+{
+  public partial class ToolpathLatheCoolantView : UserControl
+  {
+    /// <summary>
+    /// Loads the panel's XAML; there is no further setup.
+    /// </summary>
+    public ToolpathLatheCoolantView()
+    {
+      InitializeComponent();
+    }
+  }
+}
