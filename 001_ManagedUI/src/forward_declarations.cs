@@ -5,6 +5,15 @@ public sealed unsafe partial class AlignSolidBodyManagerHandle : System.IDisposa
 {
 	private NativeLayout.AlignSolidBodyManagerNative* pPtr;
 
+	public AlignSolidBodyManagerHandle(IAlignSolidBodyManager* manager)
+	{
+		this.pPtr = (NativeLayout.AlignSolidBodyManagerNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
 	public IAlignSolidBodyManager* GetManager()
 	{
 		// The native object's first field holds the interface pointer; the returned pointer is
@@ -62,6 +71,15 @@ public sealed unsafe partial class NativeObserverHandle : System.IDisposable
 	/// </summary>
 	private NativeLayout.Record16_44* pPtr;
 
+	public NativeObserverHandle(IObservableModelProxy* proxy)
+	{
+		this.pPtr = (NativeLayout.Record16_44*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
 	public void reset()
 	{
 		NativeMethods.ResetNativeObserver(this.pPtr);
@@ -95,6 +113,10 @@ public sealed unsafe partial class NativeObserverHandle : System.IDisposable
 public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.IDisposable
 {
 	private NativeLayout.ToolpathLatheCuttingNative* pPtr;
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 
 	public IToolpathLatheCuttingDirection* GetDirection()
 	{
@@ -143,6 +165,10 @@ public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.
 public sealed unsafe partial class ToolpathLatheHandle : System.IDisposable
 {
 	private NativeLayout.Record16_55* pPtr;
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 
 	public void reset()
 	{

@@ -1,8 +1,5 @@
-using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Controls;
-using MCCoreBase;
-using MCCoreBase.UI;
 
 namespace BriraTro.UI.Toolpath
 {

@@ -31,7 +31,27 @@ namespace BriraTro
 			/// </summary>
 			private EntityReferenceViewModelCollection m_AdditionalGeometryReferences;
 			private System.Boolean m_IsDirection1;
+			private BriraTro.ViewModels.AlignSolidBodyManagerViewModel.AlignSolidBodyModes m_AlignSolidBodyMode;
 			#endregion
+
+			public unsafe AlignSolidBodyManagerViewModel(global::IAlignSolidBodyManager* pNativeModel) : base(pNativeModel)
+			{
+				this.m_AdditionalGeometryReferences = new EntityReferenceViewModelCollection();
+				this.RegisterPropertyDestroyer(this.DestroyAdditionalGeometryReferencesProperty);
+				// Only the mode command has a callback in this view model; the other commands are
+				// answered by the host.
+				this.m_EnumAlignSolidBodyModeCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<System.String>(this.OnEnumAlignSolidBodyModeCommand);
+				this.RegisterPropertyDestroyer(this.DestroyEnumAlignSolidBodyModeCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyReverseZAxisDirectionCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroySelectDestinationPlaneCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroySelectBodyToMoveCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroySelectGeometryCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyReselectGeometryCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyRemoveGeometryCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyListGotFocusCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyListLostFocusCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			}
 
 			#region Internal Methods
 			/// <summary>
@@ -68,6 +88,25 @@ namespace BriraTro
 						// The name passed here must match the property name exactly, or WPF
 						// bindings on IsDirection1 will not refresh.
 						this.RaisePropertyChanged("IsDirection1");
+					}
+				}
+			}
+
+			/// <summary>
+			/// The AlignSolidBodyMode property.
+			/// </summary>
+			public BriraTro.ViewModels.AlignSolidBodyManagerViewModel.AlignSolidBodyModes AlignSolidBodyMode
+			{
+				get
+				{
+					return this.m_AlignSolidBodyMode;
+				}
+				private set
+				{
+					if (m_AlignSolidBodyMode != value)
+					{
+						m_AlignSolidBodyMode = value;
+						this.RaisePropertyChanged("AlignSolidBodyMode");
 					}
 				}
 			}

@@ -18,6 +18,14 @@ namespace BriraTro
 			private global::System.Windows.Input.ICommand m_HelpCommand;
 			#endregion
 
+			public unsafe DialogViewModelBase(global::IAlignSolidBodyManager* pNativeModel) : base(pNativeModel)
+			{
+				// The dialog commands have no callbacks here; the host's dialog window answers them.
+				this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+				this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+			}
+
 			#region Public Properties
 			/// <summary>
 			/// The OKCommand property.

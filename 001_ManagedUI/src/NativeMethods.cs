@@ -1,0 +1,71 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// The native half of this library: operator new and delete, and the shared pointer records that
+/// the handles own. A record holds the host object and a reference on one of its counts, as a
+/// std::shared_ptr holds one on its control block.
+/// </summary>
+internal static unsafe class NativeMethods
+{
+	internal static void* @new(ulong size)
+	{
+		return (void*)Marshal.AllocHGlobal((System.IntPtr)(long)size);
+	}
+
+	internal static void delete(void* memory, ulong size)
+	{
+		Marshal.FreeHGlobal((System.IntPtr)memory);
+	}
+
+	internal static void* ConstructRecord(void* record, void* target, long* count)
+	{
+		((void**)record)[0] = target;
+		((long**)record)[1] = count;
+		++*count;
+		return record;
+	}
+
+	/// <summary>
+	/// Releases the reference the record holds and clears it, so a second reset does nothing.
+	/// </summary>
+	internal static void ResetRecord(void* record)
+	{
+		long* count = ((long**)record)[1];
+		if (count != null)
+		{
+			--*count;
+		}
+		((void**)record)[0] = null;
+		((long**)record)[1] = null;
+	}
+
+	internal static void DeleteRecord(void* record)
+	{
+		if (record != null)
+		{
+			ResetRecord(record);
+			delete(record, 16ul);
+		}
+	}
+
+	/// <summary>
+	/// A record that holds a reference on the host model.
+	/// </summary>
+	internal static void* NewModelRecord(IObservableModelProxy* model)
+	{
+		return ConstructRecord(@new(16ul), model, &model->UseCount);
+	}
+
+	/// <summary>
+	/// A record that holds an observer attached to the model's proxy; its reset detaches it.
+	/// </summary>
+	internal static void* NewObserverRecord(IObservableModelProxy* proxy)
+	{
+		return ConstructRecord(@new(16ul), proxy, &proxy->ObserverCount);
+	}
+
+	internal static void ResetAlignSolidBodyManager(NativeLayout.AlignSolidBodyManagerNative* record) { ResetRecord(record); }
+	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
+	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
+	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+}
