@@ -10,7 +10,7 @@ internal static unsafe class Program
 	private static void Main(string[] args)
 	{
 		string mode = args.Length > 0 ? args[0] : "TransformToPlane";
-		AlignSolidBodyManagerViewModel align = new AlignSolidBodyManagerViewModel(HostModels.CreateAlignSolidBodyManager());
+		AlignSolidBodyManagerViewModel align = new AlignSolidBodyManagerViewModel(HostModels.Create<IAlignSolidBodyManager>());
 		try
 		{
 			align.EnumAlignSolidBodyModeCommand.Execute(mode);

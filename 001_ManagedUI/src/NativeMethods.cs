@@ -17,23 +17,36 @@ internal static unsafe class NativeMethods
 		Marshal.FreeHGlobal((System.IntPtr)memory);
 	}
 
+	/// <summary>
+	/// Constructs a record over its object. A record with a count holds a reference on the host
+	/// object; one without owns its object, an observer (see NewObserverRecord).
+	/// </summary>
 	internal static void* ConstructRecord(void* record, void* target, long* count)
 	{
 		((void**)record)[0] = target;
 		((long**)record)[1] = count;
-		++*count;
+		if (count != null)
+		{
+			++*count;
+		}
 		return record;
 	}
 
 	/// <summary>
-	/// Releases the reference the record holds and clears it, so a second reset does nothing.
+	/// Releases what the record holds and clears it, so a second reset does nothing.
 	/// </summary>
 	internal static void ResetRecord(void* record)
 	{
 		long* count = ((long**)record)[1];
+		void* target = ((void**)record)[0];
 		if (count != null)
 		{
 			--*count;
+		}
+		else if (target != null)
+		{
+			DetachObserver(target);
+			delete(target, 16ul);
 		}
 		((void**)record)[0] = null;
 		((long**)record)[1] = null;
@@ -57,11 +70,28 @@ internal static unsafe class NativeMethods
 	}
 
 	/// <summary>
-	/// A record that holds an observer attached to the model's proxy; its reset detaches it.
+	/// A record that owns an observer attached to the model's proxy. The observer's first field is
+	/// the proxy it is attached to; the record's reset detaches it if it still is, and frees it.
 	/// </summary>
 	internal static void* NewObserverRecord(IObservableModelProxy* proxy)
 	{
-		return ConstructRecord(@new(16ul), proxy, &proxy->ObserverCount);
+		IObservableModelProxy** observer = (IObservableModelProxy**)@new(16ul);
+		*observer = proxy;
+		++proxy->ObserverCount;
+		return ConstructRecord(@new(16ul), observer, null);
+	}
+
+	/// <summary>
+	/// Detaches an observer from its proxy once; a detached observer stays detached.
+	/// </summary>
+	internal static void DetachObserver(void* observer)
+	{
+		IObservableModelProxy** proxy = (IObservableModelProxy**)observer;
+		if (*proxy != null)
+		{
+			--(*proxy)->ObserverCount;
+			*proxy = null;
+		}
 	}
 
 	internal static void ResetAlignSolidBodyManager(NativeLayout.AlignSolidBodyManagerNative* record) { ResetRecord(record); }

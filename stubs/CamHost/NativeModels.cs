@@ -1,6 +1,8 @@
 // Stand-in for the CAM host's native models: plain structs in unmanaged memory, with a field for
 // each sub-model or value that a view model's constructor reads, and the factory that allocates a
 // dialog's whole model as the host does before it creates the dialog's view model.
+using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 /// <summary>
@@ -26,17 +28,23 @@ public struct IToolpathLatheCuttingDirection
 public static unsafe class HostModels
 {
 	/// <summary>
-	/// A zeroed host model of type T; the host holds it for the life of the process.
+	/// Allocates a zeroed model of type T and, through its pointer fields, each of its sub-models;
+	/// the host holds them for the life of the process.
 	/// </summary>
-	public static T* Allocate<T>() where T : unmanaged
+	public static T* Create<T>() where T : unmanaged
 	{
 		T* model = (T*)Marshal.AllocHGlobal(sizeof(T));
 		*model = default(T);
+		// Host models hold no bool, so their marshalled field offsets are their native ones.
+		foreach (FieldInfo field in typeof(T).GetFields())
+		{
+			Type pointee = field.FieldType.IsPointer ? field.FieldType.GetElementType() : null;
+			if (pointee != null && pointee != typeof(void))
+			{
+				object child = typeof(HostModels).GetMethod("Create").MakeGenericMethod(pointee).Invoke(null, null);
+				*(void**)((byte*)model + (long)Marshal.OffsetOf(typeof(T), field.Name)) = Pointer.Unbox(child);
+			}
+		}
 		return model;
-	}
-
-	public static IAlignSolidBodyManager* CreateAlignSolidBodyManager()
-	{
-		return Allocate<IAlignSolidBodyManager>();
 	}
 }

@@ -8,7 +8,7 @@ public unsafe class AlignSolidBodyManagerTests
 	[Fact]
 	public void ModeCommandSetsTheModeAndRejectsAnUnknownName()
 	{
-		AlignSolidBodyManagerViewModel dialog = new AlignSolidBodyManagerViewModel(HostModels.CreateAlignSolidBodyManager());
+		AlignSolidBodyManagerViewModel dialog = new AlignSolidBodyManagerViewModel(HostModels.Create<IAlignSolidBodyManager>());
 		List<string> raised = new List<string>();
 		dialog.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
 
@@ -24,7 +24,7 @@ public unsafe class AlignSolidBodyManagerTests
 	[Fact]
 	public void DisposeRunsTheDestroyersAndReleasesTheNativeRecordsOnce()
 	{
-		IAlignSolidBodyManager* model = HostModels.CreateAlignSolidBodyManager();
+		IAlignSolidBodyManager* model = HostModels.Create<IAlignSolidBodyManager>();
 		AlignSolidBodyManagerViewModel dialog = new AlignSolidBodyManagerViewModel(model);
 		ZalvoBex.ViewModels.Entity.EntityReferenceViewModelCollection references = dialog.AdditionalGeometryReferences;
 		Assert.Equal(1, model->Proxy.UseCount);
