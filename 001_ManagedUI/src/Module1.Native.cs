@@ -4,4 +4,14 @@
 /// </summary>
 internal unsafe partial class Module1
 {
+	internal static void ttb(NativeLayout.Record16_08* record) { NativeMethods.ResetRecord(record); }
+	internal static void ton(NativeLayout.Record16_103* record) { NativeMethods.ResetRecord(record); }
+	internal static void ttc(NativeLayout.Record16_07* record) { NativeMethods.ResetRecord(record); }
+	internal static void top(NativeLayout.Record16_102* record) { NativeMethods.ResetRecord(record); }
+	internal static void tou(NativeLayout.Record16_42* record) { NativeMethods.ResetRecord(record); }
+	internal static void tdx(ManagedUI.Interop.NativeValueListEntry* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void tsy(NativeLayout.NativeOrientation* record) { NativeMethods.ResetRecord(record); }
+	internal static void toz(NativeLayout.Record16_95* record) { NativeMethods.ResetRecord(record); }
+	internal static void sgj(NativeLayout.ThreadAllowanceNative* record) { NativeMethods.ResetRecord(record); }
+	internal static void sgh(NativeLayout.Record16_74* record) { NativeMethods.ResetRecord(record); }
 }

@@ -11,6 +11,15 @@ public sealed unsafe partial class NativeToolDataModel : IDisposable
     /// </summary>
     private NativeLayout.Record16_10* pPtr;
 
+    public NativeToolDataModel(IToolpathLatheToolData* model)
+    {
+        pPtr = (NativeLayout.Record16_10*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void Finalizing_Destructor() { OnDispose(); }
+
     /// <summary>
     /// The pointer is read on every call, so after reset callers must fetch it again.
     /// </summary>

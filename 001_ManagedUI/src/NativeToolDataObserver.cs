@@ -10,6 +10,15 @@ public sealed unsafe partial class NativeToolDataObserver : IDisposable
     /// </summary>
     private NativeLayout.Record16_105* pPtr;
 
+    public NativeToolDataObserver(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_105*) NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void Finalizing_Destructor() { OnDispose(); }
+
     #region reset
     public void reset()
     {

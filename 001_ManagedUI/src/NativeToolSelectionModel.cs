@@ -12,6 +12,15 @@ public sealed unsafe partial class NativeToolSelectionModel : IDisposable
     /// </summary>
     private NativeLayout.Record16_13* pPtr;
 
+    public NativeToolSelectionModel(IToolpathLatheToolSelection* model)
+    {
+        pPtr = (NativeLayout.Record16_13*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void Finalizing_Destructor() { OnDispose(); }
+
     /// <summary>
     /// The returned raw pointer stays valid only while this wrapper is alive and not reset or
     /// disposed.

@@ -8,6 +8,15 @@ public sealed partial class ThreadAllowanceHandle : IDisposable
 {
 	private unsafe ThreadAllowanceNative* pPtr;
 
+	public unsafe ThreadAllowanceHandle(IToolpathLatheThreadAllowance* model)
+	{
+		pPtr = (ThreadAllowanceNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Reads the interface pointer stored at the start of the native block; pPtr must be valid or
 	/// this dereferences bad memory.

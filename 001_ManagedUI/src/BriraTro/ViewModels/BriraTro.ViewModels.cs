@@ -13,6 +13,21 @@ public class ToolpathLatheToolDataViewModel
   private ManagedUI.Interop.EditableIntViewModel m_OffsetNumber;
   private ManagedUI.Interop.EditableIntViewModel m_StationNumber;
 
+  public unsafe ToolpathLatheToolDataViewModel ( IToolpathLatheToolData* pNativeModel )
+    : base ( pNativeModel )
+  {
+    m_ToolNumber = new ManagedUI.Interop.EditableIntViewModel ();
+    m_OffsetNumber = new ManagedUI.Interop.EditableIntViewModel ();
+    m_StationNumber = new ManagedUI.Interop.EditableIntViewModel ();
+    RegisterPropertyDestroyer ( DestroyToolNumberProperty );
+    RegisterPropertyDestroyer ( DestroyOffsetNumberProperty );
+    RegisterPropertyDestroyer ( DestroyStationNumberProperty );
+  }
+
+  public ManagedUI.Interop.EditableIntViewModel ToolNumber => m_ToolNumber;
+  public ManagedUI.Interop.EditableIntViewModel OffsetNumber => m_OffsetNumber;
+  public ManagedUI.Interop.EditableIntViewModel StationNumber => m_StationNumber;
+
   /// <summary>
   /// Clears ToolNumber before raising PropertyChanged, so bound listeners read null instead of an
   /// object that is about to be disposed. The old value is disposed only after the notice has gone
@@ -118,6 +133,15 @@ public sealed partial class NativeModelHandle2
   /// </summary>
   unsafe NativeLayout.Record16_08 * pPtr;
 
+  public unsafe NativeModelHandle2 ( IToolpathLatheThreadShapeType* model )
+  {
+    this.pPtr = (NativeLayout.Record16_08*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
+
   /// <summary>
   /// Reads those first 8 bytes as Int64 and casts them to the interface pointer. This relies on
   /// pointers being 64 bits wide in this process.
@@ -195,6 +219,15 @@ public sealed partial class NativeModelObserver2
   /// </summary>
   unsafe NativeLayout.Record16_103 * pPtr;
 
+  public unsafe NativeModelObserver2 ( IObservableModelProxy* proxy )
+  {
+    this.pPtr = (NativeLayout.Record16_103*) NativeMethods.NewObserverRecord ( proxy );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
+
   public unsafe void reset ()
   {
     global::Module1.ton ( this.pPtr );
@@ -253,6 +286,18 @@ public partial class ViewModelBase2
   private readonly NativeModelObserver2 m_spModelObserver;
   private System.Boolean m_IsDisposed;
   private System.Action m_PropertyDestroyer;
+
+  /// <summary>
+  /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+  /// Dispose releases both.
+  /// </summary>
+  public unsafe ViewModelBase2 ( IToolpathLatheThreadShapeType* pNativeModel )
+  {
+    this.m_spNativeModel = new NativeModelHandle2 ( pNativeModel );
+    // Every host model begins with its observable proxy.
+    this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
+    this.m_spModelObserver = new NativeModelObserver2 ( this.m_pModelProxy );
+  }
 
   public virtual
   event
@@ -342,6 +387,26 @@ public partial class ViewModelBase2
   /// <summary>
   /// Hidden from property grids because the value is a raw native pointer.
   /// </summary>
+  /// <summary>
+  /// The host model reports no validation errors to this view model.
+  /// </summary>
+  public virtual System.Boolean HasErrors { get; }
+
+  System.String System.ComponentModel.IDataErrorInfo.Error
+  {
+    get { return System.String.Empty; }
+  }
+
+  System.String System.ComponentModel.IDataErrorInfo.this [ System.String propertyName ]
+  {
+    get { return System.String.Empty; }
+  }
+
+  System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors ( System.String propertyName )
+  {
+    return null;
+  }
+
   [System.ComponentModel.Browsable ( false )]
   public unsafe IToolpathLatheThreadShapeType* RawNativeModel
   {
@@ -370,6 +435,22 @@ public partial class ViewModelBase2
       this.m_PropertyDestroyer = ( this.m_PropertyDestroyer + destroyer );
     }
     System.GC.KeepAlive ( this );
+  }
+
+  /// <summary>
+  /// Runs the registered property destroyers once, while the native model is still held.
+  /// </summary>
+  private void ReleaseManagedResources ()
+  {
+    if (m_IsDisposed == false)
+    {
+      m_IsDisposed = true;
+      if (this.m_PropertyDestroyer != null)
+      {
+        this.m_PropertyDestroyer ();
+      }
+      this.m_PropertyDestroyer = null;
+    }
   }
 
   /// <summary>
@@ -450,6 +531,15 @@ public sealed partial class NativeEditableShapeHandle
   /// </summary>
   unsafe NativeLayout.Record16_07 * pPtr;
 
+  public unsafe NativeEditableShapeHandle ( IToolpathLatheThreadShapeType.IEditableShapeType* model )
+  {
+    this.pPtr = (NativeLayout.Record16_07*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
+
   /// <summary>
   /// Same 8-byte read as NativeModelHandle2.GetModel, cast to the editable-shape interface.
   /// </summary>
@@ -510,6 +600,15 @@ public sealed partial class NativeShapeModelObserver
   /// </summary>
   unsafe NativeLayout.Record16_102 * pPtr;
 
+  public unsafe NativeShapeModelObserver ( IObservableModelProxy* proxy )
+  {
+    this.pPtr = (NativeLayout.Record16_102*) NativeMethods.NewObserverRecord ( proxy );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
+
   public unsafe void reset ()
   {
     global::Module1.top ( this.pPtr );
@@ -562,6 +661,18 @@ public partial class EditableViewModelBase
   private readonly NativeShapeModelObserver m_spModelObserver;
   private System.Boolean m_IsDisposed;
   private System.Action m_PropertyDestroyer;
+
+  /// <summary>
+  /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+  /// Dispose releases both.
+  /// </summary>
+  public unsafe EditableViewModelBase ( IToolpathLatheThreadShapeType.IEditableShapeType* pNativeModel )
+  {
+    this.m_spNativeModel = new NativeEditableShapeHandle ( pNativeModel );
+    // Every host model begins with its observable proxy.
+    this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
+    this.m_spModelObserver = new NativeShapeModelObserver ( this.m_pModelProxy );
+  }
 
   public virtual
   event
@@ -661,6 +772,24 @@ public partial class EditableViewModelBase
     get;
   }
 
+  /// <summary>
+  /// The host model reports no validation errors to this view model.
+  /// </summary>
+  System.String System.ComponentModel.IDataErrorInfo.Error
+  {
+    get { return System.String.Empty; }
+  }
+
+  System.String System.ComponentModel.IDataErrorInfo.this [ System.String propertyName ]
+  {
+    get { return System.String.Empty; }
+  }
+
+  System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors ( System.String propertyName )
+  {
+    return null;
+  }
+
   [System.ComponentModel.Browsable ( false )]
   public unsafe IToolpathLatheThreadShapeType.IEditableShapeType* RawNativeModel
   {
@@ -683,6 +812,22 @@ public partial class EditableViewModelBase
       this.m_PropertyDestroyer = ( this.m_PropertyDestroyer + destroyer );
     }
     System.GC.KeepAlive ( this );
+  }
+
+  /// <summary>
+  /// Runs the registered property destroyers once, while the native model is still held.
+  /// </summary>
+  private void ReleaseManagedResources ()
+  {
+    if (m_IsDisposed == false)
+    {
+      m_IsDisposed = true;
+      if (this.m_PropertyDestroyer != null)
+      {
+        this.m_PropertyDestroyer ();
+      }
+      this.m_PropertyDestroyer = null;
+    }
   }
 
   /// <summary>
@@ -748,6 +893,15 @@ public sealed partial class NativeValueListObserver
   /// </summary>
   unsafe NativeLayout.Record16_42 * pPtr;
 
+  public unsafe NativeValueListObserver ( IObservableModelProxy* proxy )
+  {
+    this.pPtr = (NativeLayout.Record16_42*) NativeMethods.NewObserverRecord ( proxy );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
+
   [System.Runtime.CompilerServices.SpecialName]
   public unsafe ManagedUI.Interop.NativeValueListEntry * op_MemberSelection ()
   {
@@ -806,6 +960,17 @@ public abstract class EditableEnumValueBase
   private System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> m_RecentValues;
   private readonly NativeValueListObserver m_spStandardValuesObserver;
   private readonly NativeValueListObserver m_spRecentValuesObserver;
+
+  protected unsafe EditableEnumValueBase ( IToolpathLatheThreadShapeType.IEditableShapeType* pNativeModel )
+    : base ( pNativeModel )
+  {
+    this.m_spStandardValuesObserver = new NativeValueListObserver ( this.m_pModelProxy );
+    this.m_spRecentValuesObserver = new NativeValueListObserver ( this.m_pModelProxy );
+    this.m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> ();
+    this.m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> ();
+    // The enter and delete keys have no callbacks here; the host's editor answers them.
+    this.RegisterPropertyDestroyer ( this.DestroyEnterKeyCommandProperty );
+  }
 
   /// <summary>
   /// Subclasses turn a native collection value into a ShapeType entry and add it to the given list.
@@ -1066,6 +1231,26 @@ public partial class ShapeTypeEnumValue
   private System.Boolean m_IsDisposed;
   private System.Windows.Input.ICommand m_AssignValueCommand;
 
+  public unsafe ShapeTypeEnumValue ( IToolpathLatheThreadShapeType.IEditableShapeType* pNativeModel )
+    : base ( pNativeModel )
+  {
+    this.m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<System.String> ( this.OnAssignValueCommand );
+    this.RegisterPropertyDestroyer ( this.DestroyAssignValueCommandProperty );
+  }
+
+  /// <summary>
+  /// The native value holds the enum's number.
+  /// </summary>
+  protected override unsafe void AddCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeCollectionValue2* spValue )
+  {
+    collection.Add ( *(BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType*) spValue );
+  }
+
+  protected override unsafe void RemoveCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeCollectionValue2* spValue )
+  {
+    collection.Remove ( *(BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType*) spValue );
+  }
+
   [System.ComponentModel.DisplayName("AssignValueCommand")]
   [System.ComponentModel.Browsable ( false )]
   public System.Windows.Input.ICommand AssignValueCommand 
@@ -1158,6 +1343,15 @@ public class ToolpathLatheThreadShapeTypeViewModel
   private System.Windows.Input.ICommand m_EnumDefineShapeAsCommand;
   private ToolpathLatheThreadShapeTypeViewModel.EditableShapeTypeViewModel m_DefineShapeAs;
 
+  public unsafe ToolpathLatheThreadShapeTypeViewModel ( IToolpathLatheThreadShapeType* pNativeModel )
+    : base ( pNativeModel )
+  {
+    this.m_DefineShapeAs = new ToolpathLatheThreadShapeTypeViewModel.EditableShapeTypeViewModel ( pNativeModel->DefineShapeAs );
+    this.RegisterPropertyDestroyer ( this.DestroyDefineShapeAsProperty );
+    // The enumerate command has no callback here; the host answers it.
+    this.RegisterPropertyDestroyer ( this.DestroyEnumDefineShapeAsCommandProperty );
+  }
+
   [System.ComponentModel.DisplayName("EnumDefineShapeAsCommand")]
   public System.Windows.Input.ICommand EnumDefineShapeAsCommand 
   {
@@ -1180,6 +1374,8 @@ public class ToolpathLatheThreadShapeTypeViewModel
     }
     System.GC.KeepAlive ( this );
   }
+
+  public ToolpathLatheThreadShapeTypeViewModel.EditableShapeTypeViewModel DefineShapeAs => m_DefineShapeAs;
 
   /// <summary>
   /// Nulls the editable value, notifies, then disposes, so bindings never see a disposed instance.
@@ -1242,6 +1438,11 @@ public class ToolpathLatheThreadShapeTypeViewModel
   {
     private System.Boolean m_IsDisposed;
 
+    public unsafe EditableShapeTypeViewModel ( IToolpathLatheThreadShapeType.IEditableShapeType* pNativeModel )
+      : base ( pNativeModel )
+    {
+    }
+
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override
     void Dispose 
@@ -1295,6 +1496,15 @@ public sealed partial class NativeOrientationHandle
   /// Native record whose first 8 bytes hold the thread-orientation interface pointer.
   /// </summary>
   unsafe NativeLayout.NativeOrientation * pPtr;
+
+  public unsafe NativeOrientationHandle ( IToolpathLatheThreadOrientation* model )
+  {
+    this.pPtr = (NativeLayout.NativeOrientation*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
   /// <summary>
   /// Same 8-byte read and cast as the other handles, here to the orientation interface.
@@ -1358,6 +1568,15 @@ public sealed partial class NativeOrientationObserver
   /// handles.
   /// </summary>
   unsafe NativeLayout.Record16_95 * pPtr;
+
+  public unsafe NativeOrientationObserver ( IObservableModelProxy* proxy )
+  {
+    this.pPtr = (NativeLayout.Record16_95*) NativeMethods.NewObserverRecord ( proxy );
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
+  private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
   public unsafe void reset ()
   {

@@ -13,6 +13,14 @@ namespace BriraTro.ViewModels
 
 		private ManagedUI.Interop.EditableDoubleViewModel m_ThreadAllowance;
 
+		public unsafe ToolpathLatheThreadAllowanceViewModel(IToolpathLatheThreadAllowance* pNativeModel) : base(pNativeModel)
+		{
+			m_ThreadAllowance = new ManagedUI.Interop.EditableDoubleViewModel();
+			RegisterPropertyDestroyer(DestroyThreadAllowanceProperty);
+		}
+
+		public ManagedUI.Interop.EditableDoubleViewModel ThreadAllowance => m_ThreadAllowance;
+
 		/// <summary>
 		/// Change notification goes out before disposal so bindings stop reading the old editor.
 		/// </summary>

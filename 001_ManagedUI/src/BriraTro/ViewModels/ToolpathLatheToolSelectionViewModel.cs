@@ -28,6 +28,20 @@ namespace BriraTro.ViewModels
 
         #endregion //fields
 
+        public unsafe ToolpathLatheToolSelectionViewModel(IToolpathLatheToolSelection* pNativeModel) : base(pNativeModel)
+        {
+            m_ToolSlot = new EditableIntViewModel();
+            m_ToolReferences = new ToolpathToolReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyToolSlotProperty);
+            RegisterPropertyDestroyer(DestroyToolReferencesProperty);
+            // The tool commands have no callbacks here; the host answers them.
+            RegisterPropertyDestroyer(DestroySelectLibraryToolCommandProperty);
+            RegisterPropertyDestroyer(DestroyCreateNew3DToolCommandProperty);
+            RegisterPropertyDestroyer(DestroyCreateNewToolCommandProperty);
+            RegisterPropertyDestroyer(DestroyEditToolCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectInsertDefinitionCommandProperty);
+        }
+
         #region destruction
 
         private void ___OnDisposing()
@@ -113,9 +127,11 @@ namespace BriraTro.ViewModels
         #endregion //commands
 
         #region properties
+        public EditableIntViewModel ToolSlot => m_ToolSlot;
+
         /// <summary>
-        /// ToolSlot has no public getter in this class, but a change is still raised so any binding
-        /// on that name refreshes.
+        /// The change is raised before the old value is disposed, so any binding on ToolSlot
+        /// refreshes.
         /// </summary>
         private void DestroyToolSlotProperty()
         {

@@ -47,7 +47,32 @@ namespace ManagedUI.Interop
 
         #endregion //fields
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe NativeBackedViewModel(IToolpathLatheToolSelection* pNativeModel)
+        {
+            m_spNativeModel = new NativeToolSelectionModel(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*) pNativeModel;
+            m_spModelObserver = new NativeToolSelectionObserver(m_pModelProxy);
+        }
+
         #region destruction
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void ___OnDisposing()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                m_PropertyDestroyer?.Invoke();
+                m_PropertyDestroyer = null;
+            }
+        }
 
         //This is required because the fast dispose path does not generate a call
         //to partial void OnDisposed()
@@ -117,6 +142,22 @@ namespace ManagedUI.Interop
             __t?.Invoke(value0, value1);
         }
         #endregion //notifications
+
+        #region error info
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error => string.Empty;
+
+        string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+        #endregion //error info
         #region user api impl
         /// <summary>
         /// Raw pointer into native memory; it is valid only while this view model and its native

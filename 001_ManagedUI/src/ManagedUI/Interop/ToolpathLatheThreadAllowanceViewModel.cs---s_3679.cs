@@ -36,6 +36,18 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe NativeViewModelBase4(IToolpathLatheThreadAllowance* pNativeModel)
+		{
+			m_spNativeModel = new ThreadAllowanceHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new ThreadAllowanceObserverHandle(m_pModelProxy);
+		}
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized accessors lock on the instance, so adding and removing handlers from
@@ -94,6 +106,20 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors { get; }
+
+		string IDataErrorInfo.Error => string.Empty;
+
+		string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
+		/// <summary>
 		/// Hidden from property grids because the raw pointer is not meaningful to show.
 		/// </summary>
 		[Browsable(false)]
@@ -118,6 +144,19 @@ namespace ManagedUI.Interop
 				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void ReleaseManagedResources()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				m_PropertyDestroyer?.Invoke();
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		[HandleProcessCorruptedStateExceptions]
