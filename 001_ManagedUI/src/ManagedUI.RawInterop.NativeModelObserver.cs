@@ -4,6 +4,15 @@ public sealed partial class NativeModelObserver : IDisposable
 {
    private unsafe NativeLayout.Record16_104* pPtr;
 
+   public unsafe NativeModelObserver(IObservableModelProxy* proxy)
+   {
+      pPtr = (NativeLayout.Record16_104*)NativeMethods.NewObserverRecord(proxy);
+   }
+
+   // The record is released once: the cleared pointer makes a second call do nothing.
+   private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+   private void FinalizeNative() { DestroyNative(); }
+
    public unsafe void reset()
    {
       NativeMethods.ResetModelObserver(pPtr);

@@ -4,6 +4,15 @@ public sealed partial class NativeToolAngleHandle : IDisposable
 {
    private unsafe NativeLayout.Record16_09* pPtr;
 
+   public unsafe NativeToolAngleHandle(IToolpathLatheToolAngle* model)
+   {
+      pPtr = (NativeLayout.Record16_09*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+   }
+
+   // The record is released once: the cleared pointer makes a second call do nothing.
+   private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+   private void FinalizeNative() { DestroyNative(); }
+
    public unsafe IToolpathLatheToolAngle* GetNativeToolAngle()
    {
       // Returns the same pointer as op_MemberSelection, read from the first slot of the native

@@ -4,6 +4,15 @@ public sealed partial class NativeValueObserver : IDisposable
 {
    private unsafe NativeLayout.Record16_30* pPtr;
 
+   public unsafe NativeValueObserver(IObservableModelProxy* proxy)
+   {
+      pPtr = (NativeLayout.Record16_30*)NativeMethods.NewObserverRecord(proxy);
+   }
+
+   // The record is released once: the cleared pointer makes a second call do nothing.
+   private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+   private void FinalizeNative() { DestroyNative(); }
+
    public unsafe ManagedUI.Interop.NativeSelection* op_MemberSelection()
    {
       // Dereferences the native record to get the selection pointer; pPtr must still be live.

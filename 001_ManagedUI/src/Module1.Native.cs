@@ -4,4 +4,6 @@
 /// </summary>
 internal unsafe partial class Module1
 {
+	internal static void spk(NativeLayout.NativeStockModel* record) { NativeMethods.ResetRecord(record); }
+	internal static void spe(NativeLayout.Record16_69* record) { NativeMethods.ResetRecord(record); }
 }

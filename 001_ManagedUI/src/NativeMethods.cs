@@ -98,4 +98,8 @@ internal static unsafe class NativeMethods
 	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+	internal static void ResetValueObserver(NativeLayout.Record16_30* record) { ResetRecord(record); }
+	internal static void Disconnect(ManagedUI.Interop.NativeSelection* observer) { DetachObserver(observer); }
+	internal static void ResetModelObserver(NativeLayout.Record16_104* record) { ResetRecord(record); }
+	internal static void ResetToolAngle(NativeLayout.Record16_09* record) { ResetRecord(record); }
 }

@@ -4,4 +4,16 @@
 /// </summary>
 internal static unsafe class NativeModule
 {
+	internal static void ResetSpindleOriginModel(NativeLayout.NativeSpindleOriginModel* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetSpindleOriginObserver(NativeLayout.Record16_67* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetWorkOffsetModel(NativeLayout.NativeWorkOffsetModel* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetWorkOffsetObserver(NativeLayout.Record16_66* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetToolOrientationPointer(NativeLayout.Record16_12* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetToolOrientationObserverPointer(NativeLayout.Record16_107* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetTurretIndexPointer(NativeLayout.Record16_15* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetTurretIndexObserverPointer(NativeLayout.Record16_110* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetEditableTurretIndexPointer(NativeLayout.Record16_14* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetEditableTurretIndexObserverPointer(NativeLayout.Record16_109* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetInteropModelPointer(NativeLayout.Record16_43* record) { NativeMethods.ResetRecord(record); }
+	internal static void DetachObserver(InteropModel* observer) { NativeMethods.DetachObserver(observer); }
 }

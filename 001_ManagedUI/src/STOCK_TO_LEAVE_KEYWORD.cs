@@ -11,6 +11,15 @@ public sealed partial class NativeModelHandle : System.IDisposable
     #region Private Fields
     private unsafe NativeLayout.NativeStockModel* pPtr;
     #endregion Private Fields
+
+    public unsafe NativeModelHandle(IToolpathLatheStockToLeave* model)
+    {
+        pPtr = (NativeLayout.NativeStockModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
     #region Public Methods
 #pragma warning disable HAA0303
     public unsafe IToolpathLatheStockToLeave* GetStockToLeave()
@@ -73,6 +82,15 @@ public sealed partial class ModelObserverHandle : System.IDisposable
     #region Private Fields
     private unsafe NativeLayout.Record16_69* pPtr;
     #endregion Private Fields
+
+    public unsafe ModelObserverHandle(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_69*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
     #region Public Methods
 #pragma warning disable HAA0303
     /// <summary>

@@ -9,6 +9,15 @@ public sealed partial class SpindleOriginModelObserver : IDisposable
     /// </summary>
     private unsafe Record16_67* pPtr;
 
+    public unsafe SpindleOriginModelObserver( IObservableModelProxy* proxy )
+    {
+        pPtr = ( Record16_67* )NativeMethods.NewObserverRecord( proxy );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     public unsafe void reset()
     {
         // Needs pPtr to be valid, so it must come before Dispose.

@@ -9,6 +9,15 @@ public sealed partial class SpindleOriginNativeHandle : IDisposable
     /// </summary>
     private unsafe NativeSpindleOriginModel* pPtr;
 
+    public unsafe SpindleOriginNativeHandle( IToolpathLatheSpindleOrigin* model )
+    {
+        pPtr = ( NativeSpindleOriginModel* )NativeMethods.NewModelRecord( ( IObservableModelProxy* )model );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     /// <summary>
     /// The pointer is read again on every call instead of being cached.
     /// </summary>

@@ -9,6 +9,15 @@ public sealed partial class WorkOffsetModelObserver : IDisposable
     /// </summary>
     private unsafe Record16_66* pPtr;
 
+    public unsafe WorkOffsetModelObserver( IObservableModelProxy* proxy )
+    {
+        pPtr = ( Record16_66* )NativeMethods.NewObserverRecord( proxy );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     public unsafe void reset()
     {
         // pPtr must still be valid, so this runs before Dispose.

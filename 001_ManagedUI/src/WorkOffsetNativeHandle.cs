@@ -9,6 +9,15 @@ public sealed partial class WorkOffsetNativeHandle : IDisposable
     /// </summary>
     private unsafe NativeWorkOffsetModel* pPtr;
 
+    public unsafe WorkOffsetNativeHandle( IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod* model )
+    {
+        pPtr = ( NativeWorkOffsetModel* )NativeMethods.NewModelRecord( ( IObservableModelProxy* )model );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     /// <summary>
     /// The pointer is read again on each call, so a reset takes effect at once.
     /// </summary>

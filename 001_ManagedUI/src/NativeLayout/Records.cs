@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct InteropModel { private long m_Pointer; }
+
 namespace NativeLayout
 {
 	// The 16-byte records are std::shared_ptr's: the object, then the count that the pointer holds
@@ -9,4 +11,27 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ToolpathLatheCuttingNative { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_44 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_55 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSpindleOriginModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_67 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeWorkOffsetModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_66 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_30 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeStockModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_69 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_12 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_107 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_15 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_110 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_14 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_109 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_43 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_09 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_104 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeValueHandle2 { private int m_Value; }
+}
+
+namespace ManagedUI.Interop
+{
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSelection { private long m_Pointer; }
 }

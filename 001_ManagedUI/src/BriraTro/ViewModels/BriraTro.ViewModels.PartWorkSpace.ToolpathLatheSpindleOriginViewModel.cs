@@ -8,6 +8,34 @@ namespace BriraTro.ViewModels
 {
    public partial class ToolpathLatheSpindleOriginViewModel : SpindleOriginNativeViewModelBase
    {
+      public unsafe ToolpathLatheSpindleOriginViewModel(IToolpathLatheSpindleOrigin* pNativeModel) : base(pNativeModel)
+      {
+         m_PlaneName = new EditableStringViewModel();
+         m_UseD = new EditableBoolViewModel();
+         m_D = new EditableDoubleViewModel();
+         m_Z = new EditableDoubleViewModel();
+         m_AssignWorkOffsetBy = new EditableWorkOffsetMethodViewModel(pNativeModel->AssignWorkOffsetBy);
+         m_WorkOffset = new EditableIntViewModel();
+         m_PlaneReferences = new PlaneReferenceViewModelCollection();
+         IsSpindleOriginLabelYAxis = pNativeModel->IsSpindleOriginLabelYAxis != 0;
+         RegisterPropertyDestroyer(DestroyAddPlaneCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectOriginCommandProperty);
+         RegisterPropertyDestroyer(DestroySetAssignWorkOffsetByCommandProperty);
+         RegisterPropertyDestroyer(DestroySetEnterDisplayDataByCommandProperty);
+         RegisterPropertyDestroyer(DestroySetDiameterOrToolAxisCommandProperty);
+         RegisterPropertyDestroyer(DestroyPlaneNameProperty);
+         RegisterPropertyDestroyer(DestroyUseDProperty);
+         RegisterPropertyDestroyer(DestroyDProperty);
+         RegisterPropertyDestroyer(DestroyZProperty);
+         RegisterPropertyDestroyer(DestroyAssignWorkOffsetByProperty);
+         RegisterPropertyDestroyer(DestroyWorkOffsetProperty);
+         RegisterPropertyDestroyer(DestroyPlaneReferencesProperty);
+         m_PlaneReferences.CollectionChanged += OnPlaneReferencesCollectionChanged;
+         // Only the two choice commands have callbacks here; the host answers AddPlane,
+         // SelectOrigin and SetDiameterOrToolAxis.
+         m_SetAssignWorkOffsetByCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnSetAssignWorkOffsetByCommand);
+         m_SetEnterDisplayDataByCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnSetEnterDisplayDataByCommand);
+      }
 
       #region Disposing (hook methods do nothing)
 
@@ -200,6 +228,13 @@ namespace BriraTro.ViewModels
       EditableWorkOffsetMethodViewModel m_AssignWorkOffsetBy;
       EditableIntViewModel m_WorkOffset;
 
+      public EditableStringViewModel PlaneName => m_PlaneName;
+      public EditableBoolViewModel UseD => m_UseD;
+      public EditableDoubleViewModel D => m_D;
+      public EditableDoubleViewModel Z => m_Z;
+      public EditableWorkOffsetMethodViewModel AssignWorkOffsetBy => m_AssignWorkOffsetBy;
+      public EditableIntViewModel WorkOffset => m_WorkOffset;
+
       /// <summary>
       /// The field is nulled and the change is raised before Dispose, so bindings never read an
       /// instance that has already been disposed.
@@ -317,6 +352,8 @@ namespace BriraTro.ViewModels
          // http://msdn.microsoft.com/en-us/library/fs2xkftw%28v=vs.110%29.aspx
          if (t_Original != null)
          {
+            // Detached first, so the collection's own teardown raises no PlaneID.
+            t_Original.CollectionChanged -= OnPlaneReferencesCollectionChanged;
             ((IDisposable) t_Original).Dispose();
          }
       }
@@ -342,6 +379,40 @@ namespace BriraTro.ViewModels
          }
       }
       DisplayModeAxis m_DefineDisplayModeAxisAs;
+
+      public DisplayMode EnterDisplayDataBy
+      {
+         get
+         {
+            return m_EnterDisplayDataBy;
+         }
+         private set
+         {
+            if (m_EnterDisplayDataBy != value)
+            {
+               m_EnterDisplayDataBy = value;
+               RaisePropertyChanged("EnterDisplayDataBy");
+            }
+         }
+      }
+      DisplayMode m_EnterDisplayDataBy;
+
+      public bool IsSpindleOriginLabelYAxis
+      {
+         get
+         {
+            return m_IsSpindleOriginLabelYAxis;
+         }
+         set
+         {
+            if (m_IsSpindleOriginLabelYAxis != value)
+            {
+               m_IsSpindleOriginLabelYAxis = value;
+               RaisePropertyChanged("IsSpindleOriginLabelYAxis");
+            }
+         }
+      }
+      bool m_IsSpindleOriginLabelYAxis;
       #endregion
 
 #region Command methods

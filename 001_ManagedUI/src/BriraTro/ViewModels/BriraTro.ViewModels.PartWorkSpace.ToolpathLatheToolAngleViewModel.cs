@@ -7,6 +7,14 @@ namespace BriraTro.ViewModels
 {
    public partial class ToolpathLatheToolAngleViewModel : ViewModelBase
    {
+      public unsafe ToolpathLatheToolAngleViewModel(IToolpathLatheToolAngle* pNativeModel) : base(pNativeModel)
+      {
+         m_ToolAngle = new ManagedUI.Interop.EditableDoubleViewModel();
+         // The plunge and feed direction commands have no callbacks here; the host answers them.
+         RegisterPropertyDestroyer(DestroyPlungeDirectionCommandProperty);
+         RegisterPropertyDestroyer(DestroyFeedDirectionCommandProperty);
+         RegisterPropertyDestroyer(DestroyToolAngleProperty);
+      }
 
       #region Disposing (hook methods do nothing)
 
@@ -101,6 +109,8 @@ namespace BriraTro.ViewModels
       }
 
       ManagedUI.Interop.EditableDoubleViewModel m_ToolAngle;
+
+      public ManagedUI.Interop.EditableDoubleViewModel ToolAngle => m_ToolAngle;
 
       /// <summary>
       /// The old tool angle editor is disposed only after listeners have been told that ToolAngle

@@ -40,8 +40,37 @@ public partial class ToolpathLatheStockToLeaveViewModel : ManagedUI.Interop.Obse
             }
         }
     }
+    public bool IsStockToLeaveLabelYAxis
+    {
+        get
+        {
+            return this.m_IsStockToLeaveLabelYAxis;
+        }
+        set
+        {
+            if (this.m_IsStockToLeaveLabelYAxis != value)
+            {
+                this.m_IsStockToLeaveLabelYAxis = value;
+                RaisePropertyChanged("IsStockToLeaveLabelYAxis");
+            }
+        }
+    }
+    public EditableDoubleViewModel X => this.m_X;
+    public EditableDoubleViewModel Z => this.m_Z;
+    public EditableBoolViewModel IsLocked => this.m_IsLocked;
     #endregion
     #region Constructors and Destructors
+    public unsafe ToolpathLatheStockToLeaveViewModel(IToolpathLatheStockToLeave* pNativeModel) : base(pNativeModel)
+    {
+        this.m_X = new EditableDoubleViewModel();
+        this.m_Z = new EditableDoubleViewModel();
+        this.m_IsLocked = new EditableBoolViewModel();
+        // Set through the property, so the display axis follows the host's label setting.
+        this.IsStockToLeaveLabelYAxis = pNativeModel->IsStockToLeaveLabelYAxis != 0;
+        this.RegisterPropertyDestroyer(this.DestroyXProperty);
+        this.RegisterPropertyDestroyer(this.DestroyZProperty);
+        this.RegisterPropertyDestroyer(this.DestroyIsLockedProperty);
+    }
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     [HandleProcessCorruptedStateExceptions]
@@ -145,6 +174,8 @@ public partial class ToolpathLatheStockToLeaveViewModel : ManagedUI.Interop.Obse
     /// Starts as X until the first calculation.
     /// </summary>
     DisplayModeAxis m_DefineDisplayModeAxisAs = (DisplayModeAxis.X);
+
+    bool m_IsStockToLeaveLabelYAxis;
 
     
 #pragma warning disable HAA0303

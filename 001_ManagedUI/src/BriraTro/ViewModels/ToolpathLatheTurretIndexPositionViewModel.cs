@@ -24,6 +24,11 @@ namespace BriraTro.ViewModels
             private bool                   m_IsDisposed;
             #endregion //fields
 
+            public unsafe EditableTurretIndexPositionViewModel(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
+
             #region destruction
             private void ___OnDisposing()
             {
@@ -95,6 +100,15 @@ namespace BriraTro.ViewModels
 
         #endregion //fields
 
+        public unsafe ToolpathLatheTurretIndexPositionViewModel(IToolpathLatheTurretIndexPosition* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_IndexTurretTo = new EditableTurretIndexPositionViewModel(pNativeModel->IndexTurretTo);
+            // The index command has no callback here; the host answers it.
+            RegisterPropertyDestroyer(DestroyEnumIndexTurretToCommandProperty);
+            RegisterPropertyDestroyer(DestroyIndexTurretToProperty);
+        }
+
         #region destruction
         private void ___OnDisposing()
         {
@@ -131,6 +145,8 @@ namespace BriraTro.ViewModels
         #endregion //commands
 
         #region properties
+        public EditableTurretIndexPositionViewModel IndexTurretTo => m_IndexTurretTo;
+
         /// <summary>
         /// The nested editor is disposed only after listeners have been told that IndexTurretTo is
         /// now null.

@@ -20,6 +20,19 @@ namespace ManagedUI.Interop
       private readonly NativeValueObserver m_spRecentValuesObserver;
 
       /// <summary>
+      /// Attaches an observer for the standard and for the recent values to the host's editable
+      /// value; Dispose detaches both.
+      /// </summary>
+      protected unsafe EditableSelectionViewModel(IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod* pNativeModel) : base(pNativeModel)
+      {
+         m_spStandardValuesObserver = new NativeValueObserver(m_pModelProxy);
+         m_spRecentValuesObserver = new NativeValueObserver(m_pModelProxy);
+         m_StandardValues = new ObservableCollection<WorkOffsetMethod>();
+         m_RecentValues = new ObservableCollection<WorkOffsetMethod>();
+         RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+      }
+
+      /// <summary>
       /// Derived classes turn one native collection entry into a managed value and add it to the
       /// given collection; the pointer is only valid for the duration of the call.
       /// </summary>
@@ -221,6 +234,12 @@ namespace ManagedUI.Interop
       private bool m_IsDisposed;
       private ICommand m_AssignValueCommand;
 
+      protected unsafe AssignableSelectionViewModel(IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod* pNativeModel) : base(pNativeModel)
+      {
+         m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+         RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+      }
+
       [Browsable(false)]
       [DisplayName("AssignValueCommand")]
       public ICommand AssignValueCommand
@@ -310,6 +329,20 @@ namespace BriraTro.ViewModels
 
          private bool m_IsDisposed;
 
+         public unsafe EditableWorkOffsetMethodViewModel(IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod* pNativeModel) : base(pNativeModel)
+         {
+         }
+
+         // The native value holds the enum's number.
+         protected override unsafe void AddCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue)
+         {
+            collection.Add(*(WorkOffsetMethod*)spValue);
+         }
+
+         protected override unsafe void RemoveCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue)
+         {
+            collection.Remove(*(WorkOffsetMethod*)spValue);
+         }
 
          /// <summary>
          /// Overridable method to destroy unmanaged objects, and, if "disposing" is true, manged objects.

@@ -8,6 +8,15 @@ public sealed partial class ToolOrientationNativeHandle : IDisposable
 {
 	private unsafe Record16_12* pPtr;
 
+	public unsafe ToolOrientationNativeHandle(IToolpathLatheToolOrientationOnMachine* model)
+	{
+		pPtr = (Record16_12*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
+
 	public unsafe IToolpathLatheToolOrientationOnMachine* GetNativeModel()
 	{
 		// The first field of the native record holds the interface pointer, and this reads it
@@ -58,6 +67,15 @@ public sealed partial class ToolOrientationNativeHandle : IDisposable
 public sealed partial class ToolOrientationObserverHandle : IDisposable
 {
 	private unsafe Record16_107* pPtr;
+
+	public unsafe ToolOrientationObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_107*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
 
 	public unsafe void reset()
 	{
@@ -111,8 +129,33 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe ToolOrientationViewModelBase(IToolpathLatheToolOrientationOnMachine* pNativeModel)
+		{
+			m_spNativeModel = new ToolOrientationNativeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new ToolOrientationObserverHandle(m_pModelProxy);
+		}
+
 		private void OnFinalize()
 		{
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void OnDispose()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				m_PropertyDestroyer?.Invoke();
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
@@ -176,6 +219,20 @@ namespace ManagedUI.Interop
 		/// The attribute hides the raw pointer from property grids, while ExpandableObjectConverter
 		/// lets the rest of the object expand there.
 		/// </summary>
+		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors { get; }
+
+		string IDataErrorInfo.Error => string.Empty;
+
+		string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe IToolpathLatheToolOrientationOnMachine* RawNativeModel
 		{
@@ -261,6 +318,16 @@ namespace BriraTro.ViewModels
 
 		private EditableDoubleViewModel m_Angle;
 
+		private OrientationAngle m_OrientToolBy;
+
+		public unsafe ToolpathLatheToolOrientationOnMachineViewModel(IToolpathLatheToolOrientationOnMachine* pNativeModel) : base(pNativeModel)
+		{
+			m_Angle = new EditableDoubleViewModel();
+			RegisterPropertyDestroyer(DestroyEnumOrientToolByCommandProperty);
+			RegisterPropertyDestroyer(DestroyAngleProperty);
+			m_EnumOrientToolByCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnEnumOrientToolByCommand);
+		}
+
 		/// <summary>
 		/// The flag is set only once. Repeated calls have no further effect.
 		/// </summary>
@@ -278,6 +345,21 @@ namespace BriraTro.ViewModels
 
 		[DisplayName("EnumOrientToolByCommand")]
 		public System.Windows.Input.ICommand EnumOrientToolByCommand => m_EnumOrientToolByCommand;
+
+		public EditableDoubleViewModel Angle => m_Angle;
+
+		public OrientationAngle OrientToolBy
+		{
+			get => m_OrientToolBy;
+			private set
+			{
+				if (m_OrientToolBy != value)
+				{
+					m_OrientToolBy = value;
+					RaisePropertyChanged("OrientToolBy");
+				}
+			}
+		}
 
 		private void DestroyEnumOrientToolByCommandProperty()
 		{
@@ -352,6 +434,15 @@ public sealed partial class TurretIndexNativeHandle : IDisposable
 {
 	private unsafe Record16_15* pPtr;
 
+	public unsafe TurretIndexNativeHandle(IToolpathLatheTurretIndexPosition* model)
+	{
+		pPtr = (Record16_15*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
+
 	/// <summary>
 	/// This reads the interface pointer stored at the start of the native record, with the handle
 	/// kept alive across the read.
@@ -399,6 +490,15 @@ public sealed partial class TurretIndexNativeHandle : IDisposable
 public sealed partial class TurretIndexObserverHandle : IDisposable
 {
 	private unsafe Record16_110* pPtr;
+
+	public unsafe TurretIndexObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_110*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
 
 	public unsafe void reset()
 	{
@@ -452,8 +552,33 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe TurretIndexViewModelBase(IToolpathLatheTurretIndexPosition* pNativeModel)
+		{
+			m_spNativeModel = new TurretIndexNativeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new TurretIndexObserverHandle(m_pModelProxy);
+		}
+
 		private void OnFinalize()
 		{
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void OnDispose()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				m_PropertyDestroyer?.Invoke();
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
@@ -505,6 +630,20 @@ namespace ManagedUI.Interop
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
 			eventHandler?.Invoke(value0, value1);
+		}
+
+		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors { get; }
+
+		string IDataErrorInfo.Error => string.Empty;
+
+		string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
 		}
 
 		[Browsable(false)]
@@ -573,6 +712,15 @@ public sealed partial class EditableTurretIndexNativeHandle : IDisposable
 {
 	private unsafe Record16_14* pPtr;
 
+	public unsafe EditableTurretIndexNativeHandle(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* model)
+	{
+		pPtr = (Record16_14*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
+
 	public unsafe IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* GetNativeModel()
 	{
 		// This reads the editable interface pointer stored at the start of the native record, with
@@ -615,6 +763,15 @@ public sealed partial class EditableTurretIndexNativeHandle : IDisposable
 public sealed partial class EditableTurretIndexObserverHandle : IDisposable
 {
 	private unsafe Record16_109* pPtr;
+
+	public unsafe EditableTurretIndexObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_109*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
 
 	public unsafe void reset()
 	{
@@ -668,8 +825,33 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>
+		/// Takes a counted reference to the host's editable value and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe EditableTurretIndexViewModelBase(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* pNativeModel)
+		{
+			m_spNativeModel = new EditableTurretIndexNativeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new EditableTurretIndexObserverHandle(m_pModelProxy);
+		}
+
 		private void OnFinalize()
 		{
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void OnDispose()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				m_PropertyDestroyer?.Invoke();
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
@@ -738,6 +920,15 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public bool IsInvalid { get; }
 
+		string IDataErrorInfo.Error => string.Empty;
+
+		string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* RawNativeModel
 		{
@@ -798,6 +989,15 @@ namespace ManagedUI.Interop
 public sealed partial class InteropModelNativeHandle : IDisposable
 {
 	private unsafe Record16_43* pPtr;
+
+	public unsafe InteropModelNativeHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_43*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void OnFinalize() { OnDispose(); }
 
 	/// <summary>
 	/// This reads the model pointer stored at the start of the native record. KeepAlive holds the

@@ -8,6 +8,18 @@ using System.ComponentModel;
 [TypeConverter(typeof(ExpandableObjectConverter))]
 public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase, IDisposable
 {
+    /// <summary>
+    /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+    /// Dispose releases both.
+    /// </summary>
+    public unsafe ObservableViewModelBase(IToolpathLatheStockToLeave* pNativeModel)
+    {
+        this.m_spNativeModel = new NativeModelHandle(pNativeModel);
+        // Every host model begins with its observable proxy.
+        this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+        this.m_spModelObserver = new ModelObserverHandle(this.m_pModelProxy);
+    }
+
     #region Events
 #pragma warning disable HAA0601
     /// <summary>
@@ -174,6 +186,22 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     /// <param name="isDisposing">Whether or not the object is being disposed or finalized.</param>
     
 #pragma warning disable HAA0603
+    /// <summary>
+    /// Runs the registered property destroyers once, while the native model is still held.
+    /// </summary>
+    private void ReleaseResources()
+    {
+        if (!this.m_IsDisposed)
+        {
+            this.m_IsDisposed = true;
+            if (this.m_PropertyDestroyer != null)
+            {
+                this.m_PropertyDestroyer();
+            }
+            this.m_PropertyDestroyer = null;
+        }
+    }
+
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
     {
@@ -222,6 +250,26 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     public void RaiseErrorsChanged(string propertyName)
     {
         this.raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
+    }
+
+    /// <summary>
+    /// The host model reports no validation errors to this view model.
+    /// </summary>
+    public virtual bool HasErrors { get; }
+
+    string System.ComponentModel.IDataErrorInfo.Error
+    {
+        get { return string.Empty; }
+    }
+
+    string System.ComponentModel.IDataErrorInfo.this[string propertyName]
+    {
+        get { return string.Empty; }
+    }
+
+    System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+    {
+        return null;
     }
 }
 }

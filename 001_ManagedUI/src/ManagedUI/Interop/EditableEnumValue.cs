@@ -25,6 +25,13 @@ namespace ManagedUI.Interop
 
         #endregion //fields
 
+        public unsafe EditableEnumValue(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         #region destruction
 
         private void ___OnDisposing()
@@ -53,6 +60,19 @@ namespace ManagedUI.Interop
         /// through this type.
         /// </summary>
         public override ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition Value { get; set; }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
+            NativeLayout.NativeValueHandle2* spValue)
+        {
+            collection.Add(*(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition*)spValue);
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
+            NativeLayout.NativeValueHandle2* spValue)
+        {
+            collection.Remove(*(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition*)spValue);
+        }
         #endregion //user api impl
 
         #region impl

@@ -34,6 +34,20 @@ namespace ManagedUI.Interop
 
         #endregion //fields
 
+        /// <summary>
+        /// Attaches an observer for the standard and for the recent values to the host's editable
+        /// value; Dispose detaches both.
+        /// </summary>
+        protected unsafe EditableValueBase(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new InteropModelNativeHandle(m_pModelProxy);
+            m_spRecentValuesObserver = new InteropModelNativeHandle(m_pModelProxy);
+            m_StandardValues = new ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition>();
+            m_RecentValues = new ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition>();
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
+
         #region destruction
 
         /// <summary>

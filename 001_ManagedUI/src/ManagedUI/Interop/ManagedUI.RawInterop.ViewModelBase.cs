@@ -34,6 +34,18 @@ namespace ManagedUI.Interop
       private Action m_PropertyDestroyer;
 
       /// <summary>
+      /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+      /// Dispose releases both.
+      /// </summary>
+      public unsafe ViewModelBase(IToolpathLatheToolAngle* pNativeModel)
+      {
+         m_spNativeModel = new NativeToolAngleHandle(pNativeModel);
+         // Every host model begins with its observable proxy.
+         m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+         m_spModelObserver = new NativeModelObserver(m_pModelProxy);
+      }
+
+      /// <summary>
       /// Add and remove are synchronized on the instance, so handlers added or removed at the same
       /// time are not lost.
       /// </summary>
@@ -129,6 +141,22 @@ namespace ManagedUI.Interop
       }
 
       /// <summary>
+      /// Runs the registered property destroyers once, while the native model is still held.
+      /// </summary>
+      private void ReleaseModel()
+      {
+         if (!m_IsDisposed)
+         {
+            m_IsDisposed = true;
+            if (m_PropertyDestroyer != null)
+            {
+               m_PropertyDestroyer();
+            }
+            m_PropertyDestroyer = null;
+         }
+      }
+
+      /// <summary>
       /// Overridable method to destroy unmanaged objects, and, if "disposing" is true, manged objects.
       /// </summary>
       protected virtual void Dispose(bool disposing)
@@ -168,6 +196,26 @@ namespace ManagedUI.Interop
       public void RaiseErrorsChanged(String propertyName)
       {
          raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+      }
+
+      /// <summary>
+      /// The host model reports no validation errors to this view model.
+      /// </summary>
+      public virtual bool HasErrors { get; }
+
+      String IDataErrorInfo.Error
+      {
+         get { return String.Empty; }
+      }
+
+      String IDataErrorInfo.this[String propertyName]
+      {
+         get { return String.Empty; }
+      }
+
+      System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(String propertyName)
+      {
+         return null;
       }
    }  // class ViewModelBase
 }

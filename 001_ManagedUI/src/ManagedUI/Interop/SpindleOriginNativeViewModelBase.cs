@@ -45,6 +45,18 @@ namespace ManagedUI.Interop
 
         private void PostConstruct() {}
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe SpindleOriginNativeViewModelBase( global::IToolpathLatheSpindleOrigin* pNativeModel )
+        {
+            m_spNativeModel = new global::SpindleOriginNativeHandle( pNativeModel );
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = ( global::IObservableModelProxy* )pNativeModel;
+            m_spModelObserver = new global::SpindleOriginModelObserver( m_pModelProxy );
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             // Synchronized so concurrent subscribe calls never lose a handler.
@@ -102,6 +114,30 @@ namespace ManagedUI.Interop
             }
         }
 
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool
+        HasErrors
+        {
+            get;
+        }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[ string propertyName ]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors( string propertyName )
+        {
+            return null;
+        }
+
         [Browsable( false )]
         public unsafe global::IToolpathLatheSpindleOrigin*
         RawNativeModel
@@ -125,6 +161,22 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = ( Action )Delegate.Combine( m_PropertyDestroyer, destroyer );
             }
             GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void FinalRelease()
+        {
+            if ( !m_IsDisposed )
+            {
+                m_IsDisposed = true;
+                if ( m_PropertyDestroyer != null )
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

@@ -48,6 +48,18 @@ namespace ManagedUI.Interop
 
         private void PostConstruct() {}
 
+        /// <summary>
+        /// Takes a counted reference to the host's editable value and attaches an observer to its
+        /// proxy; Dispose releases both.
+        /// </summary>
+        public unsafe WorkOffsetNativeViewModelBase( global::IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod* pNativeModel )
+        {
+            m_spNativeModel = new global::WorkOffsetNativeHandle( pNativeModel );
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = ( global::IObservableModelProxy* )pNativeModel;
+            m_spModelObserver = new global::WorkOffsetModelObserver( m_pModelProxy );
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             // Synchronized so concurrent add and remove calls keep every handler.
@@ -129,6 +141,21 @@ namespace ManagedUI.Interop
             get;
         }
 
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[ string propertyName ]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors( string propertyName )
+        {
+            return null;
+        }
+
         [Browsable( false )]
         public unsafe global::IToolpathLatheSpindleOrigin.IEditableWorkOffsetMethod*
         RawNativeModel
@@ -152,6 +179,22 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = ( Action )Delegate.Combine( m_PropertyDestroyer, destroyer );
             }
             GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void FinalRelease()
+        {
+            if ( !m_IsDisposed )
+            {
+                m_IsDisposed = true;
+                if ( m_PropertyDestroyer != null )
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>
