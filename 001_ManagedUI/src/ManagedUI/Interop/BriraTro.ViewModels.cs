@@ -216,10 +216,6 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// The attribute hides the raw pointer from property grids, while ExpandableObjectConverter
-		/// lets the rest of the object expand there.
-		/// </summary>
-		/// <summary>
 		/// The host model reports no validation errors to this view model.
 		/// </summary>
 		public virtual bool HasErrors { get; }
@@ -233,6 +229,10 @@ namespace ManagedUI.Interop
 			return null;
 		}
 
+		/// <summary>
+		/// The attribute hides the raw pointer from property grids, while ExpandableObjectConverter
+		/// lets the rest of the object expand there.
+		/// </summary>
 		[Browsable(false)]
 		public unsafe IToolpathLatheToolOrientationOnMachine* RawNativeModel
 		{

@@ -181,12 +181,6 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     #region IDisposable Members
 #pragma warning disable HAA0601
     /// <summary>
-    /// Allows implementing classes to perform specific disposal actions of managed resources.
-    /// </summary>
-    /// <param name="isDisposing">Whether or not the object is being disposed or finalized.</param>
-    
-#pragma warning disable HAA0603
-    /// <summary>
     /// Runs the registered property destroyers once, while the native model is still held.
     /// </summary>
     private void ReleaseResources()
@@ -202,6 +196,12 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
         }
     }
 
+    /// <summary>
+    /// Allows implementing classes to perform specific disposal actions of managed resources.
+    /// </summary>
+    /// <param name="isDisposing">Whether or not the object is being disposed or finalized.</param>
+    
+#pragma warning disable HAA0603
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
     {
