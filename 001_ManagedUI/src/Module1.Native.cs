@@ -14,4 +14,6 @@ internal unsafe partial class Module1
 	internal static void toz(NativeLayout.Record16_95* record) { NativeMethods.ResetRecord(record); }
 	internal static void sgj(NativeLayout.ThreadAllowanceNative* record) { NativeMethods.ResetRecord(record); }
 	internal static void sgh(NativeLayout.Record16_74* record) { NativeMethods.ResetRecord(record); }
+	internal static void spk(NativeLayout.NativeStockModel* record) { NativeMethods.ResetRecord(record); }
+	internal static void spe(NativeLayout.Record16_69* record) { NativeMethods.ResetRecord(record); }
 }
