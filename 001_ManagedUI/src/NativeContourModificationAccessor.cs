@@ -5,11 +5,19 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using QuameFen.MVVM;
 
 public sealed partial class NativeContourModificationAccessor : IDisposable
 {
 	unsafe NativeLayout.ContourModificationPointerRecord* pPtr;
+
+	unsafe public NativeContourModificationAccessor(IToolpathLatheLead.IEditableContourModificationType* model)
+	{
+		pPtr = (NativeLayout.ContourModificationPointerRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	void FinalizePointer() { DestroyPointer(); }
 
 	unsafe public IToolpathLatheLead.IEditableContourModificationType* GetModel()
 	{

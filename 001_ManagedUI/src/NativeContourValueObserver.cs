@@ -5,11 +5,19 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using QuameFen.MVVM;
 
 public sealed partial class NativeContourValueObserver : IDisposable
 {
 	unsafe NativeLayout.Record16_27* pPtr;
+
+	unsafe public NativeContourValueObserver(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_27*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	void FinalizePointer() { DestroyPointer(); }
 
 	[SpecialName]
 	unsafe public ManagedUI.Interop.ContourValueObserverNative* op_MemberSelection()

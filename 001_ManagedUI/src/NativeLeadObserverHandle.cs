@@ -10,6 +10,10 @@ public sealed partial class NativeLeadObserverHandle : IDisposable
     /// </summary>
     private unsafe Record16_53* pPtr;
 
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void DoFinalize() { this.DoDispose(); }
+
     public unsafe void reset() => Module1.ResetLeadObserver(this.pPtr);
 
     [HandleProcessCorruptedStateExceptions]

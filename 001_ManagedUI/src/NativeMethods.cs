@@ -98,4 +98,10 @@ internal static unsafe class NativeMethods
 	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+	internal static void ReleaseFeedRateValueObserver(ManagedUI.Interop.FeedRateValueObserverNative* observer) { DetachObserver(observer); }
+	internal static void ReleaseContourValueObserver(ManagedUI.Interop.ContourValueObserverNative* observer) { DetachObserver(observer); }
+	internal static void ResetContourModificationPointer(NativeLayout.ContourModificationPointerRecord* record) { ResetRecord(record); }
+	internal static void ResetContourValueObserver(NativeLayout.Record16_27* record) { ResetRecord(record); }
+	internal static void ResetFeedRateValueObserver(NativeLayout.Record16_28* record) { ResetRecord(record); }
+	internal static void ResetNativeHandle(NativeLayout.Record16_60* record) { ResetRecord(record); }
 }

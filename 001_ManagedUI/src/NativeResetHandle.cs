@@ -4,11 +4,19 @@ using System.Xaml;
 using System.Xml.Serialization;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using QuameFen.MVVM;
 
 public sealed partial class NativeResetHandle : IDisposable
 {
 	unsafe NativeLayout.Record16_60* pPtr;
+
+	unsafe public NativeResetHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_60*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	void FinalizePointer() { DestroyPointer(); }
 
 	unsafe public void reset()
 	{

@@ -5,11 +5,19 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using QuameFen.MVVM;
 
 public sealed partial class NativeValueObserver4 : IDisposable
 {
 	unsafe NativeLayout.Record16_28* pPtr;
+
+	unsafe public NativeValueObserver4(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_28*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	void FinalizePointer() { DestroyPointer(); }
 
 	[SpecialName]
 	unsafe public ManagedUI.Interop.FeedRateValueObserverNative* op_MemberSelection()

@@ -3,72 +3,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Reflection;
-using ManagedModel;
-using MCAppBase.ViewModels;
-using MCAppBase.ViewModels.Coverage;
-using MCAppBase.ViewModels.CuttingConditions;
-using MCAppBase.ViewModels.Machine;
-using MCAppBase.ViewModels.MachineType;
-using MCAppBase.ViewModels.Memory;
-using MCAppBase.ViewModels.Options;
-using MCAppBase.ViewModels.SubProgram;
-using MCAppBase.ViewModels.Tool;
-using MCAppBase.ViewModels.ToolAdjust;
-using MCAppBase.ViewModels.ToolpathPlan.ToolpathPlanManager;
-using MCBase.CompletionService.ViewModels;
-using MCBase.Diagnostics.ViewModels;
-using MCBase.Intersection.Line3d.CoreRule.ViewModels;
-using MCBase.Intersection.Line3d.ViewModels;
-using MCBase.Session.ViewModels;
-using MCBase.Utils.ViewModels;
-using MCBase.Utils.ViewModels.Expander;
-using MCBase.Utils.ViewModels.Measurement;
-using MCBase.Utils.ViewModels.Path;
-using MCCLAnalysis.ViewModels;
-using MCCoreBase.CoordinateSystem.ViewModels;
-using MCCoreBase.ViewModels.Chaining;
-using MCCoreBase.ViewModels.Design.Core;
-using MCCoreBase.ViewModels.DimLink;
-using MCCoreBase.ViewModels.FileIO.Path;
-using MCCoreBase.ViewModels.Geometry;
-using MCCoreBase.ViewModels.Geometry.Connection;
-using MCCoreBase.ViewModels.Geometry.Surface.Display;
-using MCCoreBase.ViewModels.HexahedronSizeM.Display;
-using MCCoreBase.ViewModels.Model;
-using MCCoreBase.ViewModels.Session;
-using BriraTro.ViewModels.Machine;
-using BriraTro.ViewModels.MachineType;
-using BriraTro.ViewModels.MainSpindle;
-using BriraTro.ViewModels.MainSpindle.CAxis;
-using BriraTro.ViewModels.MainSpindle.ControlSetting;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.DirectOperation;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.Switching;
-using BriraTro.ViewModels.MainSpindle.HoldSetting;
-using BriraTro.ViewModels.MainSpindle.MControl;
-using BriraTro.ViewModels.ManualGuide.ViewModels;
-using BriraTro.ViewModels.Offset.ToolLength;
-using BriraTro.ViewModels.OtherAxis;
-using BriraTro.ViewModels.Parameter;
-using BriraTro.ViewModels.Parameter.AxisIgnoreDecel;
-using BriraTro.ViewModels.Parameter.CAxisArray;
-using BriraTro.ViewModels.Parameter.CustomM;
-using BriraTro.ViewModels.Parameter.FeedrateConstraint;
-using BriraTro.ViewModels.Parameter.FxyDirectedAcceleration;
-using BriraTro.ViewModels.Parameter.MoldSharpening;
-using BriraTro.ViewModels.Parameter.PriF;
-using BriraTro.ViewModels.Parameter.ToolRest;
-using BriraTro.ViewModels.SubProgram;
-using BriraTro.ViewModels.Sync;
-using BriraTro.ViewModels.Tool;
-using BriraTro.ViewModels.Tool.ImpactDetection;
 using BriraTro.ViewModels.Toolpath;
-using BriraTro.ViewModels.Toolpath.BAxis;
-using BriraTro.ViewModels.ToolRest;
-using BriraTro.ViewModels.ToolRest.ControlSetting;
-using BriraTro.ViewModels.ToolRest.HoldSetting;
-using BriraTro.ViewModels.TurrentType;
 using Std = System.Runtime.InteropServices.ComTypes;
-using ManagedUI.Interop.VersionChecker;
 
 namespace ManagedUI.Interop
 {
@@ -94,6 +30,18 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 
 		System.Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's lead model and attaches an observer to its
+		/// proxy; Dispose releases both.
+		/// </summary>
+		public unsafe LeadViewModelBase(global::IToolpathLatheLead* pNativeModel)
+		{
+			m_spNativeModel = new global::ManagedUI.Interop.NativeLeadHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new NativeLeadObserver(m_pModelProxy);
+		}
 
 		/// <summary>
 		/// Occurs when a property value changes.
@@ -135,6 +83,26 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors { get; }
+
+		string System.ComponentModel.IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string System.ComponentModel.IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
+		/// <summary>
 		/// Gets the exact instance of the native interface referenced by the view-model.
 		/// </summary>
 		[Browsable(false)]
@@ -148,6 +116,23 @@ namespace ManagedUI.Interop
 			// Register
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 				m_PropertyDestroyer += destroyer;
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the lead observer and the native
+		/// lead are still held.
+		/// </summary>
+		void ResetLeadObservers()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		/// <summary>
@@ -212,6 +197,15 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe NativeLayout.NativeLeadTarget* pPtr;
 
+		public unsafe NativeLeadHandle(global::IToolpathLatheLead* model)
+		{
+			pPtr = (NativeLayout.NativeLeadTarget*)NativeMethods.NewModelRecord((global::IObservableModelProxy*)model);
+		}
+
+		// The record is released once: the cleared pointer makes a second call do nothing.
+		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+		private void FinalizeNative() { DisposeNative(); }
+
 		/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeLeadTarget.</summary>
 		/// <returns>Pointer to the interface instance.</returns>
 		public unsafe global::IToolpathLatheLead* @get() => *(global::IToolpathLatheLead**)pPtr;
@@ -254,6 +248,15 @@ namespace ManagedUI.Interop
 	{
 		private unsafe NativeLayout.Record16_63* pPtr;
 
+		public unsafe NativeLeadObserver(global::IObservableModelProxy* proxy)
+		{
+			pPtr = (NativeLayout.Record16_63*)NativeMethods.NewObserverRecord(proxy);
+		}
+
+		// The record is released once: the cleared pointer makes a second call do nothing.
+		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+		private void FinalizeNative() { DisposeNative(); }
+
 		public unsafe void reset() => Module1.ResetLeadObserver(pPtr);
 
 		[HandleProcessCorruptedStateExceptions]
@@ -280,13 +283,22 @@ namespace ManagedUI.Interop
 	}
 }
 
-public sealed partial class NativeFeedRateHandle
+public sealed partial class NativeFeedRateTypeHandle
 	: IDisposable
 {
 	/// <summary>
 	/// Points to a native record whose first field holds the IEditableFeedRateType pointer.
 	/// </summary>
 	private unsafe NativeLayout.NativeFeedRateTarget* pPtr;
+
+	public unsafe NativeFeedRateTypeHandle(IToolpathLatheLead.IEditableFeedRateType* model)
+	{
+		pPtr = (NativeLayout.NativeFeedRateTarget*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeNative() { DisposeNative(); }
 
 	/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeFeedRateTarget.</summary>
 	/// <returns>Pointer to the thread interface instance.</returns>
@@ -323,10 +335,19 @@ public sealed partial class NativeFeedRateHandle
 	}
 }
 
-public sealed partial class NativeFeedRateObserver
+public sealed partial class NativeFeedRateTypeObserver
 	: IDisposable
 {
 	private unsafe NativeLayout.Record16_61* pPtr;
+
+	public unsafe NativeFeedRateTypeObserver(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_61*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeNative() { DisposeNative(); }
 
 	public unsafe void reset() => Module1.ResetFeedRateObserver(pPtr);
 

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using ZalvoBex.ViewModels;
 using System.Collections.ObjectModel;
 using BriraTro.ViewModels.Toolpath;
@@ -166,6 +165,20 @@ namespace ManagedUI.Interop
 		abstract protected unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.ContourModificationType> collection, NativeLayout.ContourValuePointer* spValue);
 		readonly NativeContourValueObserver m_spStandardValuesObserver;
 		readonly NativeContourValueObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Attaches the standard and recent values observers to the model's proxy; Dispose
+		/// releases them after the base.
+		/// </summary>
+		protected unsafe ContourModificationViewModelBase(IToolpathLatheLead.IEditableContourModificationType* pNativeModel) : base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new NativeContourValueObserver(m_pModelProxy);
+			m_spRecentValuesObserver = new NativeContourValueObserver(m_pModelProxy);
+			m_StandardValues = new ObservableCollection<ToolpathLatheLeadViewModel.ContourModificationType>();
+			m_RecentValues = new ObservableCollection<ToolpathLatheLeadViewModel.ContourModificationType>();
+			// The enter key command has no callback here; the host's editor answers it.
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
 
 		/// <summary>
 		/// Each observer is detached natively before its pointer is reset, so no late callback hits

@@ -58,6 +58,16 @@ namespace ManagedUI.Interop
 
         public override ToolpathLatheLeadViewModel.ContourModificationType Value { get; set; }
 
+        public unsafe EditableContourModificationBase(global::IToolpathLatheLead.IEditableContourModificationType* pNativeModel) : base(pNativeModel)
+        {
+            this.m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheLeadViewModel.ContourModificationType> collection, ContourValuePointer* spValue) { collection.Add(*(ToolpathLatheLeadViewModel.ContourModificationType*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheLeadViewModel.ContourModificationType> collection, ContourValuePointer* spValue) { collection.Remove(*(ToolpathLatheLeadViewModel.ContourModificationType*)spValue); }
+
         private void OnAssignValueCommand(string value)
         {
             // Parses the name against the type of the current value; a name that is not a member

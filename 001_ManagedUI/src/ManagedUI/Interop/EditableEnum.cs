@@ -106,6 +106,20 @@ namespace ManagedUI.Interop
         public ObservableCollection<ToolpathLatheLeadViewModel.FeedRateUnit> RecentValues { get => m_RecentValues; set => m_RecentValues = value; }
         readonly NativeValueObserverHandle m_spStandardValuesObserver;
         readonly NativeValueObserverHandle m_spRecentValuesObserver;
+
+        /// <summary>
+        /// Attaches the standard and recent values observers to the model's proxy; Dispose
+        /// releases them after the base.
+        /// </summary>
+        protected unsafe EditableEnumValueBase3(global::IToolpathLatheLead.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+        {
+            this.m_spStandardValuesObserver = new NativeValueObserverHandle(this.m_pModelProxy);
+            this.m_spRecentValuesObserver = new NativeValueObserverHandle(this.m_pModelProxy);
+            this.m_StandardValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateUnit>();
+            this.m_RecentValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateUnit>();
+            // The enter key command has no callback here; the host's editor answers it.
+            this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
+        }
         /// <summary>
         /// Shown in the debugger as the current value inside braces, for example {UnitsPerMinute}.
         /// </summary>
@@ -205,6 +219,16 @@ namespace ManagedUI.Interop
 
         private ICommand m_AssignValueCommand;
         public override ToolpathLatheLeadViewModel.FeedRateUnit Value { get; set; }
+
+        public unsafe EditableFeedRateUnitBase(global::IToolpathLatheLead.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+        {
+            this.m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.FeedRateUnit> collection, ObservableValueSharedPtr* spValue) { collection.Add(*(ToolpathLatheLeadViewModel.FeedRateUnit*)spValue); }
+        protected override unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.FeedRateUnit> collection, ObservableValueSharedPtr* spValue) { collection.Remove(*(ToolpathLatheLeadViewModel.FeedRateUnit*)spValue); }
 
         private void OnAssignValueCommand(string value)
         {

@@ -31,6 +31,35 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        /// <summary>
+        /// Takes a counted reference to the host's feed rate unit and attaches an observer to its
+        /// proxy; Dispose releases both.
+        /// </summary>
+        public unsafe EditableViewModelBase2(global::IToolpathLatheLead.IEditableFeedRateUnit* pNativeModel)
+        {
+            this.m_spNativeModel = new NativeFeedRateUnitHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+            this.m_spModelObserver = new NativeModelObserverHandle(this.m_pModelProxy);
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the observer and the native model
+        /// are still held.
+        /// </summary>
+        private void DoDispose()
+        {
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+                if (this.m_PropertyDestroyer != null)
+                {
+                    this.m_PropertyDestroyer();
+                }
+                this.m_PropertyDestroyer = null;
+            }
+        }
+
         private void DoFinalize()
         {
         }
@@ -62,6 +91,21 @@ namespace ManagedUI.Interop
         public void RaiseErrorsChanged(string propertyName)
         {
             this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
         }
 
         public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using BriraTro.ViewModels.Toolpath;
 
 namespace ManagedUI.Interop
@@ -15,6 +14,16 @@ namespace ManagedUI.Interop
 	{
 		bool m_IsDisposed;
 		ICommand m_AssignValueCommand;
+
+		public unsafe FeedRateTypeViewModel(IToolpathLatheLead.IEditableFeedRateType* pNativeModel) : base(pNativeModel)
+		{
+			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		// The native value holds the enum's number.
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType> collection, NativeLayout.FeedRateValuePointer* spValue) { collection.Add(*(ToolpathLatheLeadViewModel.FeedRateType*)spValue); }
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType> collection, NativeLayout.FeedRateValuePointer* spValue) { collection.Remove(*(ToolpathLatheLeadViewModel.FeedRateType*)spValue); }
 
 		[DisplayName("AssignValueCommand")]
 		[Browsable(false)]

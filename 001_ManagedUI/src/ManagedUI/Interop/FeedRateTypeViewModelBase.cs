@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using ZalvoBex.ViewModels;
 using System.Collections.ObjectModel;
 using BriraTro.ViewModels.Toolpath;
@@ -169,6 +168,20 @@ namespace ManagedUI.Interop
 		abstract protected unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType> collection, NativeLayout.FeedRateValuePointer* spValue);
 		readonly NativeValueObserver4 m_spStandardValuesObserver;
 		readonly NativeValueObserver4 m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Attaches the standard and recent values observers to the model's proxy; Dispose
+		/// releases them after the base.
+		/// </summary>
+		protected unsafe FeedRateTypeViewModelBase(IToolpathLatheLead.IEditableFeedRateType* pNativeModel) : base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new NativeValueObserver4(m_pModelProxy);
+			m_spRecentValuesObserver = new NativeValueObserver4(m_pModelProxy);
+			m_StandardValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType>();
+			m_RecentValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType>();
+			// The enter key command has no callback here; the host's editor answers it.
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
 
 		/// <summary>
 		/// Each observer is detached from the native side before its pointer is reset, so no

@@ -14,6 +14,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe FeedRateUnitSharedPtr* pPtr;
 
+        public unsafe NativeFeedRateUnitHandle(IToolpathLatheLead.IEditableFeedRateUnit* model)
+        {
+            this.pPtr = (FeedRateUnitSharedPtr*)NativeMethods.NewModelRecord((global::IObservableModelProxy*)model);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+        private void DoFinalize() { this.DoDispose(); }
+
         /// <summary>
         /// Reads the interface pointer stored in the shared pointer without adding a reference.
         /// </summary>

@@ -12,6 +12,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe Record16_62* pPtr;
 
+        public unsafe NativeModelObserverHandle(global::IObservableModelProxy* proxy)
+        {
+            this.pPtr = (Record16_62*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+        private void DoFinalize() { this.DoDispose(); }
+
         public unsafe void reset() => global::Module1.ResetModelObserver(this.pPtr);
 
         [HandleProcessCorruptedStateExceptions]

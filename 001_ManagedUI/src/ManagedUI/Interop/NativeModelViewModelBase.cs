@@ -5,7 +5,6 @@ using System.Xaml;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using QuameFen.MVVM;
 using ZalvoBex.ViewModels;
 
 namespace ManagedUI.Interop
@@ -20,9 +19,21 @@ namespace ManagedUI.Interop
 		protected readonly NativeFeedRateTypeHandle m_spNativeModel;
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 		protected bool m_InPropertyDestroyer;
-		readonly NativeFeedRateObserver m_spModelObserver;
+		readonly NativeFeedRateTypeObserver m_spModelObserver;
 		bool m_IsDisposed;
 		Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's feed rate type and attaches an observer to its
+		/// proxy; Dispose releases both.
+		/// </summary>
+		public unsafe NativeModelViewModelBase(IToolpathLatheLead.IEditableFeedRateType* pNativeModel)
+		{
+			m_spNativeModel = new NativeFeedRateTypeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new NativeFeedRateTypeObserver(m_pModelProxy);
+		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged;
 		/// <summary>
@@ -60,6 +71,21 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
+		String IDataErrorInfo.Error
+		{
+			get { return String.Empty; }
+		}
+
+		String IDataErrorInfo.this[String propertyName]
+		{
+			get { return String.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(String propertyName)
+		{
+			return null;
+		}
+
 		public static String IsInvalidPropertyName;
 		public static String ErrorSeverity;
 		public static String WarningSeverity;
@@ -93,6 +119,23 @@ namespace ManagedUI.Interop
 				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the observer and the native model
+		/// are still held.
+		/// </summary>
+		void ReleaseModel()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -13,8 +13,17 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe Record16_29* pPtr;
 
+        public unsafe NativeValueObserverHandle(global::IObservableModelProxy* proxy)
+        {
+            this.pPtr = (Record16_29*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+        private void DoFinalize() { this.DoDispose(); }
+
         [SpecialName]
-        public unsafe NativeValueObserver* op_MemberSelection() => *(NativeValueObserver**)this.pPtr;
+        public unsafe ValueObserverNative* op_MemberSelection() => *(ValueObserverNative**)this.pPtr;
 
         public unsafe void reset() => global::Module1.ResetValueObserver(this.pPtr);
 

@@ -32,6 +32,33 @@ namespace BriraTro.ViewModels.Toolpath
         private IEnumerable<ToolpathLatheLeadViewModel.FeedRateUnit> m_FeedRateUnits = null;
         private bool m_IsMetric = default;
 
+        public unsafe ToolpathLatheLeadViewModel(IToolpathLatheLead* pNativeModel) : base(pNativeModel)
+        {
+            this.m_VectorIsEnabled = new ManagedUI.Interop.EditableBoolViewModel();
+            this.m_LeadDirectionAngle = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_LeadLength = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_LeadAngleResolution = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_LeadFeedRateType = new EditableFeedRateTypeViewModel(pNativeModel->LeadFeedRateType);
+            this.m_UserDefinedFeedRate = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_UserDefinedFeedRateCalculationType = new EditableFeedRateUnitViewModel(pNativeModel->UserDefinedFeedRateCalculationType);
+            this.m_ExtendOrShortenContourIsEnabled = new ManagedUI.Interop.EditableBoolViewModel();
+            this.m_LeadContourModificationType = new EditableContourModificationTypeViewModel(pNativeModel->LeadContourModificationType);
+            this.m_ExtendOrShortenContourDistance = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyVectorIsEnabledProperty);
+            this.RegisterPropertyDestroyer(this.DestroyLeadDirectionAngleProperty);
+            this.RegisterPropertyDestroyer(this.DestroyLeadLengthProperty);
+            this.RegisterPropertyDestroyer(this.DestroyLeadAngleResolutionProperty);
+            this.RegisterPropertyDestroyer(this.DestroyLeadFeedRateTypeProperty);
+            this.RegisterPropertyDestroyer(this.DestroyUserDefinedFeedRateProperty);
+            this.RegisterPropertyDestroyer(this.DestroyUserDefinedFeedRateCalculationTypeProperty);
+            this.RegisterPropertyDestroyer(this.DestroyExtendOrShortenContourIsEnabledProperty);
+            this.RegisterPropertyDestroyer(this.DestroyLeadContourModificationTypeProperty);
+            this.RegisterPropertyDestroyer(this.DestroyExtendOrShortenContourDistanceProperty);
+            // Every feed rate unit is offered; the host model tells whether its units are metric.
+            this.FeedRateUnits = (ToolpathLatheLeadViewModel.FeedRateUnit[])Enum.GetValues(typeof(ToolpathLatheLeadViewModel.FeedRateUnit));
+            this.IsMetric = pNativeModel->IsMetric != 0;
+        }
+
         private void DoDispose()
         {
             if (!this.m_IsDisposed)
@@ -188,6 +215,17 @@ namespace BriraTro.ViewModels.Toolpath
             GC.KeepAlive(this);
         }
 
+        public ManagedUI.Interop.EditableBoolViewModel VectorIsEnabled => this.m_VectorIsEnabled;
+        public ManagedUI.Interop.EditableDoubleViewModel LeadDirectionAngle => this.m_LeadDirectionAngle;
+        public ManagedUI.Interop.EditableDoubleViewModel LeadLength => this.m_LeadLength;
+        public ManagedUI.Interop.EditableDoubleViewModel LeadAngleResolution => this.m_LeadAngleResolution;
+        public EditableFeedRateTypeViewModel LeadFeedRateType => this.m_LeadFeedRateType;
+        public ManagedUI.Interop.EditableDoubleViewModel UserDefinedFeedRate => this.m_UserDefinedFeedRate;
+        public EditableFeedRateUnitViewModel UserDefinedFeedRateCalculationType => this.m_UserDefinedFeedRateCalculationType;
+        public ManagedUI.Interop.EditableBoolViewModel ExtendOrShortenContourIsEnabled => this.m_ExtendOrShortenContourIsEnabled;
+        public EditableContourModificationTypeViewModel LeadContourModificationType => this.m_LeadContourModificationType;
+        public ManagedUI.Interop.EditableDoubleViewModel ExtendOrShortenContourDistance => this.m_ExtendOrShortenContourDistance;
+
         /// <summary>
         /// The setter compares references, so change notification is raised only when a different
         /// sequence instance is assigned.
@@ -250,6 +288,11 @@ namespace BriraTro.ViewModels.Toolpath
         public class EditableFeedRateTypeViewModel : FeedRateTypeViewModel
         {
             private bool m_IsDisposed = false;
+
+            public unsafe EditableFeedRateTypeViewModel(IToolpathLatheLead.IEditableFeedRateType* pNativeModel) : base(pNativeModel)
+            {
+            }
+
             private unsafe void DoDispose()
             {
                 if (!this.m_IsDisposed)
@@ -300,6 +343,11 @@ namespace BriraTro.ViewModels.Toolpath
         public class EditableContourModificationTypeViewModel : EditableContourModificationBase
         {
             private bool m_IsDisposed = false;
+
+            public unsafe EditableContourModificationTypeViewModel(IToolpathLatheLead.IEditableContourModificationType* pNativeModel) : base(pNativeModel)
+            {
+            }
+
             private unsafe void DoDispose()
             {
                 if (!this.m_IsDisposed)
@@ -348,6 +396,11 @@ namespace BriraTro.ViewModels.Toolpath
         public class EditableFeedRateUnitViewModel : EditableFeedRateUnitBase
         {
             private bool m_IsDisposed = false;
+
+            public unsafe EditableFeedRateUnitViewModel(IToolpathLatheLead.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+            {
+            }
+
             private unsafe void DoDispose()
             {
                 if (!this.m_IsDisposed)
