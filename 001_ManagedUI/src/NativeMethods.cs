@@ -102,4 +102,10 @@ internal static unsafe class NativeMethods
 	internal static void Disconnect(ManagedUI.Interop.NativeSelection* observer) { DetachObserver(observer); }
 	internal static void ResetModelObserver(NativeLayout.Record16_104* record) { ResetRecord(record); }
 	internal static void ResetToolAngle(NativeLayout.Record16_09* record) { ResetRecord(record); }
+	internal static void ReleaseFeedRateValueObserver(ManagedUI.Interop.FeedRateValueObserverNative* observer) { DetachObserver(observer); }
+	internal static void ReleaseContourValueObserver(ManagedUI.Interop.ContourValueObserverNative* observer) { DetachObserver(observer); }
+	internal static void ResetContourModificationPointer(NativeLayout.ContourModificationPointerRecord* record) { ResetRecord(record); }
+	internal static void ResetContourValueObserver(NativeLayout.Record16_27* record) { ResetRecord(record); }
+	internal static void ResetFeedRateValueObserver(NativeLayout.Record16_28* record) { ResetRecord(record); }
+	internal static void ResetNativeHandle(NativeLayout.Record16_60* record) { ResetRecord(record); }
 }
