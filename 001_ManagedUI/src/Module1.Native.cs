@@ -4,4 +4,6 @@
 /// </summary>
 internal unsafe partial class Module1
 {
+	internal static void spi(NativeLayout.NativeFinishMotionControl* record) { NativeMethods.ResetRecord(record); }
+	internal static void spg(NativeLayout.Record16_77* record) { NativeMethods.ResetRecord(record); }
 }

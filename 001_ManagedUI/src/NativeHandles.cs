@@ -10,6 +10,15 @@ public sealed unsafe partial class NativeOvercutUnitHandle : IDisposable
     /// </summary>
     private Record16_01* pPtr;
 
+    public NativeOvercutUnitHandle(IToolpathLatheThreadOvercut.IEditableOvercutUnit* model)
+    {
+        pPtr = (Record16_01*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DisposeHandle(); }
+
     ~NativeOvercutUnitHandle()
     {
         Dispose(false);
@@ -67,6 +76,15 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
     /// </summary>
     private Record16_96* pPtr;
 
+    public NativeModelObserverHandle2(IObservableModelProxy* proxy)
+    {
+        pPtr = (Record16_96*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DisposeHandle(); }
+
     ~NativeModelObserverHandle2()
     {
         Dispose(false);
@@ -95,6 +113,15 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
 public sealed unsafe partial class CollectionObserverHandle : IDisposable
 {
     private Record16_40* pPtr;
+
+    public CollectionObserverHandle(IObservableModelProxy* proxy)
+    {
+        pPtr = (Record16_40*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DisposeHandle(); }
 
     ~CollectionObserverHandle()
     {
@@ -138,6 +165,15 @@ public sealed unsafe partial class NativeParametersHandle : IDisposable
     /// </summary>
     private Record16_03* pPtr;
 
+    public NativeParametersHandle(IToolpathLatheThreadParameters* model)
+    {
+        pPtr = (Record16_03*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DisposeHandle(); }
+
     ~NativeParametersHandle()
     {
         Dispose(false);
@@ -179,6 +215,15 @@ public sealed unsafe partial class NativeParametersObserverHandle : IDisposable
     /// Observer for the parameters model, released before the parameters handle itself.
     /// </summary>
     private Record16_98* pPtr;
+
+    public NativeParametersObserverHandle(IObservableModelProxy* proxy)
+    {
+        pPtr = (Record16_98*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DisposeHandle(); }
 
     ~NativeParametersObserverHandle()
     {

@@ -98,4 +98,10 @@ internal static unsafe class NativeMethods
 	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+	internal static void ResetOvercutUnitPointer(NativeLayout.Record16_01* record) { ResetRecord(record); }
+	internal static void ResetModelObserverPointer(NativeLayout.Record16_96* record) { ResetRecord(record); }
+	internal static void ResetCollectionObserverPointer(NativeLayout.Record16_40* record) { ResetRecord(record); }
+	internal static void ResetParametersPointer(NativeLayout.Record16_03* record) { ResetRecord(record); }
+	internal static void ResetParametersObserverPointer(NativeLayout.Record16_98* record) { ResetRecord(record); }
+	internal static void ReleaseCollectionObserver(CollectionValue* observer) { DetachObserver(observer); }
 }

@@ -11,6 +11,16 @@ public sealed partial class FinishMotionControlHandle : System.IDisposable
     #region Private Fields
     private unsafe NativeLayout.NativeFinishMotionControl* pPtr;
     #endregion Private Fields
+
+    public unsafe FinishMotionControlHandle(IToolpathLatheThreadCustomFinishMotionControl* model)
+    {
+        pPtr = (NativeLayout.NativeFinishMotionControl*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
+
     #region Public Methods
 #pragma warning disable HAA0303
     public unsafe IToolpathLatheThreadCustomFinishMotionControl* GetFinishMotionControl()
@@ -70,6 +80,16 @@ public sealed partial class FinishMotionObserverHandle : System.IDisposable
     #region Private Fields
     private unsafe NativeLayout.Record16_77* pPtr;
     #endregion Private Fields
+
+    public unsafe FinishMotionObserverHandle(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_77*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
+
     #region Public Methods
 #pragma warning disable HAA0303
     /// <summary>

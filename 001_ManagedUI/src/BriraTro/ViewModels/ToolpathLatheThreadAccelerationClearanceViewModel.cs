@@ -12,6 +12,23 @@ namespace BriraTro.ViewModels
 		private bool m_IsDisposed;
 
 		/// <summary>
+		/// The section has no native model: the editors hold their values, and the units to choose
+		/// from are the enum's.
+		/// </summary>
+		public ToolpathLatheThreadAccelerationClearanceViewModel()
+		{
+			m_CalculateClearanceBy = new EditableClearanceMethodViewModel();
+			m_Clearance = new ManagedUI.Interop.EditableDoubleViewModel();
+			m_DefineClearanceBy = new EditableClearanceUnitViewModel();
+			RegisterPropertyDestroyer(DestroyCalculateClearanceByProperty);
+			RegisterPropertyDestroyer(DestroyClearanceProperty);
+			RegisterPropertyDestroyer(DestroyDefineClearanceByProperty);
+			m_EnumCalculateClearanceByCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnEnumCalculateClearanceByCommand);
+			RegisterPropertyDestroyer(DestroyEnumCalculateClearanceByCommandProperty);
+			ClearanceUnits = (ClearanceUnit[])Enum.GetValues(typeof(ClearanceUnit));
+		}
+
+		/// <summary>
 		/// Values are parsed by name from command parameters, so renaming a member breaks any
 		/// command parameter that still uses the old name.
 		/// </summary>
@@ -130,6 +147,8 @@ namespace BriraTro.ViewModels
 
 		private ToolpathLatheThreadAccelerationClearanceViewModel.EditableClearanceMethodViewModel m_CalculateClearanceBy;
 
+		public ToolpathLatheThreadAccelerationClearanceViewModel.EditableClearanceMethodViewModel CalculateClearanceBy => m_CalculateClearanceBy;
+
 		/// <summary>
 		/// The field is cleared and the change raised before disposal, so bindings drop the old
 		/// object first.
@@ -146,6 +165,8 @@ namespace BriraTro.ViewModels
 
 		private ManagedUI.Interop.EditableDoubleViewModel m_Clearance;
 
+		public ManagedUI.Interop.EditableDoubleViewModel Clearance => m_Clearance;
+
 		private void DestroyClearanceProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -157,6 +178,8 @@ namespace BriraTro.ViewModels
 		}
 
 		private ToolpathLatheThreadAccelerationClearanceViewModel.EditableClearanceUnitViewModel m_DefineClearanceBy;
+
+		public ToolpathLatheThreadAccelerationClearanceViewModel.EditableClearanceUnitViewModel DefineClearanceBy => m_DefineClearanceBy;
 
 		private void DestroyDefineClearanceByProperty()
 		{

@@ -36,6 +36,31 @@ public class ToolpathLatheThreadViewModelBase
 
 	protected IEnumerable<CutDirection> m_CutDirections;
 
+	public unsafe ToolpathLatheThreadViewModelBase(IToolpathLatheThreadCustomFinishMotionControl* pNativeModel)
+		: base(pNativeModel)
+	{
+		m_FeedsAndSpeeds = new ToolpathLatheFeedsAndSpeedsViewModel(pNativeModel->FeedsAndSpeeds);
+		m_Step = new EditableDoubleViewModel();
+		m_NumberOfDepthCuts = new EditableIntViewModel();
+		m_CutDepth = new EditableDoubleViewModel();
+		m_StockToLeave = new ToolpathLatheStockToLeaveViewModel(pNativeModel->StockToLeave);
+		RegisterPropertyDestroyer(DestroyFeedsAndSpeedsProperty);
+		RegisterPropertyDestroyer(DestroyStepProperty);
+		RegisterPropertyDestroyer(DestroyNumberOfDepthCutsProperty);
+		RegisterPropertyDestroyer(DestroyCutDepthProperty);
+		RegisterPropertyDestroyer(DestroyStockToLeaveProperty);
+	}
+
+	public ToolpathLatheFeedsAndSpeedsViewModel FeedsAndSpeeds => m_FeedsAndSpeeds;
+
+	public EditableDoubleViewModel Step => m_Step;
+
+	public EditableIntViewModel NumberOfDepthCuts => m_NumberOfDepthCuts;
+
+	public EditableDoubleViewModel CutDepth => m_CutDepth;
+
+	public ToolpathLatheStockToLeaveViewModel StockToLeave => m_StockToLeave;
+
 	/// <summary>
 	/// Each destroyer follows the same order: set the flag, clear the field, notify, then dispose
 	/// the old value.
@@ -131,6 +156,13 @@ public class ToolpathLatheThreadCustomFinishMotionControlViewModel
 	: ToolpathLatheThreadViewModelBase
 {
 	private bool m_IsDisposed;
+
+	public unsafe ToolpathLatheThreadCustomFinishMotionControlViewModel(IToolpathLatheThreadCustomFinishMotionControl* pNativeModel)
+		: base(pNativeModel)
+	{
+		// The directions to choose from are the enum's, in its order.
+		m_CutDirections = (CutDirection[])Enum.GetValues(typeof(CutDirection));
+	}
 
 	[HandleProcessCorruptedStateExceptions]
 	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)

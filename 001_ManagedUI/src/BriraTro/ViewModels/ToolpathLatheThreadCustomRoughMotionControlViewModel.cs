@@ -22,6 +22,23 @@ namespace BriraTro.ViewModels
 		private EditableCutDepthMethodViewModel m_CalculateCutDepthBy;
 		private EditableDoubleViewModel m_MaxFirstPassStepdown;
 
+		public unsafe ToolpathLatheThreadCustomRoughMotionControlViewModel(IToolpathLatheThreadCustomRoughMotionControl* pNativeModel)
+		{
+			m_CalculateStepBy = new EditableStepMethodViewModel();
+			m_NumberOfSteps = new EditableIntViewModel();
+			m_PercentOfToolWidth = new EditableDoubleViewModel();
+			m_CalculateCutDepthBy = new EditableCutDepthMethodViewModel(pNativeModel->CalculateCutDepthBy);
+			m_MaxFirstPassStepdown = new EditableDoubleViewModel();
+			// The enum commands have no callbacks in this view model; the editors take the values.
+			RegisterPropertyDestroyer(DestroyEnumCalculateStepByCommandProperty);
+			RegisterPropertyDestroyer(DestroyEnumCalculateCutDepthByCommandProperty);
+			RegisterPropertyDestroyer(DestroyCalculateStepByProperty);
+			RegisterPropertyDestroyer(DestroyNumberOfStepsProperty);
+			RegisterPropertyDestroyer(DestroyPercentOfToolWidthProperty);
+			RegisterPropertyDestroyer(DestroyCalculateCutDepthByProperty);
+			RegisterPropertyDestroyer(DestroyMaxFirstPassStepdownProperty);
+		}
+
 		[DisplayName("EnumCalculateStepByCommand")]
 		public ICommand EnumCalculateStepByCommand
 		{
@@ -66,6 +83,12 @@ namespace BriraTro.ViewModels
 			if (_enumCalculateCutDepthbyAsDisposable != null)
 				_enumCalculateCutDepthbyAsDisposable.Dispose ();
 		}
+
+		public EditableStepMethodViewModel CalculateStepBy => m_CalculateStepBy;
+		public EditableIntViewModel NumberOfSteps => m_NumberOfSteps;
+		public EditableDoubleViewModel PercentOfToolWidth => m_PercentOfToolWidth;
+		public EditableCutDepthMethodViewModel CalculateCutDepthBy => m_CalculateCutDepthBy;
+		public EditableDoubleViewModel MaxFirstPassStepdown => m_MaxFirstPassStepdown;
 
 		/// <summary>
 		/// Same order as the command destroyers: detach the field, notify, then dispose the old
@@ -196,6 +219,15 @@ namespace BriraTro.ViewModels
 		public class EditableCutDepthMethodViewModel : AssignableCutDepthMethodViewModel
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableCutDepthMethodViewModel(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* pNativeModel) : base(pNativeModel)
+			{
+			}
+
+			// The native value holds the enum's number.
+			protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<CutDepthMethod> collection, NativeLayout.ValueNative* spValue) { collection.Add(*(CutDepthMethod*)spValue); }
+			protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<CutDepthMethod> collection, NativeLayout.ValueNative* spValue) { collection.Remove(*(CutDepthMethod*)spValue); }
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose(bool disposing)
 			{

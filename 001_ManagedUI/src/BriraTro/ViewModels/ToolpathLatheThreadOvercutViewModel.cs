@@ -1,4 +1,3 @@
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 using NativeLayout;
 using System.Windows;
@@ -22,6 +21,17 @@ namespace BriraTro.ViewModels
 
         private IEnumerable<OvercutUnit> m_OvercutUnits;
         private bool m_IsMetric;
+
+        public unsafe ToolpathLatheThreadOvercutViewModel(IToolpathLatheThreadOvercut* pNativeModel) : base(pNativeModel)
+        {
+            m_Overcut = new EditableDoubleViewModel();
+            m_DefineOvercutBy = new EditableOvercutUnitViewModel(pNativeModel->DefineOvercutBy);
+            RegisterPropertyDestroyer(DestroyOvercutProperty);
+            RegisterPropertyDestroyer(DestroyDefineOvercutByProperty);
+            // The units to choose from are the enum's; the host model says whether it is metric.
+            OvercutUnits = (OvercutUnit[])System.Enum.GetValues(typeof(OvercutUnit));
+            IsMetric = pNativeModel->IsMetric != 0;
+        }
 
         protected override void Dispose(bool bDisposing)
         {
@@ -85,6 +95,10 @@ namespace BriraTro.ViewModels
                 spOldValue.Dispose();
         }
 
+        public EditableDoubleViewModel Overcut => m_Overcut;
+
+        public EditableOvercutUnitViewModel DefineOvercutBy => m_DefineOvercutBy;
+
         public IEnumerable<OvercutUnit> OvercutUnits
         {
             get { return m_OvercutUnits; }
@@ -119,6 +133,10 @@ namespace BriraTro.ViewModels
         public class EditableOvercutUnitViewModel : EditableEnumValueViewModel
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableOvercutUnitViewModel(IToolpathLatheThreadOvercut.IEditableOvercutUnit* pNativeModel) : base(pNativeModel)
+            {
+            }
 
             protected override void Dispose(bool bDisposing)
             {

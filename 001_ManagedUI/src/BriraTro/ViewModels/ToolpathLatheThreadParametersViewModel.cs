@@ -1,4 +1,3 @@
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 using NativeLayout;
 using System;
@@ -22,6 +21,17 @@ namespace BriraTro.ViewModels
 
         private EditableDoubleViewModel m_StartPosition;
         private EditableDoubleViewModel m_EndPosition;
+
+        public unsafe ToolpathLatheThreadParametersViewModel( IToolpathLatheThreadParameters* pNativeModel ) : base( pNativeModel )
+        {
+            m_StartPosition = new EditableDoubleViewModel();
+            m_EndPosition = new EditableDoubleViewModel();
+            RegisterPropertyDestroyer( DestroyStartPositionProperty );
+            RegisterPropertyDestroyer( DestroyEndPositionProperty );
+            // The select commands have no callbacks here; the host picks the positions on the part.
+            RegisterPropertyDestroyer( DestroySelectStartPositionCommandProperty );
+            RegisterPropertyDestroyer( DestroySelectEndPositionCommandProperty );
+        }
 
         protected override void Dispose( bool bDisposing )
         {
@@ -100,6 +110,10 @@ namespace BriraTro.ViewModels
             if (spDispOldValue != null)
                 spDispOldValue.Dispose();
         }
+
+        public EditableDoubleViewModel StartPosition => m_StartPosition;
+
+        public EditableDoubleViewModel EndPosition => m_EndPosition;
 
         /// <summary>
         /// Same order as the command destroyers: detach, notify, then dispose the old editor.

@@ -11,6 +11,15 @@ using System.Windows.Input;
 public sealed partial class CutDepthMethodHandle : IDisposable
 {
 	unsafe private CutDepthMethodNative* pPtr;
+	unsafe public CutDepthMethodHandle(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* model)
+	{
+		this.pPtr = (CutDepthMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+
 	/// <summary>
 	/// Dereferences the stored pointer-to-pointer, giving the interface pointer the handle holds
 	/// right now. KeepAlive stops the finalizer from freeing pPtr while the read is under way.
@@ -62,6 +71,15 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 public sealed partial class ModelObserverHandle2 : IDisposable
 {
 	unsafe private Record16_79* pPtr;
+	unsafe public ModelObserverHandle2(IObservableModelProxy* proxy)
+	{
+		this.pPtr = (Record16_79*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+
 	unsafe public void reset()
 	{
 		BriraTro_PInvokeLoader.ModelObserverHandle2_reset(this.pPtr);
@@ -87,6 +105,15 @@ public sealed partial class ModelObserverHandle2 : IDisposable
 public sealed partial class ValuesObserverHandle : IDisposable
 {
 	unsafe private Record16_34* pPtr;
+	unsafe public ValuesObserverHandle(IObservableModelProxy* proxy)
+	{
+		this.pPtr = (Record16_34*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+
 	/// <summary>
 	/// Gives the values collection being observed. It is passed to ReleaseValuesObserver before
 	/// reset so native code can detach first.
@@ -136,6 +163,18 @@ namespace ManagedUI.Interop
 		private readonly global::ModelObserverHandle2 m_spModelObserver;
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe EditableCutDepthMethodBase(global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* pNativeModel)
+		{
+			m_spNativeModel = new global::CutDepthMethodHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new global::ModelObserverHandle2(m_pModelProxy);
+		}
 
 		/// <summary>
 		/// Add and remove are synchronized on the instance, so subscribers can come and go from
@@ -198,6 +237,21 @@ namespace ManagedUI.Interop
 
 		public bool IsInvalid { get; }
 
+		string IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* RawNativeModel
 		{
@@ -218,6 +272,22 @@ namespace ManagedUI.Interop
 		{
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 				m_PropertyDestroyer += destroyer;
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void UnmanagedMemberPacker()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		/// <summary>
@@ -272,6 +342,16 @@ namespace ManagedUI.Interop
 		private readonly global::ValuesObserverHandle m_spStandardValuesObserver;
 		private readonly global::ValuesObserverHandle m_spRecentValuesObserver;
 
+		protected unsafe EditableValueViewModelBase2(global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* pNativeModel) : base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new global::ValuesObserverHandle(m_pModelProxy);
+			m_spRecentValuesObserver = new global::ValuesObserverHandle(m_pModelProxy);
+			m_StandardValues = new ObservableCollection<ToolpathLatheThreadCustomRoughMotionControlViewModel.CutDepthMethod>();
+			m_RecentValues = new ObservableCollection<ToolpathLatheThreadCustomRoughMotionControlViewModel.CutDepthMethod>();
+			// The enter key and delete commands have no callbacks here; the host's editor answers them.
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
+
 		/// <summary>
 		/// Subclasses turn a native value into an enum entry. These are called from the native
 		/// observers when the standard or recent lists change.
@@ -285,6 +365,9 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void UnmanagedMemberPacker()
 		{
+			// A second Dispose finds the observers released and their records freed.
+			if (m_IsDisposed)
+				return;
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
@@ -439,6 +522,12 @@ namespace ManagedUI.Interop
 	{
 		private bool m_IsDisposed;
 		private ICommand m_AssignValueCommand;
+
+		protected unsafe AssignableCutDepthMethodViewModel(global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* pNativeModel) : base(pNativeModel)
+		{
+			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
 
 		[DisplayName("AssignValueCommand")]
 		[Browsable(false)]

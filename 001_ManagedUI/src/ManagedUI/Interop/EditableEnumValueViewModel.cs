@@ -10,6 +10,16 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private ICommand m_AssignValueCommand;
 
+        public unsafe EditableEnumValueViewModel(IToolpathLatheThreadOvercut.IEditableOvercutUnit* pNativeModel) : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<OvercutUnit> collection, NativeLayout.CollectionValuePtr* spValue) { collection.Add(*(OvercutUnit*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<OvercutUnit> collection, NativeLayout.CollectionValuePtr* spValue) { collection.Remove(*(OvercutUnit*)spValue); }
+
         [Browsable(false)]
         [DisplayName("AssignValueCommand")]
         public ICommand AssignValueCommand

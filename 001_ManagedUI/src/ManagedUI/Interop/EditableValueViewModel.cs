@@ -23,6 +23,16 @@ namespace ManagedUI.Interop
         private readonly CollectionObserverHandle m_spStandardValuesObserver;
         private readonly CollectionObserverHandle m_spRecentValuesObserver;
 
+        protected EditableValueViewModel(IToolpathLatheThreadOvercut.IEditableOvercutUnit* pNativeModel) : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new CollectionObserverHandle(m_pModelProxy);
+            m_spRecentValuesObserver = new CollectionObserverHandle(m_pModelProxy);
+            m_StandardValues = new ObservableCollection<OvercutUnit>();
+            m_RecentValues = new ObservableCollection<OvercutUnit>();
+            // The enter key and delete commands have no callbacks here; the host's editor answers them.
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
+
         /// <summary>
         /// Derived types convert a native collection entry and add it to the given list.
         /// </summary>
@@ -36,6 +46,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private void DisposeEditableValue()
         {
+            // A second Dispose finds the observers released and their records freed.
+            if (m_IsDisposed)
+                return;
+
             NativeMethods.ReleaseCollectionObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 

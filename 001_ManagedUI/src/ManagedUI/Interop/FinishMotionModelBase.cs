@@ -45,6 +45,18 @@ public partial class FinishMotionModelBase
 
 	private Action m_PropertyDestroyer;
 
+	/// <summary>
+	/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+	/// Dispose releases both.
+	/// </summary>
+	public unsafe FinishMotionModelBase(IToolpathLatheThreadCustomFinishMotionControl* pNativeModel)
+	{
+		m_spNativeModel = new FinishMotionControlHandle(pNativeModel);
+		// Every host model begins with its observable proxy.
+		m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+		m_spModelObserver = new FinishMotionObserverHandle(m_pModelProxy);
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Synchronized locks on this instance, so concurrent subscribe and unsubscribe calls
@@ -107,6 +119,26 @@ public partial class FinishMotionModelBase
 		raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 	}
 
+	/// <summary>
+	/// The host model reports no validation errors to this view model.
+	/// </summary>
+	public virtual bool HasErrors { get; }
+
+	string IDataErrorInfo.Error
+	{
+		get { return string.Empty; }
+	}
+
+	string IDataErrorInfo.this[string propertyName]
+	{
+		get { return string.Empty; }
+	}
+
+	System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+	{
+		return null;
+	}
+
 	[Browsable(false)]
 	public unsafe IToolpathLatheThreadCustomFinishMotionControl* RawNativeModel
 	{
@@ -127,6 +159,23 @@ public partial class FinishMotionModelBase
 		if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 		{
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+		}
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Runs the registered property destroyers once, while the native model is still held.
+	/// </summary>
+	private void aane()
+	{
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+			if (m_PropertyDestroyer != null)
+			{
+				m_PropertyDestroyer();
+			}
+			m_PropertyDestroyer = null;
 		}
 		GC.KeepAlive(this);
 	}

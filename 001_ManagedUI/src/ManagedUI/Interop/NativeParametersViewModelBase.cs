@@ -1,4 +1,3 @@
-using QuameFen.MVVM;
 using System;
 using System.ComponentModel;
 
@@ -21,6 +20,18 @@ namespace ManagedUI.Interop
         private readonly NativeParametersObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public NativeParametersViewModelBase(IToolpathLatheThreadParameters* pNativeModel)
+        {
+            m_spNativeModel = new NativeParametersHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new NativeParametersObserverHandle(m_pModelProxy);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
@@ -47,6 +58,26 @@ namespace ManagedUI.Interop
                 handler(sender, args);
         }
 
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public IToolpathLatheThreadParameters* RawNativeModel
         {
@@ -59,6 +90,22 @@ namespace ManagedUI.Interop
             // Skips a destroyer already registered so it runs at most once during teardown.
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
                 m_PropertyDestroyer += destroyer;
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void DisposeViewModel()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using QuameFen.MVVM;
 using System;
 using System.ComponentModel;
 
@@ -25,6 +24,18 @@ namespace ManagedUI.Interop
         private readonly NativeModelObserverHandle2 m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public NativeViewModelBase(IToolpathLatheThreadOvercut.IEditableOvercutUnit* pNativeModel)
+        {
+            m_spNativeModel = new NativeOvercutUnitHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new NativeModelObserverHandle2(m_pModelProxy);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
@@ -60,6 +71,21 @@ namespace ManagedUI.Interop
 
         public bool IsInvalid { get; }
 
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public IToolpathLatheThreadOvercut.IEditableOvercutUnit* RawNativeModel
         {
@@ -73,6 +99,22 @@ namespace ManagedUI.Interop
             // teardown never runs it twice.
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
                 m_PropertyDestroyer += destroyer;
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void DisposeViewModel()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

@@ -7,6 +7,15 @@ using System.Runtime.ExceptionServices;
 public sealed partial class OvercutHandle : IDisposable
 {
 	unsafe private Record16_02* pPtr;
+	unsafe public OvercutHandle(IToolpathLatheThreadOvercut* model)
+	{
+		this.pPtr = (Record16_02*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+
 	unsafe public IToolpathLatheThreadOvercut* GetPointer()
 	{
 		IToolpathLatheThreadOvercut* _result = *(IToolpathLatheThreadOvercut**)pPtr;
@@ -48,6 +57,15 @@ public sealed partial class OvercutHandle : IDisposable
 public sealed partial class OvercutObserverHandle : IDisposable
 {
 	unsafe private Record16_97* pPtr;
+	unsafe public OvercutObserverHandle(IObservableModelProxy* proxy)
+	{
+		this.pPtr = (Record16_97*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+
 	unsafe public void reset()
 	{
 		BriraTro_PInvokeLoader.OvercutObserverHandle_reset(this.pPtr);
@@ -87,6 +105,18 @@ namespace ManagedUI.Interop
 		private readonly global::OvercutObserverHandle m_spModelObserver;
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe OvercutViewModelBase(global::IToolpathLatheThreadOvercut* pNativeModel)
+		{
+			m_spNativeModel = new global::OvercutHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new global::OvercutObserverHandle(m_pModelProxy);
+		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
@@ -132,6 +162,26 @@ namespace ManagedUI.Interop
 				handler(sender, e);
 		}
 
+		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors { get; }
+
+		string IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe global::IToolpathLatheThreadOvercut* RawNativeModel
 		{
@@ -151,6 +201,22 @@ namespace ManagedUI.Interop
 		{
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 				m_PropertyDestroyer += destroyer;
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void UnmanagedMemberPacker()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		/// <summary>
