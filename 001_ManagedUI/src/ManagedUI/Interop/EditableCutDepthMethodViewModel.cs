@@ -11,6 +11,7 @@ using System.Windows.Input;
 public sealed partial class CutDepthMethodHandle : IDisposable
 {
 	unsafe private CutDepthMethodNative* pPtr;
+
 	unsafe public CutDepthMethodHandle(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* model)
 	{
 		this.pPtr = (CutDepthMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
@@ -71,6 +72,7 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 public sealed partial class ModelObserverHandle2 : IDisposable
 {
 	unsafe private Record16_79* pPtr;
+
 	unsafe public ModelObserverHandle2(IObservableModelProxy* proxy)
 	{
 		this.pPtr = (Record16_79*)NativeMethods.NewObserverRecord(proxy);
@@ -105,6 +107,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
 public sealed partial class ValuesObserverHandle : IDisposable
 {
 	unsafe private Record16_34* pPtr;
+
 	unsafe public ValuesObserverHandle(IObservableModelProxy* proxy)
 	{
 		this.pPtr = (Record16_34*)NativeMethods.NewObserverRecord(proxy);

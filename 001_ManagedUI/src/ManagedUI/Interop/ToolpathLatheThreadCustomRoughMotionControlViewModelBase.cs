@@ -7,6 +7,7 @@ using System.Runtime.ExceptionServices;
 public sealed partial class OvercutHandle : IDisposable
 {
 	unsafe private Record16_02* pPtr;
+
 	unsafe public OvercutHandle(IToolpathLatheThreadOvercut* model)
 	{
 		this.pPtr = (Record16_02*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
@@ -57,6 +58,7 @@ public sealed partial class OvercutHandle : IDisposable
 public sealed partial class OvercutObserverHandle : IDisposable
 {
 	unsafe private Record16_97* pPtr;
+
 	unsafe public OvercutObserverHandle(IObservableModelProxy* proxy)
 	{
 		this.pPtr = (Record16_97*)NativeMethods.NewObserverRecord(proxy);
