@@ -25,4 +25,6 @@ internal unsafe partial class Module1
 	internal static void ResetModelObserver(NativeLayout.Record16_62* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetValueObserver(NativeLayout.Record16_29* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachValueObserver(ManagedUI.Interop.ValueObserverNative* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void spi(NativeLayout.NativeFinishMotionControl* record) { NativeMethods.ResetRecord(record); }
+	internal static void spg(NativeLayout.Record16_77* record) { NativeMethods.ResetRecord(record); }
 }

@@ -108,4 +108,10 @@ internal static unsafe class NativeMethods
 	internal static void ResetContourValueObserver(NativeLayout.Record16_27* record) { ResetRecord(record); }
 	internal static void ResetFeedRateValueObserver(NativeLayout.Record16_28* record) { ResetRecord(record); }
 	internal static void ResetNativeHandle(NativeLayout.Record16_60* record) { ResetRecord(record); }
+	internal static void ResetOvercutUnitPointer(NativeLayout.Record16_01* record) { ResetRecord(record); }
+	internal static void ResetModelObserverPointer(NativeLayout.Record16_96* record) { ResetRecord(record); }
+	internal static void ResetCollectionObserverPointer(NativeLayout.Record16_40* record) { ResetRecord(record); }
+	internal static void ResetParametersPointer(NativeLayout.Record16_03* record) { ResetRecord(record); }
+	internal static void ResetParametersObserverPointer(NativeLayout.Record16_98* record) { ResetRecord(record); }
+	internal static void ReleaseCollectionObserver(CollectionValue* observer) { DetachObserver(observer); }
 }

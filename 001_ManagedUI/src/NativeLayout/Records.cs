@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct InteropModel { private long m_Pointer; }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CollectionValue { private long m_Pointer; }
 
 namespace NativeLayout
 {
@@ -59,6 +60,20 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ObservableValueSharedPtr { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct FeedRateValuePointer { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct ContourValuePointer { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CutDepthMethodNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_79 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_34 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_02 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_97 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_01 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_96 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_40 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_03 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_98 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeFinishMotionControl { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_77 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct ValueNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct CollectionValuePtr { private long m_Pointer; }
 }
 
 namespace ManagedUI.Interop
@@ -70,4 +85,5 @@ namespace ManagedUI.Interop
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ContourValueObserverNative { private long m_Pointer; }
 	// Not the managed NativeValueObserver handle: the observer object that NativeValueObserverHandle's record owns.
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValueObserverNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValuesCollectionNative { private long m_Pointer; }
 }
