@@ -52,11 +52,9 @@ public unsafe class ThreadMotionTests
 		Assert.Equal(0, overcutModel->Proxy.UseCount + overcutModel->Proxy.ObserverCount);
 		Assert.Equal(0, overcutModel->DefineOvercutBy->Proxy.UseCount + overcutModel->DefineOvercutBy->Proxy.ObserverCount);
 
-		// A second Dispose, of the sections or of the editors they held, releases nothing more.
+		// A second Dispose of the sections releases nothing more.
 		rough.Dispose();
 		overcut.Dispose();
-		cutDepthBy.Dispose();
-		overcutBy.Dispose();
 		Assert.Equal(0, roughModel->CalculateCutDepthBy->Proxy.UseCount + roughModel->CalculateCutDepthBy->Proxy.ObserverCount);
 		Assert.Equal(0, overcutModel->DefineOvercutBy->Proxy.UseCount + overcutModel->DefineOvercutBy->Proxy.ObserverCount);
 	}

@@ -368,9 +368,6 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void UnmanagedMemberPacker()
 		{
-			// A second Dispose finds the observers released and their records freed.
-			if (m_IsDisposed)
-				return;
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

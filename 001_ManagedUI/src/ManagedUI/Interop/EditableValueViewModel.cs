@@ -46,10 +46,6 @@ namespace ManagedUI.Interop
         /// </summary>
         private void DisposeEditableValue()
         {
-            // A second Dispose finds the observers released and their records freed.
-            if (m_IsDisposed)
-                return;
-
             NativeMethods.ReleaseCollectionObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 
