@@ -14,6 +14,15 @@ public sealed partial class NativeFeedRateObserver : IDisposable
 
     #endregion
 
+    public unsafe NativeFeedRateObserver(IObservableModelProxy* proxy)
+    {
+        pPtr = (Record16_20*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void interop_Finalize() { interop_Dispose(); }
+
     /// <summary>
     /// Dereferences the first slot of the record; this is only valid before reset is called.
     /// </summary>

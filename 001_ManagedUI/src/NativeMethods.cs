@@ -98,4 +98,12 @@ internal static unsafe class NativeMethods
 	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+	internal static void ResetThreadMultiStartModel(NativeLayout.NativeThreadMultiStartModel* record) { ResetRecord(record); }
+	internal static void ResetThreadMultiStartModelObserver(NativeLayout.Record16_93* record) { ResetRecord(record); }
+	internal static void ResetStartAction(NativeLayout.NativeStartActionHandle* record) { ResetRecord(record); }
+	internal static void ResetStartActionObserver(NativeLayout.Record16_91* record) { ResetRecord(record); }
+	internal static void ResetStartActionValuesObserver(NativeLayout.Record16_37* record) { ResetRecord(record); }
+	internal static void ResetStartPoint(NativeLayout.NativeStartPointHandle* record) { ResetRecord(record); }
+	internal static void ResetStartPointObserver(NativeLayout.Record16_92* record) { ResetRecord(record); }
+	internal static void ReleaseValueCollection(ManagedUI.Interop.NativeValueCollection* observer) { DetachObserver(observer); }
 }

@@ -10,6 +10,15 @@ public sealed partial class NativeStandardObserver : IDisposable
 
     #endregion
 
+    public unsafe NativeStandardObserver(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* model)
+    {
+        pPtr = (Record16_04*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void interop_Finalize() { interop_Dispose(); }
+
     /// <summary>
     /// Reads the interface pointer stored at the start of the native record; pPtr must be valid and
     /// not yet reset.

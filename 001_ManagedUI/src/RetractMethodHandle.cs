@@ -8,6 +8,15 @@ public sealed partial class RetractMethodHandle
 {
 	private unsafe NativeLayout.Record16_05* pPtr;
 
+	public unsafe RetractMethodHandle(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* model)
+	{
+		pPtr = (NativeLayout.Record16_05*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void aapc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void aapb() { aapc(); }
+
 	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* GetNativeMethod()
 	{
 		// Dereferences the record's first 8 bytes as the method pointer. This assumes a 64-bit

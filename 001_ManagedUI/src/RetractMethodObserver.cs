@@ -7,6 +7,15 @@ public sealed partial class RetractMethodObserver
 {
 	private unsafe NativeLayout.Record16_100* pPtr;
 
+	public unsafe RetractMethodObserver(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_100*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void aape() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void aapd() { aape(); }
+
 	public unsafe void reset()
 	{
 		// Keeps the observer reachable until the native call has finished.

@@ -8,6 +8,15 @@ public sealed partial class RetractMotionHandle
 {
 	private unsafe NativeLayout.Record16_06* pPtr;
 
+	public unsafe RetractMotionHandle(IToolpathLatheThreadRetractMotion* model)
+	{
+		pPtr = (NativeLayout.Record16_06*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void aaor() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void aaoq() { aaor(); }
+
 	public unsafe IToolpathLatheThreadRetractMotion* GetNative()
 	{
 		// Reads the first 8 bytes of the record as the interface pointer. This relies on 64-bit

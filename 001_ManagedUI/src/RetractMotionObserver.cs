@@ -7,6 +7,15 @@ public sealed partial class RetractMotionObserver
 {
 	private unsafe NativeLayout.Record16_101* pPtr;
 
+	public unsafe RetractMotionObserver(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_101*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void aaot() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void aaos() { aaot(); }
+
 	public unsafe void reset()
 	{
 		// Keeps this observer alive until the native call returns.

@@ -9,6 +9,15 @@ public sealed partial class RetractSettingsHandle
 {
 	private unsafe NativeLayout.Record16_41* pPtr;
 
+	public unsafe RetractSettingsHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_41*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void aapk() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void aapj() { aapk(); }
+
 	[SpecialName]
 	public unsafe RetractSettingsModel* op_MemberSelection()
 	{

@@ -8,6 +8,15 @@ public sealed partial class CustomConditionsHandle : IDisposable
 {
 	private unsafe CustomConditionsNative* pPtr;
 
+	public unsafe CustomConditionsHandle(IToolpathLatheThreadCustomConditions* model)
+	{
+		pPtr = (CustomConditionsNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Returns the interface pointer held first in the native block; it is valid only while this
 	/// handle is not disposed.

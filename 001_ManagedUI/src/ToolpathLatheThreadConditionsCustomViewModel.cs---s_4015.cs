@@ -7,6 +7,15 @@ public sealed partial class CustomConditionsObserverHandle : IDisposable
 {
 	private unsafe Record16_76* pPtr;
 
+	public unsafe CustomConditionsObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_76*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Releases the native observer record.
 	/// </summary>

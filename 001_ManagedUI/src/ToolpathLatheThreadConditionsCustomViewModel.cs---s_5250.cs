@@ -9,6 +9,15 @@ public sealed partial class InteropModelHandle : IDisposable
 {
 	private unsafe Record16_33* pPtr;
 
+	public unsafe InteropModelHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_33*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Returns the model pointer stored at the start of the record; pPtr must still be live.
 	/// </summary>

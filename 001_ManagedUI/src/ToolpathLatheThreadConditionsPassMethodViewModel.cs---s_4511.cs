@@ -8,6 +8,15 @@ public sealed partial class PassMethodHandle : IDisposable
 {
 	private unsafe PassMethodNative* pPtr;
 
+	public unsafe PassMethodHandle(IToolpathLatheThreadCustomConditions.IEditablePassMethod* model)
+	{
+		pPtr = (PassMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Dereferences pPtr for the pass method interface; the result must not outlive this handle.
 	/// </summary>

@@ -7,6 +7,15 @@ public sealed partial class PassMethodObserverHandle : IDisposable
 {
 	private unsafe Record16_75* pPtr;
 
+	public unsafe PassMethodObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_75*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DisposeHandle(); }
+
 	/// <summary>
 	/// Releases the native observer record.
 	/// </summary>

@@ -11,6 +11,15 @@ public sealed partial class NativeValueObserver2 : IDisposable
     private unsafe NativeLayout.Record16_38* pPtr;
     #endregion
 
+    public unsafe NativeValueObserver2(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_38*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void OnDestroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void OnFinalize() { OnDestroy(); }
+
     #region Methods
     /// <summary>
     /// Gets the observed native value.

@@ -22,9 +22,26 @@ namespace BriraTro.ViewModels
 
         #endregion
 
+        /// <summary>
+        /// Creates the editors over the host model's sub-models; the feed rate is a plain value.
+        /// </summary>
+        public unsafe ToolpathLatheThreadRetractMotionViewModel(IToolpathLatheThreadRetractMotion* pNativeModel) : base(pNativeModel)
+        {
+            m_RetractUsing = new EditableRetractMethodViewModel(pNativeModel->RetractUsing);
+            RegisterPropertyDestroyer(DestroyRetractUsingProperty);
+            m_FeedRate = new ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyFeedRateProperty);
+            m_DefineFeedRateBy = new EditableFeedRateUnitViewModel(pNativeModel->DefineFeedRateBy);
+            RegisterPropertyDestroyer(DestroyDefineFeedRateByProperty);
+            // Every feed rate unit is a choice.
+            FeedRateUnits = (FeedRateUnit[])System.Enum.GetValues(typeof(FeedRateUnit));
+        }
+
         #region Properties
 
         #region RetractUsing
+
+        public EditableRetractMethodViewModel RetractUsing => m_RetractUsing;
 
         /// <summary>
         /// Clears the field and notifies before disposing, so bindings see null and never read an
@@ -48,6 +65,8 @@ namespace BriraTro.ViewModels
 
         #region FeedRate
 
+        public ManagedUI.Interop.EditableDoubleViewModel FeedRate => m_FeedRate;
+
         /// <summary>
         /// Same order as the other destroyers: clear, notify, then dispose the old editor.
         /// </summary>
@@ -64,6 +83,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region DefineFeedRateBy
+
+        public EditableFeedRateUnitViewModel DefineFeedRateBy => m_DefineFeedRateBy;
 
         /// <summary>
         /// Same order as the other destroyers; a null field is allowed and skips the dispose.
@@ -181,6 +202,10 @@ namespace BriraTro.ViewModels
 
             #endregion
 
+            public unsafe EditableRetractMethodViewModel(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* pNativeModel) : base(pNativeModel)
+            {
+            }
+
             #region Methods
 
             /// <summary>
@@ -233,6 +258,10 @@ namespace BriraTro.ViewModels
             private bool m_IsDisposed;
 
             #endregion
+
+            public unsafe EditableFeedRateUnitViewModel(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+            {
+            }
 
             #region Methods
 

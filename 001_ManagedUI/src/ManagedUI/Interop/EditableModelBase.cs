@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using MCCoreBase.ViewModels;
 
 namespace ManagedUI.Interop
 {
@@ -21,7 +20,7 @@ namespace ManagedUI.Interop
         /// Owns the native model pointer; RawNativeModel reads from it and Dispose releases it
         /// last.
         /// </summary>
-        protected readonly NativeStandardObserver m_spNativeModel;
+        protected readonly global::NativeStandardObserver m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy = null;
         /// <summary>
         /// Set by property destroyers while they clear a property.
@@ -32,6 +31,18 @@ namespace ManagedUI.Interop
         private Action m_PropertyDestroyer;
 
         #endregion
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe EditableModelBase(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeStandardObserver(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new NativeRecentObserver(m_pModelProxy);
+        }
 
         #region IObservableModel Members
 
@@ -90,6 +101,21 @@ namespace ManagedUI.Interop
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        String IDataErrorInfo.Error
+        {
+            get { return String.Empty; }
+        }
+
+        String IDataErrorInfo.this[String propertyName]
+        {
+            get { return String.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(String propertyName)
+        {
+            return null;
+        }
         #endregion
 
         #region Public Properties
@@ -120,6 +146,22 @@ namespace ManagedUI.Interop
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void interop_Dispose()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
             }
         }
 

@@ -18,6 +18,16 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        public unsafe FeedRateUnitEditor(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<String>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit> collection, NativeLayout.NativeFeedRateValue* spValue) { collection.Add(*(ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit> collection, NativeLayout.NativeFeedRateValue* spValue) { collection.Remove(*(ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit*)spValue); }
+
         #region IDisposable Members
 
         private void interop_Dispose()

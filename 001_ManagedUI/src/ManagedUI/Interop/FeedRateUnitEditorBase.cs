@@ -29,6 +29,19 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        /// <summary>
+        /// Attaches the standard and recent value observers to the model's proxy. The value
+        /// commands have no callbacks here; the host answers them.
+        /// </summary>
+        protected unsafe FeedRateUnitEditorBase(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new NativeFeedRateObserver(m_pModelProxy);
+            m_spRecentValuesObserver = new NativeFeedRateObserver(m_pModelProxy);
+            m_StandardValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit>();
+            m_RecentValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit>();
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
+
         protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit> collection, NativeFeedRateValue* spValue);
 
         protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.FeedRateUnit> collection, NativeFeedRateValue* spValue);

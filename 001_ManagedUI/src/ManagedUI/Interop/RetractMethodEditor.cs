@@ -18,6 +18,16 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        public unsafe RetractMethodEditor(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* pNativeModel) : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<String>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> collection, NativeLayout.NativeRetractValue* spValue) { collection.Add(*(ToolpathLatheThreadRetractMotionViewModel.RetractMethod*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> collection, NativeLayout.NativeRetractValue* spValue) { collection.Remove(*(ToolpathLatheThreadRetractMotionViewModel.RetractMethod*)spValue); }
+
         #region IDisposable Members
 
         private void interop_Dispose()

@@ -29,6 +29,19 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        /// <summary>
+        /// Attaches the standard and recent value observers to the model's proxy. The value
+        /// commands have no callbacks here; the host answers them.
+        /// </summary>
+        protected unsafe RetractMethodEditorBase(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* pNativeModel) : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new RetractSettingsHandle(m_pModelProxy);
+            m_spRecentValuesObserver = new RetractSettingsHandle(m_pModelProxy);
+            m_StandardValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod>();
+            m_RecentValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod>();
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
+
         protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> collection, NativeRetractValue* spValue);
 
         protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> collection, NativeRetractValue* spValue);

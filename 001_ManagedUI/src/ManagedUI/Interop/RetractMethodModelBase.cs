@@ -41,6 +41,18 @@ public partial class RetractMethodModelBase
 
 	private Action m_PropertyDestroyer;
 
+	/// <summary>
+	/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+	/// Dispose releases both.
+	/// </summary>
+	public unsafe RetractMethodModelBase(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* pNativeModel)
+	{
+		m_spNativeModel = new RetractMethodHandle(pNativeModel);
+		// Every host model begins with its observable proxy.
+		m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+		m_spModelObserver = new RetractMethodObserver(m_pModelProxy);
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Synchronized on this instance, so concurrent subscriptions are not lost.
@@ -99,6 +111,26 @@ public partial class RetractMethodModelBase
 		raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 	}
 
+	/// <summary>
+	/// The host model reports no validation errors to this view model.
+	/// </summary>
+	public virtual bool HasErrors { get; }
+
+	string IDataErrorInfo.Error
+	{
+		get { return string.Empty; }
+	}
+
+	string IDataErrorInfo.this[string propertyName]
+	{
+		get { return string.Empty; }
+	}
+
+	System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+	{
+		return null;
+	}
+
 	[Browsable(false)]
 	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* RawNativeModel
 	{
@@ -120,6 +152,22 @@ public partial class RetractMethodModelBase
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 		}
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Runs the registered property destroyers once, while the native model is still held.
+	/// </summary>
+	private void aaph()
+	{
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+			if (m_PropertyDestroyer != null)
+			{
+				m_PropertyDestroyer();
+			}
+			m_PropertyDestroyer = null;
+		}
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -41,6 +41,18 @@ public partial class RetractMotionModelBase
 
 	private Action m_PropertyDestroyer;
 
+	/// <summary>
+	/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+	/// Dispose releases both.
+	/// </summary>
+	public unsafe RetractMotionModelBase(IToolpathLatheThreadRetractMotion* pNativeModel)
+	{
+		m_spNativeModel = new RetractMotionHandle(pNativeModel);
+		// Every host model begins with its observable proxy.
+		m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+		m_spModelObserver = new RetractMotionObserver(m_pModelProxy);
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Locks on this instance, so concurrent add and remove calls do not drop handlers.
@@ -95,6 +107,26 @@ public partial class RetractMotionModelBase
 		eventHandler?.Invoke(value0, value1);
 	}
 
+	/// <summary>
+	/// The host model reports no validation errors to this view model.
+	/// </summary>
+	public virtual bool HasErrors { get; }
+
+	string IDataErrorInfo.Error
+	{
+		get { return string.Empty; }
+	}
+
+	string IDataErrorInfo.this[string propertyName]
+	{
+		get { return string.Empty; }
+	}
+
+	System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+	{
+		return null;
+	}
+
 	[Browsable(false)]
 	public unsafe IToolpathLatheThreadRetractMotion* RawNativeModel
 	{
@@ -116,6 +148,22 @@ public partial class RetractMotionModelBase
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 		}
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Runs the registered property destroyers once, while the native model is still held.
+	/// </summary>
+	private void aaow()
+	{
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+			if (m_PropertyDestroyer != null)
+			{
+				m_PropertyDestroyer();
+			}
+			m_PropertyDestroyer = null;
+		}
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -21,6 +21,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeStartActionHandle* pPtr;
 
+        public unsafe StartActionHandle(IToolpathLatheThreadMultiStart.IEditableStartAction* model)
+        {
+            pPtr = (NativeStartActionHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
+
         /// <summary>
         /// Returns the start-action interface stored in the slot without a null check, so the
         /// handle must be initialised first.
@@ -67,6 +76,15 @@ namespace ManagedUI.Interop
         /// Dispose.
         /// </summary>
         private unsafe Record16_91* pPtr;
+
+        public unsafe StartActionObserver(IObservableModelProxy* proxy)
+        {
+            pPtr = (Record16_91*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
 
         public unsafe void reset()
         {
@@ -227,6 +245,15 @@ namespace ManagedUI.Interop
         /// op_MemberSelection().
         /// </summary>
         private unsafe Record16_37* pPtr;
+
+        public unsafe StartActionValuesObserver(IObservableModelProxy* proxy)
+        {
+            pPtr = (Record16_37*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
 
         /// <summary>
         /// Returns the collection pointer stored in the slot with no null check.
@@ -554,6 +581,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeStartPointHandle* pPtr;
 
+        public unsafe StartPointHandle(IToolpathLatheThreadMultiStart.IEditableStartPoint* model)
+        {
+            pPtr = (NativeStartPointHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
+
         /// <summary>
         /// Returns the start-point interface with no null check, so the handle must already be set.
         /// </summary>
@@ -598,6 +634,15 @@ namespace ManagedUI.Interop
         /// handle.
         /// </summary>
         private unsafe Record16_92* pPtr;
+
+        public unsafe StartPointObserver(IObservableModelProxy* proxy)
+        {
+            pPtr = (Record16_92*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
 
         public unsafe void reset()
         {

@@ -15,6 +15,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeThreadMultiStartModel* pPtr;
 
+        public unsafe ThreadMultiStartModelHandle(IToolpathLatheThreadMultiStart* model)
+        {
+            pPtr = (NativeThreadMultiStartModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
+
         /// <summary>
         /// Reads the interface pointer stored in the slot. Nothing checks for null here, so the
         /// slot must already be set.
@@ -66,6 +75,15 @@ namespace ManagedUI.Interop
     public sealed partial class ThreadMultiStartModelObserver : IDisposable
     {
         private unsafe Record16_93* pPtr;
+
+        public unsafe ThreadMultiStartModelObserver(IObservableModelProxy* proxy)
+        {
+            pPtr = (Record16_93*)NativeMethods.NewObserverRecord(proxy);
+        }
+
+        // The record is released once: the cleared pointer makes a second call do nothing.
+        private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+        private void FinalizePointer() { DestroyPointer(); }
 
         public unsafe void reset()
         {
