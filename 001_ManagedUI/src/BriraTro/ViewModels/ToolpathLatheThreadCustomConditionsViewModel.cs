@@ -26,6 +26,32 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
     }
     #endregion
     #region Constructors and Destructors
+    /// <summary>
+    /// Creates the pass method editor over the host model's sub-model; the counts and flags are
+    /// plain values.
+    /// </summary>
+    public unsafe ToolpathLatheThreadCustomConditionsViewModel(IToolpathLatheThreadCustomConditions* pNativeModel) : base(pNativeModel)
+    {
+        this.m_ApplyConditionsTo = new ToolpathLatheThreadCustomConditionsViewModel.EditablePassMethodViewModel(pNativeModel->ApplyConditionsTo);
+        RegisterPropertyDestroyer(DestroyApplyConditionsToProperty);
+        this.m_UseNumberOfRoughPasses = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyUseNumberOfRoughPassesProperty);
+        this.m_NumberOfRoughPasses = new EditableIntViewModel();
+        RegisterPropertyDestroyer(DestroyNumberOfRoughPassesProperty);
+        this.m_IsInspectingEachCutDepth = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyIsInspectingEachCutDepthProperty);
+        this.m_UseNumberOfFinishPasses = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyUseNumberOfFinishPassesProperty);
+        this.m_NumberOfFinishPasses = new EditableIntViewModel();
+        RegisterPropertyDestroyer(DestroyNumberOfFinishPassesProperty);
+        this.m_IsInspectingBetweenRoughAndFinish = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyIsInspectingBetweenRoughAndFinishProperty);
+        this.m_IsInspectingEndOfOperation = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyIsInspectingEndOfOperationProperty);
+        this.m_EnumApplyConditionsToCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnEnumApplyConditionsToCommand);
+        RegisterPropertyDestroyer(DestroyEnumApplyConditionsToCommandProperty);
+    }
+
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     /// <summary>
@@ -98,6 +124,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public ToolpathLatheThreadCustomConditionsViewModel.EditablePassMethodViewModel ApplyConditionsTo => this.m_ApplyConditionsTo;
+
     /// <summary>
     /// The null-conditional skips disposal when the property was never set or was already
     /// destroyed.
@@ -117,6 +145,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableBoolViewModel UseNumberOfRoughPasses => this.m_UseNumberOfRoughPasses;
+
     /// <summary>
     /// Each destroyer follows the same order: set the flag, clear the field, notify, then dispose
     /// the old child view model.
@@ -138,6 +168,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableIntViewModel NumberOfRoughPasses => this.m_NumberOfRoughPasses;
+
     private void DestroyNumberOfRoughPassesProperty()
     {
         m_InPropertyDestroyer = true;
@@ -154,6 +186,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableBoolViewModel IsInspectingEachCutDepth => this.m_IsInspectingEachCutDepth;
+
     private void DestroyIsInspectingEachCutDepthProperty()
     {
         m_InPropertyDestroyer = true;
@@ -170,6 +204,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableBoolViewModel UseNumberOfFinishPasses => this.m_UseNumberOfFinishPasses;
+
     private void DestroyUseNumberOfFinishPassesProperty()
     {
         m_InPropertyDestroyer = true;
@@ -186,6 +222,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableIntViewModel NumberOfFinishPasses => this.m_NumberOfFinishPasses;
+
     private void DestroyNumberOfFinishPassesProperty()
     {
         m_InPropertyDestroyer = true;
@@ -202,6 +240,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableBoolViewModel IsInspectingBetweenRoughAndFinish => this.m_IsInspectingBetweenRoughAndFinish;
+
     private void DestroyIsInspectingBetweenRoughAndFinishProperty()
     {
         m_InPropertyDestroyer = true;
@@ -218,6 +258,8 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
 #pragma warning restore HAA0601
     
 #pragma warning disable HAA0601
+    public EditableBoolViewModel IsInspectingEndOfOperation => this.m_IsInspectingEndOfOperation;
+
     private void DestroyIsInspectingEndOfOperationProperty()
     {
         m_InPropertyDestroyer = true;
@@ -303,7 +345,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(isDisposing: true);
+                base.Dispose(A_0: true);
             }
         }
         else
@@ -315,7 +357,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(isDisposing: false);
+                base.Dispose(A_0: false);
             }
         }
     }
@@ -330,6 +372,10 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
     public class EditablePassMethodViewModel : ManagedUI.Interop.EditableEnumViewModel3, System.IDisposable
     {
         #region Constructors and Destructors
+        public unsafe EditablePassMethodViewModel(IToolpathLatheThreadCustomConditions.IEditablePassMethod* pNativeModel) : base(pNativeModel)
+        {
+        }
+
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
         [HandleProcessCorruptedStateExceptions]

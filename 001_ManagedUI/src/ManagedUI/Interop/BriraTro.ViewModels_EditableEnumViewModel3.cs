@@ -13,6 +13,16 @@ using BriraTro.ViewModels;
 public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBase3, IDisposable
 {
     #region Constructors and Destructors
+    public unsafe EditableEnumViewModel3(IToolpathLatheThreadCustomConditions.IEditablePassMethod* pNativeModel) : base(pNativeModel)
+    {
+        this.m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnAssignValueCommand);
+        RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+    }
+
+    // The native value holds the enum's number.
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue) { collection.Add(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue) { collection.Remove(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
+
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     [HandleProcessCorruptedStateExceptions]

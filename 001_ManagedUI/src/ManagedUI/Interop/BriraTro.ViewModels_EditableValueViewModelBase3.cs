@@ -17,6 +17,19 @@ using System.Collections.ObjectModel;
 public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethodViewModelBase, IDisposable
 {
     #region Constructors and Destructors
+    /// <summary>
+    /// Attaches the standard and recent value observers to the model's proxy. The value commands
+    /// have no callbacks here; the host answers them.
+    /// </summary>
+    protected unsafe EditableValueViewModelBase3(IToolpathLatheThreadCustomConditions.IEditablePassMethod* pNativeModel) : base(pNativeModel)
+    {
+        this.m_spStandardValuesObserver = new global::InteropModelHandle(this.m_pModelProxy);
+        this.m_spRecentValuesObserver = new global::InteropModelHandle(this.m_pModelProxy);
+        this.m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod>();
+        this.m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod>();
+        RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+    }
+
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     /// <summary>
@@ -389,7 +402,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 try
                 {
                     // Release unmanaged resources of the base class
-                    base.Dispose(isDisposing: true);
+                    base.Dispose(A_0: true);
                 }
                 finally
                 {
@@ -421,7 +434,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(isDisposing: false);
+                base.Dispose(A_0: false);
             }
         }
     }

@@ -36,6 +36,18 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe PassMethodViewModelBase(IToolpathLatheThreadCustomConditions.IEditablePassMethod* pNativeModel)
+		{
+			m_spNativeModel = new PassMethodHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new PassMethodObserverHandle(m_pModelProxy);
+		}
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized so handler lists stay consistent under concurrent subscription.
@@ -109,6 +121,21 @@ namespace ManagedUI.Interop
 			get;
 		}
 
+		string IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe IToolpathLatheThreadCustomConditions.IEditablePassMethod* RawNativeModel
 		{
@@ -131,6 +158,22 @@ namespace ManagedUI.Interop
 				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void ReleaseManagedResources()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		[HandleProcessCorruptedStateExceptions]
