@@ -24,6 +24,26 @@ namespace BriraTro.ViewModels
         private EditableStartActionViewModel m_BeforeNextStart;
         private EditableStartPointViewModel m_SetFirstStartAt;
 
+        /// <summary>
+        /// Creates the editors over the host model's sub-models; the counts and lengths are plain
+        /// values. The two commands have no callbacks here; the host answers them.
+        /// </summary>
+        public unsafe ToolpathLatheThreadMultiStartViewModel(IToolpathLatheThreadMultiStart* pNativeModel) : base(pNativeModel)
+        {
+            m_NumberOfStarts = new EditableIntViewModel();
+            RegisterPropertyDestroyer(DestroyNumberOfStartsProperty);
+            m_Pitch = new EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyPitchProperty);
+            m_Lead = new EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyLeadProperty);
+            m_BeforeNextStart = new EditableStartActionViewModel(pNativeModel->BeforeNextStart);
+            RegisterPropertyDestroyer(DestroyBeforeNextStartProperty);
+            m_SetFirstStartAt = new EditableStartPointViewModel(pNativeModel->SetFirstStartAt);
+            RegisterPropertyDestroyer(DestroySetFirstStartAtProperty);
+            RegisterPropertyDestroyer(DestroyEnumBeforeNextStartCommandProperty);
+            RegisterPropertyDestroyer(DestroyEnumSetFirstStartAtCommandProperty);
+        }
+
         #region EnumBeforeNextStartCommand
         /// <summary>
         /// Gets the Command assigned to the long value.
@@ -89,6 +109,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region NumberOfStarts
+        public EditableIntViewModel NumberOfStarts => m_NumberOfStarts;
+
         /// <summary>
         /// Destroys the NumberOfStarts object property.
         /// </summary>
@@ -112,6 +134,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region Pitch
+        public EditableDoubleViewModel Pitch => m_Pitch;
+
         /// <summary>
         /// Destroys the Pitch object property.
         /// </summary>
@@ -133,6 +157,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region Lead
+        public EditableDoubleViewModel Lead => m_Lead;
+
         /// <summary>
         /// Destroys the Lead object property.
         /// </summary>
@@ -154,6 +180,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region BeforeNextStart
+        public EditableStartActionViewModel BeforeNextStart => m_BeforeNextStart;
+
         /// <summary>
         /// Destroys the BeforeNextStart object property.
         /// </summary>
@@ -175,6 +203,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region SetFirstStartAt
+        public EditableStartPointViewModel SetFirstStartAt => m_SetFirstStartAt;
+
         /// <summary>
         /// Destroys the SetFirstStartAt object property.
         /// </summary>
@@ -244,6 +274,10 @@ namespace BriraTro.ViewModels
         {
             private bool m_IsDisposed;
 
+            public unsafe EditableStartActionViewModel(IToolpathLatheThreadMultiStart.IEditableStartAction* pNativeModel) : base(pNativeModel)
+            {
+            }
+
 
             #region Methods
             /// <summary>
@@ -290,6 +324,10 @@ namespace BriraTro.ViewModels
         public class EditableStartPointViewModel : EditableEnumValue2
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableStartPointViewModel(IToolpathLatheThreadMultiStart.IEditableStartPoint* pNativeModel) : base(pNativeModel)
+            {
+            }
 
 
             #region Methods

@@ -20,6 +20,16 @@ namespace ManagedUI.Interop
         private ICommand m_AssignValueCommand;
         #endregion
 
+        public unsafe EditableEnumValue2(IToolpathLatheThreadMultiStart.IEditableStartPoint* pNativeModel) : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue) { collection.Add(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue) { collection.Remove(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
+
         #region AssignValueCommand
         /// <summary>
         /// Gets the Command assigning a value by its name.

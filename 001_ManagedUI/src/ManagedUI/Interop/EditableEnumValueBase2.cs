@@ -39,6 +39,19 @@ namespace ManagedUI.Interop
         private readonly NativeValueObserver2 m_spRecentValuesObserver;
         #endregion
 
+        /// <summary>
+        /// Attaches the standard and recent value observers to the model's proxy. The value
+        /// commands have no callbacks here; the host answers them.
+        /// </summary>
+        protected unsafe EditableEnumValueBase2(IToolpathLatheThreadMultiStart.IEditableStartPoint* pNativeModel) : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValueObserver2(m_pModelProxy);
+            m_spRecentValuesObserver = new NativeValueObserver2(m_pModelProxy);
+            StandardValues = new ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint>();
+            RecentValues = new ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint>();
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
+
         #region EnterKeyCommand
         /// <summary>
         /// Gets the Command assigned to the EnterKey event

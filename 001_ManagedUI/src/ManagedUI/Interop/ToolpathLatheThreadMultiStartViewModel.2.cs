@@ -132,6 +132,18 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe StartActionWrapper(IToolpathLatheThreadMultiStart.IEditableStartAction* pNativeModel)
+        {
+            m_spNativeModel = new StartActionHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new StartActionObserver(m_pModelProxy);
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -186,6 +198,21 @@ namespace ManagedUI.Interop
             get;
         }
 
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public unsafe IToolpathLatheThreadMultiStart.IEditableStartAction* RawNativeModel
         {
@@ -201,6 +228,22 @@ namespace ManagedUI.Interop
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void ReleaseModel()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
             }
         }
 
@@ -303,6 +346,19 @@ namespace ManagedUI.Interop
         private ObservableCollection<StartAction> m_spRecentValues;
         private readonly StartActionValuesObserver m_spStandardValuesObserver;
         private readonly StartActionValuesObserver m_spRecentValuesObserver;
+
+        /// <summary>
+        /// Attaches the standard and recent value observers to the model's proxy. The value
+        /// commands have no callbacks here; the host answers them.
+        /// </summary>
+        protected unsafe StartActionEditorBase(IToolpathLatheThreadMultiStart.IEditableStartAction* pNativeModel) : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new StartActionValuesObserver(m_pModelProxy);
+            m_spRecentValuesObserver = new StartActionValuesObserver(m_pModelProxy);
+            m_spStandardValues = new ObservableCollection<StartAction>();
+            m_spRecentValues = new ObservableCollection<StartAction>();
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+        }
 
         #region StartActionEditorBase properties and methods
         /// <summary>
@@ -503,6 +559,16 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private ICommand m_AssignValueCommand;
 
+        public unsafe AssignableStartActionEditor(IToolpathLatheThreadMultiStart.IEditableStartAction* pNativeModel) : base(pNativeModel)
+        {
+            m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<String>(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(ObservableCollection<StartAction> collection, NativeStartActionValue* spValue) { collection.Add(*(StartAction*)spValue); }
+        protected override unsafe void RemoveCollectionValue(ObservableCollection<StartAction> collection, NativeStartActionValue* spValue) { collection.Remove(*(StartAction*)spValue); }
+
         #region <<AssignableStartActionEditor class methods>>
         /// <summary>
         /// Overrides only to pass the value through to the base, so the base storage stays the
@@ -690,6 +756,18 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe StartPointWrapper(IToolpathLatheThreadMultiStart.IEditableStartPoint* pNativeModel)
+        {
+            m_spNativeModel = new StartPointHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new StartPointObserver(m_pModelProxy);
+        }
+
         #region StartPointWrapper properties and methods
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -743,6 +821,21 @@ namespace ManagedUI.Interop
             get;
         }
 
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public unsafe IToolpathLatheThreadMultiStart.IEditableStartPoint* RawNativeModel
         {
@@ -758,6 +851,22 @@ namespace ManagedUI.Interop
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void ReleaseModel()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
             }
         }
 

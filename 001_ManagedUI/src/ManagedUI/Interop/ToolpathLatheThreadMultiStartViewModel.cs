@@ -132,6 +132,18 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe ThreadMultiStartModelWrapper(IToolpathLatheThreadMultiStart* pNativeModel)
+        {
+            m_spNativeModel = new ThreadMultiStartModelHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new ThreadMultiStartModelObserver(m_pModelProxy);
+        }
+
         #region MultiStart methods
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -172,6 +184,26 @@ namespace ManagedUI.Interop
                 handler(sender, e);
         }
 
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public unsafe IToolpathLatheThreadMultiStart* RawNativeModel
         {
@@ -186,6 +218,22 @@ namespace ManagedUI.Interop
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
+            }
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void ReleaseModel()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
             }
         }
 
