@@ -114,4 +114,12 @@ internal static unsafe class NativeMethods
 	internal static void ResetParametersPointer(NativeLayout.Record16_03* record) { ResetRecord(record); }
 	internal static void ResetParametersObserverPointer(NativeLayout.Record16_98* record) { ResetRecord(record); }
 	internal static void ReleaseCollectionObserver(CollectionValue* observer) { DetachObserver(observer); }
+	internal static void ResetThreadMultiStartModel(NativeLayout.NativeThreadMultiStartModel* record) { ResetRecord(record); }
+	internal static void ResetThreadMultiStartModelObserver(NativeLayout.Record16_93* record) { ResetRecord(record); }
+	internal static void ResetStartAction(NativeLayout.NativeStartActionHandle* record) { ResetRecord(record); }
+	internal static void ResetStartActionObserver(NativeLayout.Record16_91* record) { ResetRecord(record); }
+	internal static void ResetStartActionValuesObserver(NativeLayout.Record16_37* record) { ResetRecord(record); }
+	internal static void ResetStartPoint(NativeLayout.NativeStartPointHandle* record) { ResetRecord(record); }
+	internal static void ResetStartPointObserver(NativeLayout.Record16_92* record) { ResetRecord(record); }
+	internal static void ReleaseValueCollection(ManagedUI.Interop.NativeValueCollection* observer) { DetachObserver(observer); }
 }

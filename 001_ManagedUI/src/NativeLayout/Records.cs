@@ -74,6 +74,32 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_77 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct ValueNative { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct CollectionValuePtr { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_04 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_05 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_06 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_20 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_33 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_37 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_38 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_41 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_75 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_76 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_91 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_92 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_93 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_99 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_100 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_101 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CustomConditionsNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct PassMethodNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeThreadMultiStartModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeStartActionHandle { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeStartPointHandle { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeRetractValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeFeedRateValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeSharedValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeStartActionValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue3 { private int m_Value; }
 }
 
 namespace ManagedUI.Interop
@@ -86,4 +112,8 @@ namespace ManagedUI.Interop
 	// Not the managed NativeValueObserver handle: the observer object that NativeValueObserverHandle's record owns.
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValueObserverNative { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValuesCollectionNative { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct RetractSettingsModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeFeedRateModelProxy { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValueCollection { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValueTarget { private long m_Pointer; }
 }
