@@ -9,6 +9,15 @@ public sealed partial class ChainModelObserver : IDisposable
     /// </summary>
     private unsafe Record16_82* pPtr;
 
+    public unsafe ChainModelObserver( IObservableModelProxy* pProxy )
+    {
+        pPtr = ( Record16_82* )NativeMethods.NewObserverRecord( pProxy );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     public unsafe void reset()
     {
         // The call uses pPtr, so it must come before Dispose.

@@ -9,6 +9,15 @@ public sealed partial class ChainNativeHandle : IDisposable
     /// </summary>
     private unsafe NativeChainModel* pPtr;
 
+    public unsafe ChainNativeHandle( IToolpathLatheThreadCustomShapeChain* pChain )
+    {
+        pPtr = ( NativeChainModel* )NativeMethods.NewModelRecord( ( IObservableModelProxy* )pChain );
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+
     /// <summary>
     /// Reads that first field each time, so the result follows any native reset.
     /// </summary>

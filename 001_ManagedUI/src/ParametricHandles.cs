@@ -8,6 +8,15 @@ public sealed unsafe partial class ParametricRopeHandle : IDisposable
     /// </summary>
     private NativeLayout.RopeNativeModel* pPtr;
 
+    public ParametricRopeHandle(IToolpathLatheThreadCustomShapeParametricRope* model)
+    {
+        pPtr = (NativeLayout.RopeNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
+
     /// <summary>
     /// Reads the first pointer stored at pPtr; pPtr must be non-null and still allocated.
     /// </summary>
@@ -68,6 +77,15 @@ public sealed unsafe partial class ParametricRopeObserver : IDisposable
     /// </summary>
     private NativeLayout.Record16_87* pPtr;
 
+    public ParametricRopeObserver(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_87*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
+
     public void reset()
     {
         NativeFunctions.ResetRopeObserver(pPtr);
@@ -104,6 +122,15 @@ public sealed unsafe partial class ParametricButtressHandle : IDisposable
     /// Points at native storage whose first field holds the interface pointer.
     /// </summary>
     private NativeLayout.ButtressNativeModel* pPtr;
+
+    public ParametricButtressHandle(IToolpathLatheThreadCustomShapeParametricButtress* model)
+    {
+        pPtr = (NativeLayout.ButtressNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     /// <summary>
     /// Reads the first pointer stored at pPtr; pPtr must be non-null and still allocated.
@@ -159,6 +186,15 @@ public sealed unsafe partial class ParametricButtressObserver : IDisposable
     /// </summary>
     private NativeLayout.Record16_85* pPtr;
 
+    public ParametricButtressObserver(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_85*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
+
     public void reset()
     {
         NativeFunctions.ResetButtressObserver(pPtr);
@@ -192,6 +228,15 @@ public sealed unsafe partial class ParametricSquareHandle : IDisposable
     /// Points at native storage whose first field holds the interface pointer.
     /// </summary>
     private NativeLayout.SquareNativeModel* pPtr;
+
+    public ParametricSquareHandle(IToolpathLatheThreadCustomShapeParametricSquare* model)
+    {
+        pPtr = (NativeLayout.SquareNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     /// <summary>
     /// Reads the first pointer stored at pPtr; pPtr must be non-null and still allocated.
@@ -243,6 +288,15 @@ public sealed unsafe partial class ParametricSquareHandle : IDisposable
 public sealed unsafe partial class ParametricSquareObserver : IDisposable
 {
     private NativeLayout.Record16_88* pPtr;
+
+    public ParametricSquareObserver(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_88*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     public void reset()
     {

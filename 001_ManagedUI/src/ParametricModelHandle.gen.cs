@@ -8,6 +8,15 @@ public sealed partial class ParametricModelHandle : IDisposable
 {
     private unsafe NativeLayout.ParametricNativeModel* pPtr;
 
+    public unsafe ParametricModelHandle(IToolpathLatheThreadCustomShapeParametric* model)
+    {
+        this.pPtr = (NativeLayout.ParametricNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     public unsafe IToolpathLatheThreadCustomShapeParametric* GetNativeModel()
     {
         // Reads the interface pointer stored in the first slot of the native block.

@@ -7,6 +7,15 @@ public sealed partial class ParametricModelObserver : IDisposable
 {
     private unsafe NativeLayout.Record16_84* pPtr;
 
+    public unsafe ParametricModelObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_84*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     /// <summary>
     /// Resets the observer block through the native module.
     /// </summary>

@@ -8,6 +8,15 @@ public sealed partial class ShapeStyleModelHandle : IDisposable
 {
     private unsafe NativeLayout.ShapeStyleNativeModel* pPtr;
 
+    public unsafe ShapeStyleModelHandle(IToolpathLatheThreadCustomShapeParametric.IEditableShapeStyle* model)
+    {
+        this.pPtr = (NativeLayout.ShapeStyleNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     /// <summary>
     /// Returns the interface pointer stored at the start of the native block.
     /// </summary>

@@ -7,6 +7,15 @@ public sealed partial class ShapeStyleModelObserver : IDisposable
 {
     private unsafe NativeLayout.Record16_83* pPtr;
 
+    public unsafe ShapeStyleModelObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_83*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     /// <summary>
     /// Resets the observer block through the native module.
     /// </summary>

@@ -11,6 +11,15 @@ public sealed partial class TrapezoidalModelHandle : IDisposable
     /// </summary>
     private unsafe NativeLayout.TrapezoidalNativeModel* pPtr;
 
+    public unsafe TrapezoidalModelHandle(IToolpathLatheThreadCustomShapeParametricTrapezoidal* model)
+    {
+        this.pPtr = (NativeLayout.TrapezoidalNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     public unsafe IToolpathLatheThreadCustomShapeParametricTrapezoidal* GetNativeModel()
     {
         // Reads the interface pointer stored in the first slot of the native block.

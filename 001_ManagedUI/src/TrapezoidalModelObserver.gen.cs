@@ -7,6 +7,15 @@ public sealed partial class TrapezoidalModelObserver : IDisposable
 {
     private unsafe NativeLayout.Record16_89* pPtr;
 
+    public unsafe TrapezoidalModelObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_89*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
+
     /// <summary>
     /// Hands the observer block to the native module to reset.
     /// </summary>

@@ -29,6 +29,17 @@ namespace BriraTro.ViewModels
         
         private void PostConstruct() {}        
 
+        public unsafe ToolpathLatheThreadCustomShapeChainViewModel( IToolpathLatheThreadCustomShapeChain* pNativeModel ) : base( pNativeModel )
+        {
+            m_Pitch = new EditableDoubleViewModel();
+            m_ChainName = new EditableStringViewModel();
+            // The select command has no callback here; the host's chain selection answers it.
+            RegisterPropertyDestroyer( DestroySelectChainCommandProperty );
+            RegisterPropertyDestroyer( DestroyPitchProperty );
+            RegisterPropertyDestroyer( DestroyChainNameProperty );
+            PostConstruct();
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose( bool disposing )
         {
@@ -85,6 +96,8 @@ namespace BriraTro.ViewModels
         EditableDoubleViewModel
         m_Pitch;
 
+        public EditableDoubleViewModel Pitch => m_Pitch;
+
         /// <summary>
         /// Clears the pitch before disposing it, so bindings see null and never a disposed editor.
         /// </summary>
@@ -105,6 +118,8 @@ namespace BriraTro.ViewModels
 
         EditableStringViewModel
         m_ChainName;
+
+        public EditableStringViewModel ChainName => m_ChainName;
 
         /// <summary>
         /// Same order as the pitch: clear, notify, then dispose the old editor.

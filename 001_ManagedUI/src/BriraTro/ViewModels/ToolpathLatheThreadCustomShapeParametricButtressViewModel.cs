@@ -28,9 +28,35 @@ namespace BriraTro.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        public unsafe ToolpathLatheThreadCustomShapeParametricButtressViewModel(global::IToolpathLatheThreadCustomShapeParametricButtress* pNativeModel) : base(pNativeModel)
+        {
+            m_LeftAngle = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_RightAngle = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_LeftTopRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_RightTopRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_LeftBottomRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_RightBottomRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_DepthOfThread = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_BottomWidth = new ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyLeftAngleProperty);
+            RegisterPropertyDestroyer(DestroyRightAngleProperty);
+            RegisterPropertyDestroyer(DestroyLeftTopRadiusProperty);
+            RegisterPropertyDestroyer(DestroyRightTopRadiusProperty);
+            RegisterPropertyDestroyer(DestroyLeftBottomRadiusProperty);
+            RegisterPropertyDestroyer(DestroyRightBottomRadiusProperty);
+            RegisterPropertyDestroyer(DestroyDepthOfThreadProperty);
+            RegisterPropertyDestroyer(DestroyBottomWidthProperty);
+        }
+
+        #endregion
+
         #region Properties
 
         #region LeftAngle
+
+        public ManagedUI.Interop.EditableDoubleViewModel LeftAngle => m_LeftAngle;
 
         /// <summary>
         /// Clears the field, notifies bindings, then disposes the old editor; a null field skips
@@ -52,6 +78,8 @@ namespace BriraTro.ViewModels
 
         #region RightAngle
 
+        public ManagedUI.Interop.EditableDoubleViewModel RightAngle => m_RightAngle;
+
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
         /// </summary>
@@ -68,6 +96,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region LeftTopRadius
+
+        public ManagedUI.Interop.EditableDoubleViewModel LeftTopRadius => m_LeftTopRadius;
 
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
@@ -86,6 +116,8 @@ namespace BriraTro.ViewModels
 
         #region RightTopRadius
 
+        public ManagedUI.Interop.EditableDoubleViewModel RightTopRadius => m_RightTopRadius;
+
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
         /// </summary>
@@ -102,6 +134,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region LeftBottomRadius
+
+        public ManagedUI.Interop.EditableDoubleViewModel LeftBottomRadius => m_LeftBottomRadius;
 
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
@@ -120,6 +154,8 @@ namespace BriraTro.ViewModels
 
         #region RightBottomRadius
 
+        public ManagedUI.Interop.EditableDoubleViewModel RightBottomRadius => m_RightBottomRadius;
+
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
         /// </summary>
@@ -137,6 +173,8 @@ namespace BriraTro.ViewModels
 
         #region DepthOfThread
 
+        public ManagedUI.Interop.EditableDoubleViewModel DepthOfThread => m_DepthOfThread;
+
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.
         /// </summary>
@@ -153,6 +191,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region BottomWidth
+
+        public ManagedUI.Interop.EditableDoubleViewModel BottomWidth => m_BottomWidth;
 
         /// <summary>
         /// Same clear, notify, dispose order as LeftAngle.

@@ -29,6 +29,24 @@ namespace BriraTro.ViewModels
         
         private void PostConstruct() {}        
 
+        public unsafe ToolpathLatheThreadCustomShapeParametricCategoryViewModel( IToolpathLatheThreadCustomShapeParametricCategory* pNativeModel ) : base( pNativeModel )
+        {
+            InitializeCollection( ref m_ShapePresets, pNativeModel->ShapePresets );
+            // The filtered view shows the presets that DoFilterShapePreset keeps for FilterText.
+            m_FilteringViewSource = new CollectionViewSource();
+            m_FilteringViewSource.Source = m_ShapePresets;
+            FilteredShapePresets = m_FilteringViewSource.View;
+            FilteredShapePresets.Filter = DoFilterShapePreset;
+            // The preset commands have no callbacks here; the thread manager answers them.
+            RegisterPropertyDestroyer( DestroyMovePresetUpCommandProperty );
+            RegisterPropertyDestroyer( DestroyMovePresetDownCommandProperty );
+            RegisterPropertyDestroyer( DestroyMovePresetToTopCommandProperty );
+            RegisterPropertyDestroyer( DestroyMovePresetToBottomCommandProperty );
+            RegisterPropertyDestroyer( DestroyDeletePresetCommandProperty );
+            RegisterPropertyDestroyer( DestroyShapePresetsProperty );
+            PostConstruct();
+        }
+
         /// <summary>
         /// The attribute lets the finally block run base.Dispose even when FinalRelease fails with
         /// a corrupted-state exception.
@@ -261,6 +279,23 @@ namespace BriraTro.ViewModels
         }
 
         CollectionViewSource m_FilteringViewSource;
+
+        int m_SelectedPresetIndex;
+        public int SelectedPresetIndex
+        {
+            get
+            {
+                return m_SelectedPresetIndex;
+            }
+            private set
+            {
+                if ( m_SelectedPresetIndex != value )
+                {
+                    m_SelectedPresetIndex = value;
+                    RaisePropertyChanged( "SelectedPresetIndex" );
+                }
+            }
+        }
 
         ToolpathLatheThreadCustomShapeParametricViewModel m_FilteredSelectedPreset;
         /// <summary>

@@ -22,9 +22,29 @@ namespace BriraTro.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        public unsafe ToolpathLatheThreadCustomShapeParametricRopeViewModel(global::IToolpathLatheThreadCustomShapeParametricRope* pNativeModel) : base(pNativeModel)
+        {
+            m_TopRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_BottomRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_DepthOfThread = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_FlatTopWidth = new ManagedUI.Interop.EditableDoubleViewModel();
+            m_FlatBottomWidth = new ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyTopRadiusProperty);
+            RegisterPropertyDestroyer(DestroyBottomRadiusProperty);
+            RegisterPropertyDestroyer(DestroyDepthOfThreadProperty);
+            RegisterPropertyDestroyer(DestroyFlatTopWidthProperty);
+            RegisterPropertyDestroyer(DestroyFlatBottomWidthProperty);
+        }
+
+        #endregion
+
         #region Properties
 
         #region TopRadius
+
+        public ManagedUI.Interop.EditableDoubleViewModel TopRadius => m_TopRadius;
 
         /// <summary>
         /// Clears the field and notifies before disposing, so bound views drop the editor before it
@@ -46,6 +66,8 @@ namespace BriraTro.ViewModels
 
         #region BottomRadius
 
+        public ManagedUI.Interop.EditableDoubleViewModel BottomRadius => m_BottomRadius;
+
         /// <summary>
         /// Same clear, notify, dispose order as TopRadius.
         /// </summary>
@@ -62,6 +84,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region DepthOfThread
+
+        public ManagedUI.Interop.EditableDoubleViewModel DepthOfThread => m_DepthOfThread;
 
         /// <summary>
         /// Same clear, notify, dispose order as TopRadius.
@@ -80,6 +104,8 @@ namespace BriraTro.ViewModels
 
         #region FlatTopWidth
 
+        public ManagedUI.Interop.EditableDoubleViewModel FlatTopWidth => m_FlatTopWidth;
+
         /// <summary>
         /// Same clear, notify, dispose order as TopRadius.
         /// </summary>
@@ -96,6 +122,8 @@ namespace BriraTro.ViewModels
         #endregion
 
         #region FlatBottomWidth
+
+        public ManagedUI.Interop.EditableDoubleViewModel FlatBottomWidth => m_FlatBottomWidth;
 
         /// <summary>
         /// Same clear, notify, dispose order as TopRadius.

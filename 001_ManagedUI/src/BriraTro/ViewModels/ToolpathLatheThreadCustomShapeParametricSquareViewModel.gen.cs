@@ -1,8 +1,5 @@
 #pragma warning disable
 
-using CNCSoftware.MVVM;
-using CSS.Observable;
-using CSS.ObservableCollection;
 using ManagedUI.Interop;
 using NativeLayout;
 using System;
@@ -21,6 +18,14 @@ namespace BriraTro.ViewModels
         private bool m_IsDisposed;
         private ManagedUI.Interop.EditableDoubleViewModel m_Width;
         private ManagedUI.Interop.EditableDoubleViewModel m_Height;
+        public unsafe ToolpathLatheThreadCustomShapeParametricSquareViewModel(global::IToolpathLatheThreadCustomShapeParametricSquare* pNativeModel) : base(pNativeModel)
+        {
+            this.m_Width = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_Height = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyWidthProperty);
+            this.RegisterPropertyDestroyer(this.DestroyHeightProperty);
+            this.DoConstructor();
+        }
         /// <summary>
         /// Only flips the flag once; a second call is a no-op, so repeated disposal is tolerated.
         /// </summary>
@@ -33,6 +38,7 @@ namespace BriraTro.ViewModels
         private void DoConstructor()
         {
         }
+        public ManagedUI.Interop.EditableDoubleViewModel Width => m_Width;
         /// <summary>
         /// Clears the field and raises the change before disposing the old value, so bindings see
         /// null instead of a disposed object.
@@ -50,6 +56,7 @@ namespace BriraTro.ViewModels
             // Keeps this object reachable until the notice and disposal have finished.
             GC.KeepAlive(this);
         }
+        public ManagedUI.Interop.EditableDoubleViewModel Height => m_Height;
         private void DestroyHeightProperty()
         {
             this.m_InPropertyDestroyer = true;

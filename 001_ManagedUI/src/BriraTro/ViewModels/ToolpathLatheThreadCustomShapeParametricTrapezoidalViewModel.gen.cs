@@ -1,8 +1,5 @@
 #pragma warning disable
 
-using CNCSoftware.MVVM;
-using CSS.Observable;
-using CSS.ObservableCollection;
 using ManagedUI.Interop;
 using NativeLayout;
 using System;
@@ -24,6 +21,20 @@ namespace BriraTro.ViewModels
         private ManagedUI.Interop.EditableDoubleViewModel m_DepthOfThread;
         private ManagedUI.Interop.EditableDoubleViewModel m_TopWidth;
         private ManagedUI.Interop.EditableDoubleViewModel m_BottomWidth;
+        public unsafe ToolpathLatheThreadCustomShapeParametricTrapezoidalViewModel(global::IToolpathLatheThreadCustomShapeParametricTrapezoidal* pNativeModel) : base(pNativeModel)
+        {
+            this.m_TopRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_BottomRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_DepthOfThread = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_TopWidth = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_BottomWidth = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyTopRadiusProperty);
+            this.RegisterPropertyDestroyer(this.DestroyBottomRadiusProperty);
+            this.RegisterPropertyDestroyer(this.DestroyDepthOfThreadProperty);
+            this.RegisterPropertyDestroyer(this.DestroyTopWidthProperty);
+            this.RegisterPropertyDestroyer(this.DestroyBottomWidthProperty);
+            this.DoConstructor();
+        }
         /// <summary>
         /// Only flips the flag once; a second call is a no-op.
         /// </summary>
@@ -36,6 +47,7 @@ namespace BriraTro.ViewModels
         private void DoConstructor()
         {
         }
+        public ManagedUI.Interop.EditableDoubleViewModel TopRadius => m_TopRadius;
         /// <summary>
         /// Each destroyer follows one order: mark teardown, clear the field, raise the notice, then
         /// dispose the old value, so bindings never read a disposed object.
@@ -53,6 +65,7 @@ namespace BriraTro.ViewModels
             // Keeps this object reachable until the notice and disposal have finished.
             GC.KeepAlive(this);
         }
+        public ManagedUI.Interop.EditableDoubleViewModel BottomRadius => m_BottomRadius;
         private void DestroyBottomRadiusProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -64,6 +77,7 @@ namespace BriraTro.ViewModels
             }
             GC.KeepAlive(this);
         }
+        public ManagedUI.Interop.EditableDoubleViewModel DepthOfThread => m_DepthOfThread;
         private void DestroyDepthOfThreadProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -75,6 +89,7 @@ namespace BriraTro.ViewModels
             }
             GC.KeepAlive(this);
         }
+        public ManagedUI.Interop.EditableDoubleViewModel TopWidth => m_TopWidth;
         private void DestroyTopWidthProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -86,6 +101,7 @@ namespace BriraTro.ViewModels
             }
             GC.KeepAlive(this);
         }
+        public ManagedUI.Interop.EditableDoubleViewModel BottomWidth => m_BottomWidth;
         private void DestroyBottomWidthProperty()
         {
             this.m_InPropertyDestroyer = true;

@@ -29,6 +29,30 @@ namespace BriraTro.ViewModels
         
         private global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricTrapezoidalViewModel m_Trapezoidal;
         
+        public unsafe ToolpathLatheThreadCustomShapeParametricViewModel(global::IToolpathLatheThreadCustomShapeParametric* pNativeModel) : 
+                base(pNativeModel)
+        {
+            this.m_Name = new ManagedUI.Interop.EditableStringViewModel();
+            this.m_DefineGrooveAs = new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.EditableShapeStyleViewModel(pNativeModel->DefineGrooveAs);
+            this.m_MajorDiameter = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_Pitch = new ManagedUI.Interop.EditableDoubleViewModel();
+            this.m_Rope = new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricRopeViewModel(pNativeModel->Rope);
+            this.m_Buttress = new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricButtressViewModel(pNativeModel->Buttress);
+            this.m_Square = new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricSquareViewModel(pNativeModel->Square);
+            this.m_Trapezoidal = new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricTrapezoidalViewModel(pNativeModel->Trapezoidal);
+            // The groove and preview commands have no callbacks here; the host answers them.
+            this.RegisterPropertyDestroyer(this.DestroyEnumDefineGrooveAsCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyNameProperty);
+            this.RegisterPropertyDestroyer(this.DestroyDefineGrooveAsProperty);
+            this.RegisterPropertyDestroyer(this.DestroyMajorDiameterProperty);
+            this.RegisterPropertyDestroyer(this.DestroyPitchProperty);
+            this.RegisterPropertyDestroyer(this.DestroyRopeProperty);
+            this.RegisterPropertyDestroyer(this.DestroyButtressProperty);
+            this.RegisterPropertyDestroyer(this.DestroySquareProperty);
+            this.RegisterPropertyDestroyer(this.DestroyTrapezoidalProperty);
+        }
+        
         [global::System.ComponentModel.DisplayNameAttribute("EnumDefineGrooveAsCommand")]
         public global::System.Windows.Input.ICommand EnumDefineGrooveAsCommand
         {
@@ -73,6 +97,8 @@ namespace BriraTro.ViewModels
             }
         }
         
+        public ManagedUI.Interop.EditableStringViewModel Name => m_Name;
+        
         private void DestroyNameProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -84,6 +110,8 @@ namespace BriraTro.ViewModels
                 previousValue.Dispose();
             }
         }
+        
+        public global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.EditableShapeStyleViewModel DefineGrooveAs => m_DefineGrooveAs;
         
         private void DestroyDefineGrooveAsProperty()
         {
@@ -97,6 +125,8 @@ namespace BriraTro.ViewModels
             }
         }
         
+        public ManagedUI.Interop.EditableDoubleViewModel MajorDiameter => m_MajorDiameter;
+        
         private void DestroyMajorDiameterProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -108,6 +138,8 @@ namespace BriraTro.ViewModels
                 previousValue.Dispose();
             }
         }
+        
+        public ManagedUI.Interop.EditableDoubleViewModel Pitch => m_Pitch;
         
         private void DestroyPitchProperty()
         {
@@ -121,6 +153,8 @@ namespace BriraTro.ViewModels
             }
         }
         
+        public global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricRopeViewModel Rope => m_Rope;
+        
         private void DestroyRopeProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -132,6 +166,8 @@ namespace BriraTro.ViewModels
                 previousValue.Dispose();
             }
         }
+        
+        public global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricButtressViewModel Buttress => m_Buttress;
         
         private void DestroyButtressProperty()
         {
@@ -145,6 +181,8 @@ namespace BriraTro.ViewModels
             }
         }
         
+        public global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricSquareViewModel Square => m_Square;
+        
         private void DestroySquareProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -156,6 +194,8 @@ namespace BriraTro.ViewModels
                 previousValue.Dispose();
             }
         }
+        
+        public global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricTrapezoidalViewModel Trapezoidal => m_Trapezoidal;
         
         private void DestroyTrapezoidalProperty()
         {
@@ -200,6 +240,11 @@ namespace BriraTro.ViewModels
         {
             
             private bool m_IsDisposed;
+            
+            public unsafe EditableShapeStyleViewModel(global::IToolpathLatheThreadCustomShapeParametric.IEditableShapeStyle* pNativeModel) : 
+                    base(pNativeModel)
+            {
+            }
             
             [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
             protected override void Dispose(bool disposing)

@@ -46,6 +46,19 @@ namespace ManagedUI.Interop
         private Action
         m_PropertyDestroyer;
 
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe ChainNativeViewModelBase( global::IToolpathLatheThreadCustomShapeChain* pNativeModel )
+        {
+            m_spNativeModel = new global::ChainNativeHandle( pNativeModel );
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = ( global::IObservableModelProxy* )pNativeModel;
+            m_spModelObserver = new global::ChainModelObserver( m_pModelProxy );
+            PostConstruct();
+        }
+
         private void PostConstruct() {}
 
         public virtual event PropertyChangedEventHandler PropertyChanged
@@ -131,6 +144,42 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = ( Action )Delegate.Combine( m_PropertyDestroyer, destroyer );
             }
             GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[ string propertyName ]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors( string propertyName )
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void FinalRelease()
+        {
+            if ( !m_IsDisposed )
+            {
+                m_IsDisposed = true;
+                if ( m_PropertyDestroyer != null )
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

@@ -11,6 +11,13 @@ namespace ManagedUI.Interop
         
         private global::System.Windows.Input.ICommand m_AssignValueCommand;
         
+        public unsafe EditableShapeStyleValueViewModel(global::IToolpathLatheThreadCustomShapeParametric.IEditableShapeStyle* pNativeModel) : 
+                base(pNativeModel)
+        {
+            this.m_AssignValueCommand = new global::CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.ComponentModel.DisplayNameAttribute("AssignValueCommand")]
         public global::System.Windows.Input.ICommand AssignValueCommand
@@ -45,6 +52,11 @@ namespace ManagedUI.Interop
         {
             this.Value = ((global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(global::System.Enum.Parse(((global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(this.Value)).GetType(), value)));
         }
+        
+        // The native value holds the enum's number.
+        protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue) { collection.Add(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
+        
+        protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue) { collection.Remove(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
         
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected override void Dispose(bool disposing)

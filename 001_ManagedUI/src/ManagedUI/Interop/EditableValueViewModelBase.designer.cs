@@ -5,6 +5,16 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
     
     private unsafe global::NativeLayout.Record16_36* pPtr;
     
+    public unsafe NativeObjectHandle(global::IObservableModelProxy* proxy)
+    {
+        pPtr = ((global::NativeLayout.Record16_36*)(global::NativeMethods.NewObserverRecord(proxy)));
+    }
+    
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+    
     [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
     public unsafe global::ManagedUI.Interop.NativeObject* op_MemberSelection()
     {
@@ -68,6 +78,17 @@ namespace ManagedUI.Interop
         private readonly global::NativeObjectHandle m_spStandardValuesObserver;
         
         private readonly global::NativeObjectHandle m_spRecentValuesObserver;
+        
+        protected unsafe EditableValueViewModelBase(global::IToolpathLatheThreadCustomShapeParametric.IEditableShapeStyle* pNativeModel) : 
+                base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new global::NativeObjectHandle(m_pModelProxy);
+            m_spRecentValuesObserver = new global::NativeObjectHandle(m_pModelProxy);
+            m_StandardValues = new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle>();
+            m_RecentValues = new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle>();
+            // The enter key and delete commands have no callbacks here; the host's editor answers them.
+            this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
+        }
         
         private unsafe void __DesignerDispose(
                     )

@@ -5,6 +5,16 @@ public sealed partial class NativeCategoryHandle : global::System.IDisposable
     
     private unsafe global::NativeLayout.NativeCategoryObserver* pPtr;
     
+    public unsafe NativeCategoryHandle(global::IToolpathLatheThreadCustomShapeParametricCategory* category)
+    {
+        pPtr = ((global::NativeLayout.NativeCategoryObserver*)(global::NativeMethods.NewModelRecord(((global::IObservableModelProxy*)(category)))));
+    }
+    
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+    
     public unsafe global::IToolpathLatheThreadCustomShapeParametricCategory* GetNativeCategory()
     {
         global::IToolpathLatheThreadCustomShapeParametricCategory* category = *((global::IToolpathLatheThreadCustomShapeParametricCategory**)(pPtr));
@@ -56,6 +66,16 @@ public sealed partial class NativeModelObserverHandle : global::System.IDisposab
 {
     
     private unsafe global::NativeLayout.Record16_86* pPtr;
+    
+    public unsafe NativeModelObserverHandle(global::IObservableModelProxy* proxy)
+    {
+        pPtr = ((global::NativeLayout.Record16_86*)(global::NativeMethods.NewObserverRecord(proxy)));
+    }
+    
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
     
     public unsafe void reset()
     {
@@ -122,6 +142,18 @@ namespace ManagedUI.Interop
 
         private System.Action m_PropertyDestroyer;
         
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe NativeBackedViewModelBase(global::IToolpathLatheThreadCustomShapeParametricCategory* pNativeModel)
+        {
+            this.m_spNativeModel = new global::NativeCategoryHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_pModelProxy = ((global::IObservableModelProxy*)(pNativeModel));
+            this.m_spModelObserver = new global::NativeModelObserverHandle(this.m_pModelProxy);
+        }
+        
         public virtual event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -182,6 +214,42 @@ namespace ManagedUI.Interop
             get
             {
                 return m_spNativeModel.GetNativeCategory();
+            }
+        }
+
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+        
+        string global::System.ComponentModel.IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+        
+        string global::System.ComponentModel.IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+        
+        global::System.Collections.IEnumerable global::System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+        
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void __DesignerDispose()
+        {
+            if (!(this.m_IsDisposed))
+            {
+                this.m_IsDisposed = true;
+                if ((this.m_PropertyDestroyer != null))
+                {
+                    this.m_PropertyDestroyer();
+                }
+                this.m_PropertyDestroyer = null;
             }
         }
 

@@ -5,6 +5,11 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
     
     private unsafe global::NativeLayout.Record16_113* pPtr;
     
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+    
     public unsafe NativeWrappingHandle(global::NativeLayout.NativeObservableSource* source)
     {
         global::NativeLayout.Record16_113* memory = ((global::NativeLayout.Record16_113*)(global::Module1.@new(16ul)));
@@ -76,6 +81,16 @@ public sealed partial class NativeCollectionHandle : global::System.IDisposable
     
     private unsafe global::NativeLayout.Record16_18* pPtr;
     
+    public unsafe NativeCollectionHandle(global::IObservableModelProxy* proxy)
+    {
+        pPtr = ((global::NativeLayout.Record16_18*)(global::NativeMethods.NewObserverRecord(proxy)));
+    }
+    
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    
+    private void ReleaseOnFinalize() { ReleaseOnDispose(); }
+    
     public unsafe global::ManagedUI.Interop.NativeCollectionData* GetNativeCollection()
     {
         global::ManagedUI.Interop.NativeCollectionData* collection = *((global::ManagedUI.Interop.NativeCollectionData**)(pPtr));
@@ -142,6 +157,32 @@ namespace ManagedUI.Interop
         private readonly global::NativeWrappingHandle m_spWrapping;
         
         private readonly global::NativeCollectionHandle m_spCollectionObserver;
+        
+        /// <summary>
+        /// Holds a reference on the host's collection, observes it, and wraps each of its items.
+        /// </summary>
+        public unsafe ObservableViewModelCollectionBase(global::NativeCollectionInput* input, global::ManagedUI.Interop.ObservableViewModelCollectionBase.ProxyWrapping wrapping, int reserved) : 
+                base(new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel>())
+        {
+            m_ProxyWrapping = wrapping;
+            m_spWrapping = new global::NativeWrappingHandle(((global::NativeLayout.NativeObservableSource*)(input)));
+            // The observer is in place before the items are added, as OnCollectionChanged reads it.
+            m_spCollectionObserver = new global::NativeCollectionHandle(((global::IObservableModelProxy*)(input)));
+            // The host's collection holds its items' pointers; every item begins with its proxy.
+            global::IToolpathLatheThreadCustomShapeParametricCollection* collection = ((global::IToolpathLatheThreadCustomShapeParametricCollection*)(input));
+            for (int index = 0; (index < collection->Count); index++)
+            {
+                this.ObservableItems.Add(m_ProxyWrapping(((global::IObservableModelProxy**)(collection->Items))[index]));
+            }
+        }
+        
+        /// <summary>
+        /// Wraps each item of the host's collection in a parametric shape view model.
+        /// </summary>
+        public unsafe ObservableViewModelCollectionBase(global::NativeCollectionInput* input) : 
+                this(input, proxy => new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel(((global::IToolpathLatheThreadCustomShapeParametric*)(proxy))), 0)
+        {
+        }
         
         private unsafe void __DesignerDispose(
                     )

@@ -46,6 +46,22 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe ParametricButtressViewModelBase(global::IToolpathLatheThreadCustomShapeParametricButtress* pNativeModel)
+        {
+            m_spNativeModel = new global::ParametricButtressHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new global::ParametricButtressObserver(m_pModelProxy);
+        }
+
+        #endregion
+
         #region Events
 
         /// <summary>
@@ -102,6 +118,26 @@ namespace ManagedUI.Interop
             }
         }
 
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         #endregion
 
         #region Methods
@@ -148,6 +184,22 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer += destroyer;
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void OnDisposing()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                if (m_PropertyDestroyer != null)
+                {
+                    m_PropertyDestroyer();
+                }
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

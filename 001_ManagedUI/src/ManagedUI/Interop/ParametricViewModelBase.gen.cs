@@ -1,8 +1,5 @@
 #pragma warning disable
 
-using CNCSoftware.MVVM;
-using CSS.Observable;
-using CSS.ObservableCollection;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -19,6 +16,18 @@ namespace ManagedUI.Interop
         public static string ErrorSeverity;
         public static string WarningSeverity;
         public static string InformationSeverity;
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe ParametricViewModelBase(IToolpathLatheThreadCustomShapeParametric* pNativeModel)
+        {
+            this.m_spNativeModel = new ParametricModelHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            this.m_spModelObserver = new ParametricModelObserver(this.m_pModelProxy);
+            this.DoConstructor();
+        }
         /// <summary>
         /// Empty hook; the partial class may hold constructor work elsewhere.
         /// </summary>
@@ -110,6 +119,35 @@ namespace ManagedUI.Interop
                 this.m_PropertyDestroyer = ((System.Action)(System.Delegate.Combine(this.m_PropertyDestroyer, destroyer)));
             }
             GC.KeepAlive(this);
+        }
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+        string System.ComponentModel.IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+        string System.ComponentModel.IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+        System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void MarkDisposeObject()
+        {
+            if (!this.m_IsDisposed) {
+                this.m_IsDisposed = true;
+                if (this.m_PropertyDestroyer != null) {
+                    this.m_PropertyDestroyer();
+                }
+                this.m_PropertyDestroyer = null;
+            }
         }
         /// <summary>
         /// Nested finally blocks release the observer and the model even if an earlier step throws.

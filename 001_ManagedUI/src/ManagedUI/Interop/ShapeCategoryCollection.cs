@@ -1,0 +1,55 @@
+#pragma warning disable 1591
+
+namespace ManagedUI.Interop
+{
+    using System;
+    using System.Collections.ObjectModel;
+    
+    /// <summary>
+    /// The thread manager's shape categories: a view model for each category of the host's
+    /// collection, held and released as ObservableViewModelCollectionBase holds its presets.
+    /// </summary>
+    [global::System.Reflection.DefaultMemberAttribute("Item")]
+    public class ShapeCategoryCollection : System.Collections.ObjectModel.ReadOnlyObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>, System.IDisposable
+    {
+        
+        private bool m_IsDisposed;
+        
+        private readonly global::NativeWrappingHandle m_spWrapping;
+        
+        private readonly global::NativeCollectionHandle m_spCollectionObserver;
+        
+        public unsafe ShapeCategoryCollection(global::NativeShapeCategoryCollection* input) : 
+                base(new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>())
+        {
+            m_spWrapping = new global::NativeWrappingHandle(((global::NativeLayout.NativeObservableSource*)(input)));
+            m_spCollectionObserver = new global::NativeCollectionHandle(((global::IObservableModelProxy*)(input)));
+            // The host's collection holds its categories' pointers.
+            global::IToolpathLatheThreadCustomShapeParametricCategoryCollection* collection = ((global::IToolpathLatheThreadCustomShapeParametricCategoryCollection*)(input));
+            for (int index = 0; (index < collection->Count); index++)
+            {
+                this.Items.Add(new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel(((global::IToolpathLatheThreadCustomShapeParametricCategory**)(collection->Items))[index]));
+            }
+        }
+        
+        /// <summary>
+        /// Releases the host's collection and disposes the categories, once.
+        /// </summary>
+        public unsafe void Dispose()
+        {
+            if (!(m_IsDisposed))
+            {
+                m_IsDisposed = true;
+                global::Module1.DetachCollectionObserver(m_spCollectionObserver.op_MemberSelection());
+                m_spCollectionObserver.Dispose();
+                m_spWrapping.Dispose();
+                foreach (global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel category in this.Items)
+                {
+                    category.Dispose();
+                }
+            }
+            global::System.GC.SuppressFinalize(this);
+        }
+    }
+}
+#pragma warning restore 1591
