@@ -160,6 +160,7 @@ namespace ManagedUI.Interop
         
         /// <summary>
         /// Holds a reference on the host's collection, observes it, and wraps each of its items.
+        /// Nothing reads the last argument.
         /// </summary>
         public unsafe ObservableViewModelCollectionBase(global::NativeCollectionInput* input, global::ManagedUI.Interop.ObservableViewModelCollectionBase.ProxyWrapping wrapping, int reserved) : 
                 base(new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel>())

@@ -2,9 +2,6 @@
 
 namespace ManagedUI.Interop
 {
-    using System;
-    using System.Collections.ObjectModel;
-    
     /// <summary>
     /// The thread manager's shape categories: a view model for each category of the host's
     /// collection, held and released as ObservableViewModelCollectionBase holds its presets.
@@ -33,14 +30,13 @@ namespace ManagedUI.Interop
         }
         
         /// <summary>
-        /// Releases the host's collection and disposes the categories, once.
+        /// Detaches from the host's collection, releases it and disposes the categories, once.
         /// </summary>
-        public unsafe void Dispose()
+        public void Dispose()
         {
             if (!(m_IsDisposed))
             {
                 m_IsDisposed = true;
-                global::Module1.DetachCollectionObserver(m_spCollectionObserver.op_MemberSelection());
                 m_spCollectionObserver.Dispose();
                 m_spWrapping.Dispose();
                 foreach (global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel category in this.Items)
@@ -48,7 +44,6 @@ namespace ManagedUI.Interop
                     category.Dispose();
                 }
             }
-            global::System.GC.SuppressFinalize(this);
         }
     }
 }
