@@ -6,6 +6,15 @@ using System.Security;
 
 public sealed partial class GeometryChainHandle : IDisposable
 {
+    public unsafe GeometryChainHandle(IToolpathLatheBAxisGeometryChain* chain)
+    {
+        pPtr = (NativeLayout.NativeChain*)NativeMethods.NewModelRecord((IObservableModelProxy*)chain);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void adbc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void adbb() { adbc(); }
+
     public unsafe IToolpathLatheBAxisGeometryChain* GetChainPointer()
     {
         // The first eight bytes of the native chain hold the interface pointer, so it is read as a

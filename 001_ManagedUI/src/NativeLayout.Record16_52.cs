@@ -6,6 +6,15 @@ using System.Security;
 
 public sealed partial class NativeBufferHandle : IDisposable
 {
+    public unsafe NativeBufferHandle(IObservableModelProxy* proxy)
+    {
+        pPtr = (NativeLayout.Record16_52*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void adbe() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void adbd() { adbe(); }
+
     public unsafe void reset()
     {
         Module1.ygb(pPtr);

@@ -4,4 +4,6 @@
 /// </summary>
 internal static unsafe class NativeModule
 {
+	internal static void ResetCompensationDirection(NativeLayout.NativeCompensationDirection* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetModelObserver(NativeLayout.Record16_51* record) { NativeMethods.ResetRecord(record); }
 }

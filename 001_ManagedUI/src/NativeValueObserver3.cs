@@ -8,6 +8,15 @@ public sealed partial class NativeValueObserver3 : IDisposable
 {
 	private unsafe Record16_22* pPtr;
 
+	public unsafe NativeValueObserver3(IObservableModelProxy* proxy)
+	{
+		pPtr = (Record16_22*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void acxn() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void acxm() { acxn(); }
+
 	[SpecialName]
 	public unsafe NativeMemberTarget* op_MemberSelection()
 	{

@@ -11,6 +11,15 @@ public sealed partial class BasicMotionControlHandle : IDisposable
 {
 	private unsafe NativeLayout.NativeMotionControl* pPtr;
 
+	public unsafe BasicMotionControlHandle(IToolpathLatheBAxisBasicMotionControl* model)
+	{
+		pPtr = (NativeLayout.NativeMotionControl*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { Destroy(); }
+
 	public unsafe IToolpathLatheBAxisBasicMotionControl* GetHandle()
 	{
 		// The field points to a record whose first slot holds the interface pointer, so it is read
@@ -63,6 +72,15 @@ public sealed partial class BasicMotionControlHandle : IDisposable
 public sealed partial class ValueObserverHandle : IDisposable
 {
 	private unsafe NativeLayout.Record16_50* pPtr;
+
+	public unsafe ValueObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_50*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { Destroy(); }
 
 	public unsafe void reset()
 	{

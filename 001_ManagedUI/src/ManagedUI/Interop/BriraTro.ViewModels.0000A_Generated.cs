@@ -2,85 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using ManagedModel;
-using MCAppBase.ViewModels;
-using MCAppBase.ViewModels.Coverage;
-using MCAppBase.ViewModels.CuttingConditions;
-using MCAppBase.ViewModels.Machine;
-using MCAppBase.ViewModels.MachineType;
-using MCAppBase.ViewModels.Memory;
-using MCAppBase.ViewModels.Options;
-using MCAppBase.ViewModels.SubProgram;
-using MCAppBase.ViewModels.Tool;
-using MCAppBase.ViewModels.ToolAdjust;
-using MCAppBase.ViewModels.ToolpathPlan.ToolpathPlanManager;
-using MCBase.CompletionService.ViewModels;
-using MCBase.Diagnostics.ViewModels;
-using MCBase.Intersection.Line3d.CoreRule.ViewModels;
-using MCBase.Intersection.Line3d.ViewModels;
-using MCBase.Session.ViewModels;
-using MCBase.Utils.ViewModels;
-using MCBase.Utils.ViewModels.Expander;
-using MCBase.Utils.ViewModels.Measurement;
-using MCBase.Utils.ViewModels.Path;
-using MCCLAnalysis.ViewModels;
-using MCCoreBase.CoordinateSystem.ViewModels;
 using MCCoreBase.ViewModels.Chaining;
-using MCCoreBase.ViewModels.Design.Core;
-using MCCoreBase.ViewModels.DimLink;
-using MCCoreBase.ViewModels.FileIO.Path;
-using MCCoreBase.ViewModels.Geometry;
-using MCCoreBase.ViewModels.Geometry.Connection;
-using MCCoreBase.ViewModels.Geometry.Surface.Display;
-using MCCoreBase.ViewModels.HexahedronSizeM.Display;
-using MCCoreBase.ViewModels.Model;
-using MCCoreBase.ViewModels.Session;
-using BriraTro.ViewModels.Machine;
-using BriraTro.ViewModels.MachineType;
-using BriraTro.ViewModels.MainSpindle;
-using BriraTro.ViewModels.MainSpindle.CAxis;
-using BriraTro.ViewModels.MainSpindle.ControlSetting;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.DirectOperation;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.Switching;
-using BriraTro.ViewModels.MainSpindle.HoldSetting;
-using BriraTro.ViewModels.MainSpindle.MControl;
-using BriraTro.ViewModels.ManualGuide.ViewModels;
-using BriraTro.ViewModels.Offset.ToolLength;
-using BriraTro.ViewModels.OtherAxis;
-using BriraTro.ViewModels.Parameter;
-using BriraTro.ViewModels.Parameter.AxisIgnoreDecel;
-using BriraTro.ViewModels.Parameter.CAxisArray;
-using BriraTro.ViewModels.Parameter.CustomM;
-using BriraTro.ViewModels.Parameter.FeedrateConstraint;
-using BriraTro.ViewModels.Parameter.FxyDirectedAcceleration;
-using BriraTro.ViewModels.Parameter.MoldSharpening;
-using BriraTro.ViewModels.Parameter.PriF;
-using BriraTro.ViewModels.Parameter.ToolRest;
-using BriraTro.ViewModels.SubProgram;
-using BriraTro.ViewModels.Sync;
-using BriraTro.ViewModels.Tool;
-using BriraTro.ViewModels.Tool.ImpactDetection;
 using BriraTro.ViewModels.Toolpath;
 using BriraTro.ViewModels.Toolpath.BAxis;
-using BriraTro.ViewModels.ToolRest;
-using BriraTro.ViewModels.ToolRest.ControlSetting;
-using BriraTro.ViewModels.ToolRest.HoldSetting;
-using BriraTro.ViewModels.TurrentType;
-using ToolCommon.Tool;
 using ManagedUI.Interop;
-using ManagedUI.Interop.FileIO;
-using ManagedUI.Interop.Program;
-using ManagedUI.Interop.Program.Parser;
-using ManagedUI.Interop.Snippet;
-using ManagedUI.Interop.Standard;
-using ManagedUI.Interop.Standard.Annotation;
-using ManagedUI.Interop.Standard.Macro;
-using ManagedUI.Interop.ThreadAssert;
-using ManagedUI.Interop.ToolpathControl.ToolEditMill;
-using ManagedUI.Interop.ToolpathControl.ToolEditTurn;
-using ManagedUI.Interop.VersionChecker;
-using ManagedUI.Interop.Workspace;
-using ManagedUI.Interop.Workspace.Manager;
 using Std = System.Runtime.InteropServices.ComTypes;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
@@ -109,6 +34,18 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 
 		System.Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's editable value and attaches an observer to its
+		/// proxy; Dispose releases both.
+		/// </summary>
+		public unsafe NativeViewModelBase3(global::IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* pNativeModel)
+		{
+			m_spNativeModel = new global::NativeModelHandle4(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new global::NativeModelObserver5(m_pModelProxy);
+		}
 
 		/// <summary>
 		/// Occurs when a property value changes.
@@ -164,6 +101,15 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public bool IsInvalid { get; }
 
+		string IDataErrorInfo.Error => string.Empty;
+
+		string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		/// <summary>
 		/// Gets the exact instance of the native interface referenced by the view-model.
 		/// </summary>
@@ -178,6 +124,19 @@ namespace ManagedUI.Interop
 			// Register
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 				m_PropertyDestroyer += destroyer;
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		void ResetModelObservers()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				m_PropertyDestroyer?.Invoke();
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		/// <summary>
@@ -246,6 +205,20 @@ namespace ManagedUI.Interop
 		System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> m_RecentValues;
 		readonly NativeStandardObserver m_spStandardValuesObserver;
 		readonly NativeStandardObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Attaches an observer for the standard and for the recent values to the host's editable
+		/// value; Dispose detaches both.
+		/// </summary>
+		protected unsafe CollectionValueViewModelBase(global::IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new NativeStandardObserver(m_pModelProxy);
+			m_spRecentValuesObserver = new NativeStandardObserver(m_pModelProxy);
+			m_StandardValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection>();
+			m_RecentValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection>();
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
 
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue);
 
@@ -452,6 +425,13 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 		System.Windows.Input.ICommand m_AssignValueCommand;
 
+		protected unsafe AssignableValueViewModel(global::IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		/// <summary>
 		/// Only records that this level was disposed; it holds no resources of its own.
 		/// </summary>
@@ -537,12 +517,21 @@ namespace ManagedUI.Interop
 	{
 		private unsafe NativeLayout.Record16_24* pPtr;
 
+		public unsafe NativeStandardObserver(global::IObservableModelProxy* proxy)
+		{
+			pPtr = (NativeLayout.Record16_24*)NativeMethods.NewObserverRecord(proxy);
+		}
+
+		// The record is released once: the cleared pointer makes a second call do nothing.
+		unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+		void FinalizeNative() { DisposeNative(); }
+
 		/// <summary>
 		/// Reads the observer pointer stored at the start of the native record; the record must
 		/// still be allocated.
 		/// </summary>
 		[SpecialName]
-		public unsafe NativeValuesObserver* op_MemberSelection() => *(NativeValuesObserver**)pPtr;
+		public unsafe NativeLayout.NativeValuesObserver* op_MemberSelection() => *(NativeLayout.NativeValuesObserver**)pPtr;
 
 		public unsafe void reset() => Module1.ResetStandardObserver(pPtr);
 

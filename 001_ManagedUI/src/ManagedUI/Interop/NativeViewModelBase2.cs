@@ -38,6 +38,18 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 
 	protected unsafe global::IObservableModelProxy* m_pModelProxy;
 
+	/// <summary>
+	/// Takes a counted reference to the host's editable value and attaches an observer to its
+	/// proxy; Dispose releases both.
+	/// </summary>
+	public unsafe NativeViewModelBase2(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
+	{
+		m_spNativeModel = new NativeModelHandle3(pNativeModel);
+		// Every host model begins with its observable proxy.
+		m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+		m_spModelObserver = new NativeModelObserver4(m_pModelProxy);
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -109,6 +121,15 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 		get;
 	}
 
+	string IDataErrorInfo.Error => string.Empty;
+
+	string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+	System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+	{
+		return null;
+	}
+
 	[Browsable(false)]
 	public unsafe global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* RawNativeModel
 	{
@@ -131,6 +152,19 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 		}
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Runs the registered property destroyers once, while the native model is still held.
+	/// </summary>
+	private void acxk()
+	{
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+			m_PropertyDestroyer?.Invoke();
+			m_PropertyDestroyer = null;
+		}
 	}
 
 	/// <summary>

@@ -20,11 +20,29 @@ public class ToolAngleAssignableValue : ToolAngleEditableValueBase
 	[DisplayName("AssignValueCommand")]
 	public ICommand AssignValueCommand => m_AssignValueCommand;
 
+	public unsafe ToolAngleAssignableValue(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
+		: base(pNativeModel)
+	{
+		m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+		RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+	}
+
 	/// <summary>
 	/// Overrides the base property with its own storage, so the base m_Value field is neither read
 	/// nor written through this property.
 	/// </summary>
 	public override BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod Value { get; set; }
+
+	// The native value holds the enum's number.
+	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue)
+	{
+		collection.Add(*(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod*)spValue);
+	}
+
+	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue)
+	{
+		collection.Remove(*(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod*)spValue);
+	}
 
 	/// <summary>
 	/// The local flag is set before the base runs, and the base still runs if setting it throws.

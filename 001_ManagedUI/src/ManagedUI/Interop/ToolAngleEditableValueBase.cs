@@ -35,6 +35,20 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 
 	private readonly NativeValueObserver3 m_spRecentValuesObserver;
 
+	/// <summary>
+	/// Attaches an observer for the standard and for the recent values to the host's editable
+	/// value; Dispose detaches both.
+	/// </summary>
+	protected unsafe ToolAngleEditableValueBase(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
+		: base(pNativeModel)
+	{
+		m_spStandardValuesObserver = new NativeValueObserver3(m_pModelProxy);
+		m_spRecentValuesObserver = new NativeValueObserver3(m_pModelProxy);
+		m_StandardValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod>();
+		m_RecentValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod>();
+		RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+	}
+
 	[Category("EditableValue")]
 	[DisplayName("EnterKeyCommand")]
 	public ICommand EnterKeyCommand => m_EnterKeyCommand;

@@ -21,6 +21,18 @@ namespace ManagedUI.Interop
         private readonly NativeBufferHandle m_spModelObserver;
         private bool m_IsDisposed;
 
+        /// <summary>
+        /// Takes a counted reference to the host's geometry chain and attaches an observer to its
+        /// proxy; Dispose releases both.
+        /// </summary>
+        public unsafe ObservableViewModel(IToolpathLatheBAxisGeometryChain* pNativeModel)
+        {
+            m_spNativeModel = new GeometryChainHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new NativeBufferHandle(m_pModelProxy);
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -88,6 +100,20 @@ namespace ManagedUI.Interop
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error => string.Empty;
+
+        string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
+
         [Browsable(false)]
         public unsafe IToolpathLatheBAxisGeometryChain* RawNativeModel
         {
@@ -112,6 +138,19 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void ReleaseChildViewModels()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                m_PropertyDestroyer?.Invoke();
+                m_PropertyDestroyer = null;
+            }
         }
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -151,6 +190,15 @@ namespace ManagedUI.Interop
 public sealed partial class NativeModelHandle4 : IDisposable
 {
     private unsafe global::NativeLayout.NativeCompensationDirection* pPtr;
+
+    public unsafe NativeModelHandle4(IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* model)
+    {
+        pPtr = (global::NativeLayout.NativeCompensationDirection*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizePointer() { ReleasePointer(); }
 
     public unsafe IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* get()
     {
@@ -201,6 +249,15 @@ public sealed partial class NativeModelHandle4 : IDisposable
 public sealed partial class NativeModelObserver5 : IDisposable
 {
     private unsafe global::NativeLayout.Record16_51* pPtr;
+
+    public unsafe NativeModelObserver5(IObservableModelProxy* proxy)
+    {
+        pPtr = (global::NativeLayout.Record16_51*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizePointer() { ReleasePointer(); }
 
     public unsafe void reset()
     {

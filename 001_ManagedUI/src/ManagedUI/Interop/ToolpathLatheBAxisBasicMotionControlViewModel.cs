@@ -38,6 +38,20 @@ namespace ManagedUI.Interop
 
 		private readonly ValuesObserver m_spRecentValuesObserver;
 
+		/// <summary>
+		/// Attaches an observer for the standard and for the recent values to the host's editable
+		/// value; Dispose detaches both.
+		/// </summary>
+		protected unsafe EditableValueBase2(global::IToolpathLatheBAxisAdvancedMotionControl.IEditableMaxInsertDepthType* pNativeModel)
+		{
+			// Every host model begins with its observable proxy.
+			m_spStandardValuesObserver = new ValuesObserver((global::IObservableModelProxy*)pNativeModel);
+			m_spRecentValuesObserver = new ValuesObserver((global::IObservableModelProxy*)pNativeModel);
+			m_StandardValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
+			m_RecentValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
+
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
 
 		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
@@ -239,6 +253,13 @@ namespace ManagedUI.Interop
 		[Browsable(false)]
 		public ICommand AssignValueCommand => m_AssignValueCommand;
 
+		public unsafe EnumValueEditor(global::IToolpathLatheBAxisAdvancedMotionControl.IEditableMaxInsertDepthType* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		private void DestroyAssignValueCommandProperty()
 		{
 			// This follows the same order as DestroyEnterKeyCommandProperty: clear the command,
@@ -262,6 +283,17 @@ namespace ManagedUI.Interop
 		{
 			get;
 			set;
+		}
+
+		// The native value holds the enum's number.
+		protected override unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue)
+		{
+			collection.Add(*(ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType*)spValue);
+		}
+
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue)
+		{
+			collection.Remove(*(ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType*)spValue);
 		}
 
 		private void OnAssignValueCommand(string value)

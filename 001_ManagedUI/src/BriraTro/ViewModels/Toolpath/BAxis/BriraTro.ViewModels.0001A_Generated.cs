@@ -2,85 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using ManagedModel;
-using MCAppBase.ViewModels;
-using MCAppBase.ViewModels.Coverage;
-using MCAppBase.ViewModels.CuttingConditions;
-using MCAppBase.ViewModels.Machine;
-using MCAppBase.ViewModels.MachineType;
-using MCAppBase.ViewModels.Memory;
-using MCAppBase.ViewModels.Options;
-using MCAppBase.ViewModels.SubProgram;
-using MCAppBase.ViewModels.Tool;
-using MCAppBase.ViewModels.ToolAdjust;
-using MCAppBase.ViewModels.ToolpathPlan.ToolpathPlanManager;
-using MCBase.CompletionService.ViewModels;
-using MCBase.Diagnostics.ViewModels;
-using MCBase.Intersection.Line3d.CoreRule.ViewModels;
-using MCBase.Intersection.Line3d.ViewModels;
-using MCBase.Session.ViewModels;
-using MCBase.Utils.ViewModels;
-using MCBase.Utils.ViewModels.Expander;
-using MCBase.Utils.ViewModels.Measurement;
-using MCBase.Utils.ViewModels.Path;
-using MCCLAnalysis.ViewModels;
-using MCCoreBase.CoordinateSystem.ViewModels;
 using MCCoreBase.ViewModels.Chaining;
-using MCCoreBase.ViewModels.Design.Core;
-using MCCoreBase.ViewModels.DimLink;
-using MCCoreBase.ViewModels.FileIO.Path;
-using MCCoreBase.ViewModels.Geometry;
-using MCCoreBase.ViewModels.Geometry.Connection;
-using MCCoreBase.ViewModels.Geometry.Surface.Display;
-using MCCoreBase.ViewModels.HexahedronSizeM.Display;
-using MCCoreBase.ViewModels.Model;
-using MCCoreBase.ViewModels.Session;
-using BriraTro.ViewModels.Machine;
-using BriraTro.ViewModels.MachineType;
-using BriraTro.ViewModels.MainSpindle;
-using BriraTro.ViewModels.MainSpindle.CAxis;
-using BriraTro.ViewModels.MainSpindle.ControlSetting;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.DirectOperation;
-using BriraTro.ViewModels.MainSpindle.ControlSetting.Switching;
-using BriraTro.ViewModels.MainSpindle.HoldSetting;
-using BriraTro.ViewModels.MainSpindle.MControl;
-using BriraTro.ViewModels.ManualGuide.ViewModels;
-using BriraTro.ViewModels.Offset.ToolLength;
-using BriraTro.ViewModels.OtherAxis;
-using BriraTro.ViewModels.Parameter;
-using BriraTro.ViewModels.Parameter.AxisIgnoreDecel;
-using BriraTro.ViewModels.Parameter.CAxisArray;
-using BriraTro.ViewModels.Parameter.CustomM;
-using BriraTro.ViewModels.Parameter.FeedrateConstraint;
-using BriraTro.ViewModels.Parameter.FxyDirectedAcceleration;
-using BriraTro.ViewModels.Parameter.MoldSharpening;
-using BriraTro.ViewModels.Parameter.PriF;
-using BriraTro.ViewModels.Parameter.ToolRest;
-using BriraTro.ViewModels.SubProgram;
-using BriraTro.ViewModels.Sync;
-using BriraTro.ViewModels.Tool;
-using BriraTro.ViewModels.Tool.ImpactDetection;
 using BriraTro.ViewModels.Toolpath;
 using BriraTro.ViewModels.Toolpath.BAxis;
-using BriraTro.ViewModels.ToolRest;
-using BriraTro.ViewModels.ToolRest.ControlSetting;
-using BriraTro.ViewModels.ToolRest.HoldSetting;
-using BriraTro.ViewModels.TurrentType;
-using ToolCommon.Tool;
 using ManagedUI.Interop;
-using ManagedUI.Interop.FileIO;
-using ManagedUI.Interop.Program;
-using ManagedUI.Interop.Program.Parser;
-using ManagedUI.Interop.Snippet;
-using ManagedUI.Interop.Standard;
-using ManagedUI.Interop.Standard.Annotation;
-using ManagedUI.Interop.Standard.Macro;
-using ManagedUI.Interop.ThreadAssert;
-using ManagedUI.Interop.ToolpathControl.ToolEditMill;
-using ManagedUI.Interop.ToolpathControl.ToolEditTurn;
-using ManagedUI.Interop.VersionChecker;
-using ManagedUI.Interop.Workspace;
-using ManagedUI.Interop.Workspace.Manager;
 using Std = System.Runtime.InteropServices.ComTypes;
 
 namespace BriraTro.ViewModels.Toolpath.BAxis
@@ -99,6 +24,21 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 		System.Windows.Input.ICommand m_ChainGotFocusCommand;
 		System.Windows.Input.ICommand m_ChainLostFocusCommand;
 
+		public unsafe ToolpathLatheBAxisGeometryChainViewModel(global::IToolpathLatheBAxisGeometryChain* pNativeModel) : base(pNativeModel)
+		{
+			m_ChainReferences = new MCCoreBase.ViewModels.Chaining.ChainReferenceViewModelCollection();
+			RegisterPropertyDestroyer(DestroyChainReferencesProperty);
+			m_CompensateChainsTo = new EditableCompensationDirectionViewModel(pNativeModel->CompensateChainsTo);
+			RegisterPropertyDestroyer(DestroyCompensateChainsToProperty);
+			m_SelectedChainName = new EditableStringViewModel();
+			RegisterPropertyDestroyer(DestroySelectedChainNameProperty);
+			// The chain commands have no callbacks here; the host answers them.
+			RegisterPropertyDestroyer(DestroyChangeAtPointCommandProperty);
+			RegisterPropertyDestroyer(DestroyChainManagerCommandProperty);
+			RegisterPropertyDestroyer(DestroyChainGotFocusCommandProperty);
+			RegisterPropertyDestroyer(DestroyChainLostFocusCommandProperty);
+		}
+
 		void MarkDisposed()
 		{
 			// Cleanup on dispose
@@ -108,6 +48,10 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 
 
 		public MCCoreBase.ViewModels.Chaining.ChainReferenceViewModelCollection ChainReferences { get { return m_ChainReferences; } }
+
+		public EditableCompensationDirectionViewModel CompensateChainsTo { get { return m_CompensateChainsTo; } }
+
+		public EditableStringViewModel SelectedChainName { get { return m_SelectedChainName; } }
 
 		void DestroyChainReferencesProperty()
 		{
@@ -274,11 +218,27 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 		{
 			bool m_IsDisposed;
 
+			public unsafe EditableCompensationDirectionViewModel(global::IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
+
 			void MarkDisposed()
 			{
 				// Cleanup on dispose
 				if (!m_IsDisposed)
 					m_IsDisposed = true;
+			}
+
+			// The native value holds the enum's number.
+			protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue)
+			{
+				collection.Add(*(CompensationDirection*)spValue);
+			}
+
+			protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue)
+			{
+				collection.Remove(*(CompensationDirection*)spValue);
 			}
 
 			/// <summary>

@@ -58,6 +58,39 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
         /// </summary>
         private PropertyChangedEventHandler m_DefineToolAxisControlByValuePropertyChanged;
 
+        public unsafe ToolpathLatheBAxisBasicMotionControlViewModel(global::IToolpathLatheBAxisBasicMotionControl* pNativeModel) : base(pNativeModel)
+        {
+            m_ToolAngle = new ToolpathLatheToolAngleViewModel(pNativeModel->ToolAngle);
+            RegisterPropertyDestroyer(DestroyToolAngleProperty);
+            m_MinToolAngle = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyMinToolAngleProperty);
+            m_MaxToolAngle = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyMaxToolAngleProperty);
+            m_ToolOffsetAngle = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyToolOffsetAngleProperty);
+            m_DefineToolAxisControlBy = new EditableToolAxisControlMethodViewModel();
+            RegisterPropertyDestroyer(DestroyDefineToolAxisControlByProperty);
+            m_ToolAxisControlEntityReferences = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyToolAxisControlEntityReferencesProperty);
+            m_ToolAngleControlOption = new EditableToolAngleControlMethodViewModel(pNativeModel->ToolAngleControlOption);
+            RegisterPropertyDestroyer(DestroyToolAngleControlOptionProperty);
+            m_IsToolAngleControlEnabled = new global::ManagedUI.Interop.EditableBoolViewModel();
+            RegisterPropertyDestroyer(DestroyIsToolAngleControlEnabledProperty);
+            m_LeadingEdgeAngle = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyLeadingEdgeAngleProperty);
+            m_TrailingEdgeAngle = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyTrailingEdgeAngleProperty);
+            m_FanDistance = new global::ManagedUI.Interop.EditableDoubleViewModel();
+            RegisterPropertyDestroyer(DestroyFanDistanceProperty);
+            // The selection commands have no callbacks here; the host answers them.
+            RegisterPropertyDestroyer(DestroyEditAxisControlVectorCommandProperty);
+            RegisterPropertyDestroyer(DestroyModifySelectionCommandProperty);
+            RegisterPropertyDestroyer(DestroyReselectAllCommandProperty);
+            // Dispose detaches this handler before the destroyers run.
+            m_DefineToolAxisControlByValuePropertyChanged = OnDefineToolAxisControlByValuePropertyChanged;
+            m_DefineToolAxisControlBy.PropertyChanged += m_DefineToolAxisControlByValuePropertyChanged;
+        }
+
         private void DetachPropertyChangedHandlers()
         {
             // This goes through the property. If the DefineToolAxisControlBy destroyer has already
@@ -73,6 +106,17 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
         {
             get { return m_ToolAxisControlEntityReferences; }
         }
+
+        public ToolpathLatheToolAngleViewModel ToolAngle => m_ToolAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel MinToolAngle => m_MinToolAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel MaxToolAngle => m_MaxToolAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel ToolOffsetAngle => m_ToolOffsetAngle;
+        public EditableToolAxisControlMethodViewModel DefineToolAxisControlBy => m_DefineToolAxisControlBy;
+        public EditableToolAngleControlMethodViewModel ToolAngleControlOption => m_ToolAngleControlOption;
+        public global::ManagedUI.Interop.EditableBoolViewModel IsToolAngleControlEnabled => m_IsToolAngleControlEnabled;
+        public global::ManagedUI.Interop.EditableDoubleViewModel LeadingEdgeAngle => m_LeadingEdgeAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel TrailingEdgeAngle => m_TrailingEdgeAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel FanDistance => m_FanDistance;
 
         private void DestroyToolAngleProperty()
         {
@@ -411,6 +455,11 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
         public class EditableToolAngleControlMethodViewModel : global::ManagedUI.Interop.ToolAngleAssignableValue
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableToolAngleControlMethodViewModel(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
 
             [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)

@@ -1,0 +1,88 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// The editable tool angle control method that NativeViewModelBase2 holds, in the same shape as
+/// NativeModelHandle4.
+/// </summary>
+public sealed partial class NativeModelHandle3 : IDisposable
+{
+    private unsafe global::NativeLayout.NativeToolAngleControlMethod* pPtr;
+
+    public unsafe NativeModelHandle3(IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* model)
+    {
+        pPtr = (global::NativeLayout.NativeToolAngleControlMethod*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizePointer() { ReleasePointer(); }
+
+    public unsafe IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* get()
+    {
+        // The first 8 bytes at pPtr hold the interface pointer.
+        long res = *(long*)pPtr;
+        GC.KeepAlive(this);
+        return (IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod*)res;
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            ReleasePointer();
+        }
+        else
+        {
+            FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+/// <summary>
+/// The observer that NativeViewModelBase2 attaches to its editable value, in the same shape as
+/// NativeModelObserver5.
+/// </summary>
+public sealed partial class NativeModelObserver4 : IDisposable
+{
+    private unsafe global::NativeLayout.NativeToolAngleControlObserver* pPtr;
+
+    public unsafe NativeModelObserver4(IObservableModelProxy* proxy)
+    {
+        pPtr = (global::NativeLayout.NativeToolAngleControlObserver*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizePointer() { ReleasePointer(); }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            ReleasePointer();
+        }
+        else
+        {
+            FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
