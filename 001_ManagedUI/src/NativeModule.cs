@@ -28,4 +28,6 @@ internal static unsafe class NativeModule
 	internal static void ResetTrapezoidalObserver(NativeLayout.Record16_89* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetChainModel(NativeLayout.NativeChainModel* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetChainObserver(NativeLayout.Record16_82* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCompensationDirection(NativeLayout.NativeCompensationDirection* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetModelObserver(NativeLayout.Record16_51* record) { NativeMethods.ResetRecord(record); }
 }
