@@ -4,4 +4,7 @@
 /// </summary>
 internal unsafe partial class Module1
 {
+	internal static void ResetBAxisManagerPointer(NativeLayout.BAxisManagerSharedPtr* record) { NativeMethods.ResetRecord(record); }
+	internal static void tub(NativeLayout.NativeModelHandle* record) { NativeMethods.ResetRecord(record); }
+	internal static void trx(NativeLayout.Record16_78* record) { NativeMethods.ResetRecord(record); }
 }

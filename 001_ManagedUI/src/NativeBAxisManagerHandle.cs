@@ -11,6 +11,15 @@ public sealed partial class NativeBAxisManagerHandle : IDisposable
     /// </summary>
     private unsafe BAxisManagerSharedPtr* pPtr;
 
+    public unsafe NativeBAxisManagerHandle(IToolpathLatheBAxisManager* manager)
+    {
+        this.pPtr = (BAxisManagerSharedPtr*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void DoFinalize() { this.DoDispose(); }
+
     /// <summary>
     /// Returns the interface pointer without taking a new reference.
     /// </summary>

@@ -11,6 +11,15 @@ public sealed partial class NativeModelManager : IDisposable
     private unsafe NativeLayout.NativeModelHandle* pPtr;
     #endregion
 
+    public unsafe NativeModelManager(IToolpathLatheThreadCustomManager* manager)
+    {
+        this.pPtr = (NativeLayout.NativeModelHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void OnFinalize() { this.OnDestroy(); }
+
     #region Methods
     /// <summary>
     /// Gets the native manager.

@@ -11,6 +11,15 @@ public sealed partial class NativeModelObserver3 : IDisposable
     private unsafe NativeLayout.Record16_78* pPtr;
     #endregion
 
+    public unsafe NativeModelObserver3(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_78*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void OnFinalize() { this.OnDestroy(); }
+
     #region Methods
     /// <summary>
     /// Releases the native observer.

@@ -21,6 +21,14 @@ namespace BriraTro.ViewModels
 
         private ICommand m_HelpCommand;
 
+        public unsafe DialogViewModelBase2(global::IToolpathLatheBAxisManager* pNativeModel) : base(pNativeModel)
+        {
+            // The dialog commands have no callbacks here; the host's dialog window answers them.
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
         [DisplayName("OKCommand")]
         public ICommand OKCommand
         {

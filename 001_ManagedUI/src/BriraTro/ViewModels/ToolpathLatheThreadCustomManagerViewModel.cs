@@ -68,6 +68,146 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
     private bool m_IsAddCategoryPopupOpen;
     private string m_AddPresetName;
     private int m_EditingCategoryIndex;
+    private int m_SelectedCategoryIndex;
+    private bool m_IsMillTurnMachine;
+    private bool m_IsUsingCoolantFromPost;
+
+    public unsafe ToolpathLatheThreadCustomManagerViewModel(IToolpathLatheThreadCustomManager* pNativeModel) : base(pNativeModel)
+    {
+        // Only the commands whose callbacks this view model holds are made; the host answers the
+        // others.
+        RegisterPropertyDestroyer(DestroySaveDefaultsCommandProperty);
+        RegisterPropertyDestroyer(DestroyLoadDefaultsCommandProperty);
+        RegisterPropertyDestroyer(DestroyAddCategoryCommandProperty);
+        m_CancelAddCategoryCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(OnCancelAddCategoryCommand);
+        RegisterPropertyDestroyer(DestroyCancelAddCategoryCommandProperty);
+        RegisterPropertyDestroyer(DestroyEditCategoryCommandProperty);
+        RegisterPropertyDestroyer(DestroyDeleteCategoryCommandProperty);
+        m_LaunchAddPresetCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(OnLaunchAddPresetCommand, CanLaunchAddPresetCommand);
+        RegisterPropertyDestroyer(DestroyLaunchAddPresetCommandProperty);
+        RegisterPropertyDestroyer(DestroyAddPresetCommandProperty);
+        // Each section is made over its sub-model of the host's model; the host's own sections and
+        // the plain values hold nothing native.
+        m_ModalContentStack = new ModalContentBaseViewModelStack();
+        RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+        m_HomePosition = new ToolpathLatheHomePositionViewModel(pNativeModel->HomePosition);
+        RegisterPropertyDestroyer(DestroyHomePositionProperty);
+        m_ApproachReferencePoint = new ToolpathLatheReferencePointViewModel(pNativeModel->ApproachReferencePoint);
+        RegisterPropertyDestroyer(DestroyApproachReferencePointProperty);
+        m_RetractReferencePoint = new ToolpathLatheReferencePointViewModel(pNativeModel->RetractReferencePoint);
+        RegisterPropertyDestroyer(DestroyRetractReferencePointProperty);
+        m_Output = new ToolpathLatheOutputViewModel(pNativeModel->Output);
+        RegisterPropertyDestroyer(DestroyOutputProperty);
+        m_OperationComment = new ToolpathCommentViewModel();
+        RegisterPropertyDestroyer(DestroyOperationCommentProperty);
+        m_AxisCombination = new ToolpathAxisCombinationViewModel();
+        RegisterPropertyDestroyer(DestroyAxisCombinationProperty);
+        m_SpindleOrigin = new ToolpathLatheSpindleOriginViewModel(pNativeModel->SpindleOrigin);
+        RegisterPropertyDestroyer(DestroySpindleOriginProperty);
+        m_ToolAngle = new ToolpathLatheToolAngleViewModel(pNativeModel->ToolAngle);
+        RegisterPropertyDestroyer(DestroyToolAngleProperty);
+        m_ToolOrientationOnMachine = new ToolpathLatheToolOrientationOnMachineViewModel(pNativeModel->ToolOrientationOnMachine);
+        RegisterPropertyDestroyer(DestroyToolOrientationOnMachineProperty);
+        m_CuttingDirection = new ToolpathLatheCuttingDirectionViewModel(pNativeModel->CuttingDirection);
+        RegisterPropertyDestroyer(DestroyCuttingDirectionProperty);
+        m_TurretIndexPosition = new ToolpathLatheTurretIndexPositionViewModel(pNativeModel->TurretIndexPosition);
+        RegisterPropertyDestroyer(DestroyTurretIndexPositionProperty);
+        m_ToolSelection = new ToolpathLatheToolSelectionViewModel(pNativeModel->ToolSelection);
+        RegisterPropertyDestroyer(DestroyToolSelectionProperty);
+        m_ToolData = new ToolpathLatheToolDataViewModel(pNativeModel->ToolData);
+        RegisterPropertyDestroyer(DestroyToolDataProperty);
+        m_Coolant = new CoolantReferenceViewModelCollection();
+        RegisterPropertyDestroyer(DestroyCoolantProperty);
+        m_CannedTextCoolant = new ToolpathCannedTextViewModel();
+        RegisterPropertyDestroyer(DestroyCannedTextCoolantProperty);
+        m_ShapeType = new ToolpathLatheThreadShapeTypeViewModel(pNativeModel->ShapeType);
+        RegisterPropertyDestroyer(DestroyShapeTypeProperty);
+        CreateCategoryCollection(ref m_ShapeCategories, pNativeModel->ShapeCategories);
+        RegisterPropertyDestroyer(DestroyShapeCategoriesProperty);
+        m_ThreadOrientation = new ToolpathLatheThreadOrientationViewModel(pNativeModel->ThreadOrientation);
+        RegisterPropertyDestroyer(DestroyThreadOrientationProperty);
+        m_CrossCenterLineCut = new EditableBoolViewModel();
+        RegisterPropertyDestroyer(DestroyCrossCenterLineCutProperty);
+        m_ParametricShape = new ToolpathLatheThreadCustomShapeParametricViewModel(pNativeModel->ParametricShape);
+        RegisterPropertyDestroyer(DestroyParametricShapeProperty);
+        m_ChainShape = new ToolpathLatheThreadCustomShapeChainViewModel(pNativeModel->ChainShape);
+        RegisterPropertyDestroyer(DestroyChainShapeProperty);
+        m_RoughMotionControl = new ToolpathLatheThreadCustomRoughMotionControlViewModel(pNativeModel->RoughMotionControl);
+        RegisterPropertyDestroyer(DestroyRoughMotionControlProperty);
+        m_FinishMotionControl = new ToolpathLatheThreadCustomFinishMotionControlViewModel(pNativeModel->FinishMotionControl);
+        RegisterPropertyDestroyer(DestroyFinishMotionControlProperty);
+        m_AccelerationClearance = new ToolpathLatheThreadAccelerationClearanceViewModel(pNativeModel->AccelerationClearance);
+        RegisterPropertyDestroyer(DestroyAccelerationClearanceProperty);
+        m_Overcut = new ToolpathLatheThreadOvercutViewModel(pNativeModel->Overcut);
+        RegisterPropertyDestroyer(DestroyOvercutProperty);
+        m_ThreadAllowance = new ToolpathLatheThreadAllowanceViewModel(pNativeModel->ThreadAllowance);
+        RegisterPropertyDestroyer(DestroyThreadAllowanceProperty);
+        m_ThreadParameters = new ToolpathLatheThreadParametersViewModel(pNativeModel->ThreadParameters);
+        RegisterPropertyDestroyer(DestroyThreadParametersProperty);
+        m_MultiStart = new ToolpathLatheThreadMultiStartViewModel(pNativeModel->MultiStart);
+        RegisterPropertyDestroyer(DestroyMultiStartProperty);
+        m_RetractMotion = new ToolpathLatheThreadRetractMotionViewModel(pNativeModel->RetractMotion);
+        RegisterPropertyDestroyer(DestroyRetractMotionProperty);
+        m_ToolCheckPosition = new ToolpathLatheThreadCustomToolCheckPositionViewModel(pNativeModel->ToolCheckPosition);
+        RegisterPropertyDestroyer(DestroyToolCheckPositionProperty);
+        m_Conditions = new ToolpathLatheThreadCustomConditionsViewModel(pNativeModel->Conditions);
+        RegisterPropertyDestroyer(DestroyConditionsProperty);
+        m_ToolInspectionComment = new ToolpathCommentViewModel();
+        RegisterPropertyDestroyer(DestroyToolInspectionCommentProperty);
+        m_StockClearance = new ToolpathLatheStockClearanceViewModel(pNativeModel->StockClearance);
+        RegisterPropertyDestroyer(DestroyStockClearanceProperty);
+        m_StockUpdate = new ToolpathLatheStockUpdateViewModel(pNativeModel->StockUpdate);
+        RegisterPropertyDestroyer(DestroyStockUpdateProperty);
+        m_CannedText = new ToolpathCannedTextViewModel();
+        RegisterPropertyDestroyer(DestroyCannedTextProperty);
+        m_MiscellaneousValuesOptions = new MiscellaneousValuesOptionsViewModel();
+        RegisterPropertyDestroyer(DestroyMiscellaneousValuesOptionsProperty);
+        m_MiscellaneousIntegers = new MiscellaneousIntegerViewModelCollection();
+        RegisterPropertyDestroyer(DestroyMiscellaneousIntegersProperty);
+        m_MiscellaneousReals = new MiscellaneousRealViewModelCollection();
+        RegisterPropertyDestroyer(DestroyMiscellaneousRealsProperty);
+        m_ToolDisplay = new ToolpathLatheToolDisplayViewModel(pNativeModel->ToolDisplay);
+        RegisterPropertyDestroyer(DestroyToolDisplayProperty);
+        m_SelectedCategoryIndex = -1;
+        m_IsMillTurnMachine = pNativeModel->IsMillTurnMachine != 0;
+        m_IsUsingCoolantFromPost = pNativeModel->IsUsingCoolantFromPost != 0;
+    }
+
+    public ToolpathLatheHomePositionViewModel HomePosition => m_HomePosition;
+    public ToolpathLatheReferencePointViewModel ApproachReferencePoint => m_ApproachReferencePoint;
+    public ToolpathLatheReferencePointViewModel RetractReferencePoint => m_RetractReferencePoint;
+    public ToolpathLatheOutputViewModel Output => m_Output;
+    public ToolpathCommentViewModel OperationComment => m_OperationComment;
+    public ToolpathAxisCombinationViewModel AxisCombination => m_AxisCombination;
+    public ToolpathLatheSpindleOriginViewModel SpindleOrigin => m_SpindleOrigin;
+    public ToolpathLatheToolAngleViewModel ToolAngle => m_ToolAngle;
+    public ToolpathLatheToolOrientationOnMachineViewModel ToolOrientationOnMachine => m_ToolOrientationOnMachine;
+    public ToolpathLatheCuttingDirectionViewModel CuttingDirection => m_CuttingDirection;
+    public ToolpathLatheTurretIndexPositionViewModel TurretIndexPosition => m_TurretIndexPosition;
+    public ToolpathLatheToolSelectionViewModel ToolSelection => m_ToolSelection;
+    public ToolpathLatheToolDataViewModel ToolData => m_ToolData;
+    public ToolpathCannedTextViewModel CannedTextCoolant => m_CannedTextCoolant;
+    public ToolpathLatheThreadShapeTypeViewModel ShapeType => m_ShapeType;
+    public ToolpathLatheThreadOrientationViewModel ThreadOrientation => m_ThreadOrientation;
+    public EditableBoolViewModel CrossCenterLineCut => m_CrossCenterLineCut;
+    public ToolpathLatheThreadCustomShapeParametricViewModel ParametricShape => m_ParametricShape;
+    public ToolpathLatheThreadCustomShapeChainViewModel ChainShape => m_ChainShape;
+    public ToolpathLatheThreadCustomRoughMotionControlViewModel RoughMotionControl => m_RoughMotionControl;
+    public ToolpathLatheThreadCustomFinishMotionControlViewModel FinishMotionControl => m_FinishMotionControl;
+    public ToolpathLatheThreadAccelerationClearanceViewModel AccelerationClearance => m_AccelerationClearance;
+    public ToolpathLatheThreadOvercutViewModel Overcut => m_Overcut;
+    public ToolpathLatheThreadAllowanceViewModel ThreadAllowance => m_ThreadAllowance;
+    public ToolpathLatheThreadParametersViewModel ThreadParameters => m_ThreadParameters;
+    public ToolpathLatheThreadMultiStartViewModel MultiStart => m_MultiStart;
+    public ToolpathLatheThreadRetractMotionViewModel RetractMotion => m_RetractMotion;
+    public ToolpathLatheThreadCustomToolCheckPositionViewModel ToolCheckPosition => m_ToolCheckPosition;
+    public ToolpathLatheThreadCustomConditionsViewModel Conditions => m_Conditions;
+    public ToolpathCommentViewModel ToolInspectionComment => m_ToolInspectionComment;
+    public ToolpathLatheStockClearanceViewModel StockClearance => m_StockClearance;
+    public ToolpathLatheStockUpdateViewModel StockUpdate => m_StockUpdate;
+    public ToolpathCannedTextViewModel CannedText => m_CannedText;
+    public MiscellaneousValuesOptionsViewModel MiscellaneousValuesOptions => m_MiscellaneousValuesOptions;
+    public ToolpathLatheToolDisplayViewModel ToolDisplay => m_ToolDisplay;
 
     /// <inheritdoc />
     protected override void Dispose(bool disposing)
@@ -480,6 +620,52 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
     }
 
     /// <summary>
+    /// Gets or sets whether the machine is a mill-turn machine; its value comes from the host's
+    /// model.
+    /// </summary>
+    public bool IsMillTurnMachine
+    {
+        get
+        {
+            return m_IsMillTurnMachine;
+        }
+
+        set
+        {
+            if (m_IsMillTurnMachine != value)
+            {
+                m_IsMillTurnMachine = value;
+                RaisePropertyChanged("IsMillTurnMachine");
+                // Both visibilities depend on the machine and the coolant source.
+                RaisePropertyChanged("IsCoolantFromPostVisible");
+                RaisePropertyChanged("IsCannedTextCoolantVisible");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets whether the coolant comes from the post; its value comes from the host's model.
+    /// </summary>
+    public bool IsUsingCoolantFromPost
+    {
+        get
+        {
+            return m_IsUsingCoolantFromPost;
+        }
+
+        set
+        {
+            if (m_IsUsingCoolantFromPost != value)
+            {
+                m_IsUsingCoolantFromPost = value;
+                RaisePropertyChanged("IsUsingCoolantFromPost");
+                RaisePropertyChanged("IsCoolantFromPostVisible");
+                RaisePropertyChanged("IsCannedTextCoolantVisible");
+            }
+        }
+    }
+
+    /// <summary>
     /// Gets a value indicating whether to show the coolant from the post.
     /// </summary>
     public bool IsCoolantFromPostVisible
@@ -538,6 +724,26 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
         item?.Dispose();
 
         GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Gets or sets the index of the selected category; negative when none is selected.
+    /// </summary>
+    public int SelectedCategoryIndex
+    {
+        get
+        {
+            return m_SelectedCategoryIndex;
+        }
+
+        set
+        {
+            if (m_SelectedCategoryIndex != value)
+            {
+                m_SelectedCategoryIndex = value;
+                RaisePropertyChanged("SelectedCategoryIndex");
+            }
+        }
     }
 
     /// <summary>

@@ -22,6 +22,14 @@ namespace BriraTro.ViewModels
         private ICommand m_HelpCommand;
         #endregion
 
+        public unsafe DialogViewModel(IToolpathLatheThreadCustomManager* pNativeModel) : base(pNativeModel)
+        {
+            // The dialog commands have no callbacks here; the host's dialog window answers them.
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
         #region OKCommand
         /// <summary>
         /// Gets the Command assigned to the OK button.

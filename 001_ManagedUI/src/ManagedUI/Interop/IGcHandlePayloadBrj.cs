@@ -21,17 +21,25 @@ namespace ManagedUI.Interop
 
         private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
 
-        protected readonly NativeAxisManagerHandle m_spNativeModel;
+        protected readonly global::NativeBAxisManagerHandle m_spNativeModel;
 
         protected unsafe global::IObservableModelProxy* m_pModelProxy;
 
         protected bool m_InPropertyDestroyer;
 
-        private readonly NativeAxisObserverHandle m_spModelObserver;
+        private readonly global::NativeObserverHandle m_spModelObserver;
 
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        public unsafe IGcHandlePayloadBrj(global::IToolpathLatheBAxisManager* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeBAxisManagerHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new global::NativeObserverHandle(m_pModelProxy);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -95,6 +103,27 @@ namespace ManagedUI.Interop
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error => string.Empty;
+
+        string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void Destruct()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                m_PropertyDestroyer?.Invoke();
+                m_PropertyDestroyer = null;
+            }
         }
 
         /// <summary>

@@ -39,6 +39,35 @@ namespace ManagedUI.Interop
             }
         }   // property RawNativeModel
 
+        public unsafe ObservableViewModelBase2(IToolpathLatheThreadCustomManager* pNativeModel)
+        {
+            m_spNativeModel = new NativeModelManager(pNativeModel);
+            // Every host model begins with its observable proxy.
+            m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            m_spModelObserver = new NativeModelObserver3(m_pModelProxy);
+        }
+
+        public virtual bool HasErrors { get; }
+
+        string IDataErrorInfo.Error => string.Empty;
+
+        string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+        System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void OnDestroy()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+                m_PropertyDestroyer?.Invoke();
+                m_PropertyDestroyer = null;
+            }
+        }
+
         #region Methods
         /// <summary>
         /// Registers the property destroyer.

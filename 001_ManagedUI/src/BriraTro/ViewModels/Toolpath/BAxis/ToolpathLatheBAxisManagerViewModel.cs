@@ -67,6 +67,84 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 
         private ICommand m_LoadDefaultsCommand;
 
+        public unsafe ToolpathLatheBAxisManagerViewModel(global::IToolpathLatheBAxisManager* pNativeModel) : base(pNativeModel)
+        {
+            // Each section is made over its sub-model of the host's model; the host's own sections
+            // (modal stack, axis combination, comment) and the plain values hold nothing native.
+            m_ModalContentStack = new ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+            m_CuttingDirection = new ToolpathLatheCuttingDirectionViewModel(pNativeModel->CuttingDirection);
+            RegisterPropertyDestroyer(DestroyCuttingDirectionProperty);
+            m_AxisCombination = new ToolpathAxisCombinationViewModel();
+            RegisterPropertyDestroyer(DestroyAxisCombinationProperty);
+            m_SpindleOrigin = new ToolpathLatheSpindleOriginViewModel(pNativeModel->SpindleOrigin);
+            RegisterPropertyDestroyer(DestroySpindleOriginProperty);
+            m_ToolOrientationOnMachine = new ToolpathLatheToolOrientationOnMachineViewModel(pNativeModel->ToolOrientationOnMachine);
+            RegisterPropertyDestroyer(DestroyToolOrientationOnMachineProperty);
+            m_ToolSelection = new ToolpathLatheToolSelectionViewModel(pNativeModel->ToolSelection);
+            RegisterPropertyDestroyer(DestroyToolSelectionProperty);
+            m_ToolData = new ToolpathLatheToolDataViewModel(pNativeModel->ToolData);
+            RegisterPropertyDestroyer(DestroyToolDataProperty);
+            m_FeedsAndSpeeds = new ToolpathLatheFeedsAndSpeedsViewModel(pNativeModel->FeedsAndSpeeds);
+            RegisterPropertyDestroyer(DestroyFeedsAndSpeedsProperty);
+            m_MaxSpindleSpeed = new EditableIntViewModel();
+            RegisterPropertyDestroyer(DestroyMaxSpindleSpeedProperty);
+            m_ApproachReferencePoint = new ToolpathLatheReferencePointViewModel(pNativeModel->ApproachReferencePoint);
+            RegisterPropertyDestroyer(DestroyApproachReferencePointProperty);
+            m_RetractReferencePoint = new ToolpathLatheReferencePointViewModel(pNativeModel->RetractReferencePoint);
+            RegisterPropertyDestroyer(DestroyRetractReferencePointProperty);
+            m_Output = new ToolpathLatheOutputViewModel(pNativeModel->Output);
+            RegisterPropertyDestroyer(DestroyOutputProperty);
+            m_OperationComment = new ToolpathCommentViewModel();
+            RegisterPropertyDestroyer(DestroyOperationCommentProperty);
+            m_GeometryChains = new ToolpathLatheBAxisGeometryChainViewModel(pNativeModel->GeometryChains);
+            RegisterPropertyDestroyer(DestroyGeometryChainsProperty);
+            m_StockToLeave = new ToolpathLatheStockToLeaveViewModel(pNativeModel->StockToLeave);
+            RegisterPropertyDestroyer(DestroyStockToLeaveProperty);
+            m_LeadIn = new ToolpathLatheLeadViewModel(pNativeModel->LeadIn);
+            RegisterPropertyDestroyer(DestroyLeadInProperty);
+            m_LeadOut = new ToolpathLatheLeadViewModel(pNativeModel->LeadOut);
+            RegisterPropertyDestroyer(DestroyLeadOutProperty);
+            m_BasicMotionControl = new ToolpathLatheBAxisBasicMotionControlViewModel(pNativeModel->BasicMotionControl);
+            RegisterPropertyDestroyer(DestroyBasicMotionControlProperty);
+            m_AdvancedMotionControl = new ToolpathLatheBAxisAdvancedMotionControlViewModel(pNativeModel->AdvancedMotionControl);
+            RegisterPropertyDestroyer(DestroyAdvancedMotionControlProperty);
+            m_StockClearance = new ToolpathLatheStockClearanceViewModel(pNativeModel->StockClearance);
+            RegisterPropertyDestroyer(DestroyStockClearanceProperty);
+            m_BAxisStockRecognitionExpander = new ToolpathLatheBAxisStockRecognitionExpanderViewModel(pNativeModel->BAxisStockRecognitionExpander);
+            RegisterPropertyDestroyer(DestroyBAxisStockRecognitionExpanderProperty);
+            m_StockUpdate = new ToolpathLatheStockUpdateViewModel(pNativeModel->StockUpdate);
+            RegisterPropertyDestroyer(DestroyStockUpdateProperty);
+            m_ToolDisplay = new ToolpathLatheToolDisplayViewModel(pNativeModel->ToolDisplay);
+            RegisterPropertyDestroyer(DestroyToolDisplayProperty);
+            // Saving and loading defaults are answered by the host; only their destroyers run here.
+            RegisterPropertyDestroyer(DestroySaveDefaultsCommandProperty);
+            RegisterPropertyDestroyer(DestroyLoadDefaultsCommandProperty);
+        }
+
+        public ToolpathLatheCuttingDirectionViewModel CuttingDirection => m_CuttingDirection;
+        public ToolpathAxisCombinationViewModel AxisCombination => m_AxisCombination;
+        public ToolpathLatheSpindleOriginViewModel SpindleOrigin => m_SpindleOrigin;
+        public ToolpathLatheToolOrientationOnMachineViewModel ToolOrientationOnMachine => m_ToolOrientationOnMachine;
+        public ToolpathLatheToolSelectionViewModel ToolSelection => m_ToolSelection;
+        public ToolpathLatheToolDataViewModel ToolData => m_ToolData;
+        public ToolpathLatheFeedsAndSpeedsViewModel FeedsAndSpeeds => m_FeedsAndSpeeds;
+        public EditableIntViewModel MaxSpindleSpeed => m_MaxSpindleSpeed;
+        public ToolpathLatheReferencePointViewModel ApproachReferencePoint => m_ApproachReferencePoint;
+        public ToolpathLatheReferencePointViewModel RetractReferencePoint => m_RetractReferencePoint;
+        public ToolpathLatheOutputViewModel Output => m_Output;
+        public ToolpathCommentViewModel OperationComment => m_OperationComment;
+        public ToolpathLatheBAxisGeometryChainViewModel GeometryChains => m_GeometryChains;
+        public ToolpathLatheStockToLeaveViewModel StockToLeave => m_StockToLeave;
+        public ToolpathLatheLeadViewModel LeadIn => m_LeadIn;
+        public ToolpathLatheLeadViewModel LeadOut => m_LeadOut;
+        public ToolpathLatheBAxisBasicMotionControlViewModel BasicMotionControl => m_BasicMotionControl;
+        public ToolpathLatheBAxisAdvancedMotionControlViewModel AdvancedMotionControl => m_AdvancedMotionControl;
+        public ToolpathLatheStockClearanceViewModel StockClearance => m_StockClearance;
+        public ToolpathLatheBAxisStockRecognitionExpanderViewModel BAxisStockRecognitionExpander => m_BAxisStockRecognitionExpander;
+        public ToolpathLatheStockUpdateViewModel StockUpdate => m_StockUpdate;
+        public ToolpathLatheToolDisplayViewModel ToolDisplay => m_ToolDisplay;
+
         /// <summary>
         /// Read-only. It returns null once DestroyModalContentStackProperty has run.
         /// </summary>
