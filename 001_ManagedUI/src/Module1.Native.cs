@@ -65,4 +65,7 @@ internal unsafe partial class Module1
 	internal static void xuu(NativeLayout.NativeMemberTarget* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetValuesObserver(NativeLayout.ValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ToolpathLatheBAxisBasicMotionControlDestroyView(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void ResetBAxisManagerPointer(NativeLayout.BAxisManagerSharedPtr* record) { NativeMethods.ResetRecord(record); }
+	internal static void tub(NativeLayout.NativeModelHandle* record) { NativeMethods.ResetRecord(record); }
+	internal static void trx(NativeLayout.Record16_78* record) { NativeMethods.ResetRecord(record); }
 }

@@ -163,4 +163,7 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValuesObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue4 { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSectionModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct BAxisManagerSharedPtr { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeModelHandle { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_78 { private long m_Pointer; }
 }
