@@ -136,7 +136,7 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
         RegisterPropertyDestroyer(DestroyRoughMotionControlProperty);
         m_FinishMotionControl = new ToolpathLatheThreadCustomFinishMotionControlViewModel(pNativeModel->FinishMotionControl);
         RegisterPropertyDestroyer(DestroyFinishMotionControlProperty);
-        m_AccelerationClearance = new ToolpathLatheThreadAccelerationClearanceViewModel(pNativeModel->AccelerationClearance);
+        m_AccelerationClearance = new ToolpathLatheThreadAccelerationClearanceViewModel();
         RegisterPropertyDestroyer(DestroyAccelerationClearanceProperty);
         m_Overcut = new ToolpathLatheThreadOvercutViewModel(pNativeModel->Overcut);
         RegisterPropertyDestroyer(DestroyOvercutProperty);
