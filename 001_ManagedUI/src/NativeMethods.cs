@@ -98,4 +98,28 @@ internal static unsafe class NativeMethods
 	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
+	internal static void ReleaseLatheFeedsModel(NativeLayout.NativeLatheFeedsModel* record) { ResetRecord(record); }
+	internal static void ReleaseModelObserver(NativeLayout.Record16_58* record) { ResetRecord(record); }
+	internal static void ReleaseFeedRateUnit(NativeLayout.NativeFeedRateUnit* record) { ResetRecord(record); }
+	internal static void ReleaseFeedRateObserver(NativeLayout.Record16_56* record) { ResetRecord(record); }
+	internal static void ReleaseValueCollection(NativeLayout.Record16_25* record) { ResetRecord(record); }
+	internal static void ReleaseSpindleSpeedUnit(NativeLayout.NativeSpindleSpeedUnit* record) { ResetRecord(record); }
+	internal static void ReleaseValueList(NativeLayout.Record16_57* record) { ResetRecord(record); }
+	internal static void ResetValuesObserver(void* record) { ResetRecord(record); }
+	internal static void ResetModelObserver(void* record) { ResetRecord(record); }
+	internal static void ResetNativeModel(void* record) { ResetRecord(record); }
+	internal static void ResetValueHandle(void* record) { ResetRecord(record); }
+	internal static void ResetCollectionObserver(NativeLayout.Record16_17* record) { ResetRecord(record); }
+	internal static void ResetHomePosition(NativeLayout.HomePositionStorage* record) { ResetRecord(record); }
+	internal static void ResetHomePositionObserver(NativeLayout.Record16_59* record) { ResetRecord(record); }
+	internal static void ResetOutput(NativeLayout.OutputStorage* record) { ResetRecord(record); }
+	internal static void ResetOutputObserver(NativeLayout.Record16_64* record) { ResetRecord(record); }
+	internal static void ResetReferencePoint(NativeLayout.ReferencePointStorage* record) { ResetRecord(record); }
+	internal static void ResetReferencePointObserver(NativeLayout.Record16_65* record) { ResetRecord(record); }
+	internal static void DetachCollectionObserver(ManagedUI.Interop.NativeCollectionHandle* observer) { DetachObserver(observer); }
+	internal static void DetachCollectionObserver(ManagedUI.Interop.CollectionObserver* observer) { DetachObserver(observer); }
+	internal static void ReleaseObserver(ValuesObserverProxy* observer) { DetachObserver(observer); }
+	internal static NativeLayout.Record16_111* ConstructValueHandle(void* record, void* target) { return (NativeLayout.Record16_111*)ConstructRecord(record, target, &((IObservableModelProxy*)target)->UseCount); }
+	// A value handle's block is the host's collection (see FeedRateUnitValueCollection); the host destroys it.
+	internal static void DestroyNativeBlock(NativeBlockStorage* block) { }
 }

@@ -9,6 +9,15 @@ public sealed partial class NativeModelHandle5 : IDisposable
 {
   private unsafe NativeLayout.NativeValue* pPtr;
 
+  public unsafe NativeModelHandle5(NativeFeedRateUnitValue* model)
+  {
+    this.pPtr = (NativeLayout.NativeValue*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private void FinalizePointer() { this.ReleasePointer(); }
+
   public unsafe NativeFeedRateUnitValue* GetNativePointer()
   {
     // The first field at pPtr holds the model pointer; the handle keeps ownership of it.

@@ -8,6 +8,15 @@ public sealed partial class NativeModelObserver6 : IDisposable
 {
   private unsafe NativeLayout.Record16_45* pPtr;
 
+  public unsafe NativeModelObserver6(IObservableModelProxy* proxy)
+  {
+    this.pPtr = (NativeLayout.Record16_45*) NativeMethods.NewObserverRecord(proxy);
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private void FinalizePointer() { this.ReleasePointer(); }
+
   public unsafe void reset()
   {
     // Resets the native observer through the raw pointer; the call does not check whether the

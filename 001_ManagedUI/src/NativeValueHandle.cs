@@ -9,6 +9,10 @@ public sealed partial class NativeValueHandle : IDisposable
 {
   private unsafe NativeLayout.Record16_111* pPtr;
 
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private void FinalizePointer() { this.ReleasePointer(); }
+
   public unsafe NativeValueHandle(NativeBlock* block)
   {
     // Allocates 16 bytes of native storage for the handle record before it is constructed.

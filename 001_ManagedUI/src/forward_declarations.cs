@@ -114,6 +114,11 @@ public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.
 {
 	private NativeLayout.ToolpathLatheCuttingNative* pPtr;
 
+	public ToolpathLatheCuttingDirectionHandle(IToolpathLatheCuttingDirection* direction)
+	{
+		this.pPtr = (NativeLayout.ToolpathLatheCuttingNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)direction);
+	}
+
 	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
@@ -165,6 +170,11 @@ public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.
 public sealed unsafe partial class ToolpathLatheHandle : System.IDisposable
 {
 	private NativeLayout.Record16_55* pPtr;
+
+	public ToolpathLatheHandle(IObservableModelProxy* proxy)
+	{
+		this.pPtr = (NativeLayout.Record16_55*)NativeMethods.NewObserverRecord(proxy);
+	}
 
 	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

@@ -20,6 +20,18 @@ namespace ManagedUI
 			private System.Boolean m_IsDisposed;
 			private System.Action m_PropertyDestroyer;
 
+			/// <summary>
+			/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+			/// Dispose releases both.
+			/// </summary>
+			public ToolpathLatheViewModelBase(global::IToolpathLatheCuttingDirection* pNativeModel)
+			{
+				this.m_spNativeModel = new global::ToolpathLatheCuttingDirectionHandle(pNativeModel);
+				// Every host model begins with its observable proxy.
+				this.m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
+				this.m_spModelObserver = new global::ToolpathLatheHandle(this.m_pModelProxy);
+			}
+
 			public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 			protected virtual void raise_PropertyChanged(System.Object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -53,6 +65,26 @@ namespace ManagedUI
 			}
 
 			/// <summary>
+			/// The host model reports no validation errors to this view model.
+			/// </summary>
+			public virtual System.Boolean HasErrors { get; }
+
+			System.String System.ComponentModel.IDataErrorInfo.Error
+			{
+				get { return System.String.Empty; }
+			}
+
+			System.String System.ComponentModel.IDataErrorInfo.this[System.String propertyName]
+			{
+				get { return System.String.Empty; }
+			}
+
+			System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(System.String propertyName)
+			{
+				return null;
+			}
+
+			/// <summary>
 			/// The wrapped native model.
 			/// </summary>
 			[System.ComponentModel.Browsable(false)]
@@ -80,6 +112,22 @@ namespace ManagedUI
 					this.m_PropertyDestroyer = (System.Action)System.Delegate.Combine(this.m_PropertyDestroyer, destroyer);
 				}
 				System.GC.KeepAlive(this);
+			}
+
+			/// <summary>
+			/// Runs the registered property destroyers once, while the native model is still held.
+			/// </summary>
+			private void DisposeManagedState()
+			{
+				if (!this.m_IsDisposed)
+				{
+					this.m_IsDisposed = true;
+					if (this.m_PropertyDestroyer != null)
+					{
+						this.m_PropertyDestroyer();
+					}
+					this.m_PropertyDestroyer = null;
+				}
 			}
 
 			protected virtual void Dispose(System.Boolean disposing)

@@ -21,6 +21,16 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     /// GetNativeTarget and op_MemberSelection read it from there.
     /// </summary>
     private NativeLayout.Record16_17* pPtr;
+
+    public NativeCollectionObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_17*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~NativeCollectionObserver()
     {
         Dispose(false);
@@ -94,6 +104,16 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
 public sealed unsafe partial class HomePositionNativeHandle : IDisposable
 {
     private NativeLayout.HomePositionStorage* pPtr;
+
+    public HomePositionNativeHandle(IToolpathLatheHomePosition* model)
+    {
+        this.pPtr = (NativeLayout.HomePositionStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~HomePositionNativeHandle()
     {
         Dispose(false);
@@ -161,6 +181,16 @@ public sealed unsafe partial class NativeModelObserver7 : IDisposable
     /// storage layout is never read here.
     /// </summary>
     private NativeLayout.Record16_59* pPtr;
+
+    public NativeModelObserver7(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_59*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~NativeModelObserver7()
     {
         Dispose(false);
@@ -196,6 +226,16 @@ public sealed unsafe partial class NativeModelObserver7 : IDisposable
 public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
 {
     private NativeLayout.OutputStorage* pPtr;
+
+    public LatheOutputNativeHandle(IToolpathLatheOutput* model)
+    {
+        this.pPtr = (NativeLayout.OutputStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~LatheOutputNativeHandle()
     {
         Dispose(false);
@@ -259,6 +299,16 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
 public sealed unsafe partial class LatheOutputObserver : IDisposable
 {
     private NativeLayout.Record16_64* pPtr;
+
+    public LatheOutputObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_64*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~LatheOutputObserver()
     {
         Dispose(false);
@@ -294,6 +344,16 @@ public sealed unsafe partial class LatheOutputObserver : IDisposable
 public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposable
 {
     private NativeLayout.ReferencePointStorage* pPtr;
+
+    public ReferencePointNativeHandle(IToolpathLatheReferencePoint* model)
+    {
+        this.pPtr = (NativeLayout.ReferencePointStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~ReferencePointNativeHandle()
     {
         Dispose(false);
@@ -357,6 +417,16 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
 public sealed unsafe partial class ReferencePointObserver : System.IDisposable
 {
     private NativeLayout.Record16_65* pPtr;
+
+    public ReferencePointObserver(IObservableModelProxy* proxy)
+    {
+        this.pPtr = (NativeLayout.Record16_65*)NativeMethods.NewObserverRecord(proxy);
+    }
+
+    // The record is released once: the cleared pointer makes a second call do nothing.
+    private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+    private void ReleaseNative() { this.Release(); }
+
     ~ReferencePointObserver()
     {
         Dispose(false);
@@ -495,6 +565,30 @@ namespace ManagedUI.Interop
             // consumers read as errors changing for the whole object.
             raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get;
+        }
+
+        string System.ComponentModel.IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string System.ComponentModel.IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
     }
 
     public partial class OutputViewModelBase
@@ -560,6 +654,30 @@ namespace ManagedUI.Interop
         {
             raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// The host model reports no validation errors to this view model.
+        /// </summary>
+        public virtual bool HasErrors
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get;
+        }
+
+        string System.ComponentModel.IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
+        }
+
+        string System.ComponentModel.IDataErrorInfo.this[string propertyName]
+        {
+            get { return string.Empty; }
+        }
+
+        System.Collections.IEnumerable System.ComponentModel.INotifyDataErrorInfo.GetErrors(string propertyName)
+        {
+            return null;
+        }
     }
 
     /// <summary>
@@ -572,6 +690,18 @@ namespace ManagedUI.Interop
         private ProxyWrapping m_ProxyWrapping;
         private readonly global::NativeValueHandle m_spWrapping;
         private readonly global::NativeCollectionObserver m_spCollectionObserver;
+
+        /// <summary>
+        /// Holds a reference on the host's list and observes it; the host's item proxies become
+        /// FeedRateUnitValueViewModels.
+        /// </summary>
+        public unsafe FeedRateUnitValueCollection(NativeCollectionBase* collection)
+            : this(new ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel>())
+        {
+            this.m_spWrapping = new global::NativeValueHandle((NativeLayout.NativeBlock*)collection);
+            this.m_spCollectionObserver = new global::NativeCollectionObserver((IObservableModelProxy*)collection);
+            this.m_ProxyWrapping = proxy => new BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel((NativeFeedRateUnitValue*)proxy);
+        }
 
         protected FeedRateUnitValueCollection(ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel> items)
             : base(items)
@@ -692,6 +822,19 @@ namespace BriraTro.ViewModels
         private EditableDoubleViewModel m_Z;
         private System.ComponentModel.INotifyPropertyChanged m_BindingParent;
 
+        public unsafe ToolpathLatheHomePositionViewModel(IToolpathLatheHomePosition* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.m_D = new EditableDoubleViewModel();
+            this.m_Z = new EditableDoubleViewModel();
+            // The Define* commands have no callbacks here; the host answers them.
+            this.RegisterPropertyDestroyer(this.DestroyDefineFromMachineCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyDefineFromToolCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyDefineUserDefinedCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyDProperty);
+            this.RegisterPropertyDestroyer(this.DestroyZProperty);
+        }
+
         private void Release()
         {
             if (!this.m_IsDisposed)
@@ -770,6 +913,8 @@ namespace BriraTro.ViewModels
             GC.KeepAlive(this);
         }
 
+        public EditableDoubleViewModel D => this.m_D;
+
         private void DestroyDProperty()
         {
             this.m_InPropertyDestroyer = true;
@@ -784,6 +929,8 @@ namespace BriraTro.ViewModels
                 ((IDisposable)oldValue).Dispose();
             GC.KeepAlive(this);
         }
+
+        public EditableDoubleViewModel Z => this.m_Z;
 
         private void DestroyZProperty()
         {
@@ -852,6 +999,15 @@ namespace BriraTro.ViewModels
         private EditableBoolViewModel m_ForceToolChange;
         private EditableBoolViewModel m_IsBatchProcessing;
 
+        public unsafe ToolpathLatheOutputViewModel(IToolpathLatheOutput* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.m_ForceToolChange = new EditableBoolViewModel();
+            this.m_IsBatchProcessing = new EditableBoolViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyForceToolChangeProperty);
+            this.RegisterPropertyDestroyer(this.DestroyIsBatchProcessingProperty);
+        }
+
         private void Release()
         {
             if (!this.m_IsDisposed)
@@ -863,6 +1019,8 @@ namespace BriraTro.ViewModels
         private void ReleaseNative()
         {
         }
+
+        public EditableBoolViewModel ForceToolChange => this.m_ForceToolChange;
 
         private void DestroyForceToolChangeProperty()
         {
@@ -876,6 +1034,8 @@ namespace BriraTro.ViewModels
                 ((IDisposable)oldValue).Dispose();
             GC.KeepAlive(this);
         }
+
+        public EditableBoolViewModel IsBatchProcessing => this.m_IsBatchProcessing;
 
         private void DestroyIsBatchProcessingProperty()
         {
@@ -911,6 +1071,38 @@ namespace BriraTro.ViewModels
             }
         }
     }
+
+    /// <summary>
+    /// An approach or retract reference point of a dialog: it holds the host's reference point
+    /// model and observes it, as the home position and output sections hold theirs.
+    /// </summary>
+    public class ToolpathLatheReferencePointViewModel : IDisposable
+    {
+        private readonly ReferencePointNativeHandle m_spNativeModel;
+        private readonly ReferencePointObserver m_spModelObserver;
+
+        public unsafe ToolpathLatheReferencePointViewModel(IToolpathLatheReferencePoint* pNativeModel)
+        {
+            this.m_spNativeModel = new ReferencePointNativeHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_spModelObserver = new ReferencePointObserver((IObservableModelProxy*)pNativeModel);
+        }
+
+        public void Dispose()
+        {
+            // The observer is disposed before the model it watches; the handles release their
+            // records once, so a second Dispose releases nothing more.
+            try
+            {
+                this.m_spModelObserver.Dispose();
+            }
+            finally
+            {
+                this.m_spNativeModel.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -932,9 +1124,37 @@ namespace ManagedUI.Interop
         private readonly NativeModelObserver7 m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe HomePositionViewModelBase(IToolpathLatheHomePosition* pNativeModel)
+        {
+            this.m_spNativeModel = new HomePositionNativeHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            this.m_spModelObserver = new NativeModelObserver7(this.m_pModelProxy);
+        }
         ~HomePositionViewModelBase()
         {
             Dispose(false);
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void Release()
+        {
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+                if (this.m_PropertyDestroyer != null)
+                {
+                    this.m_PropertyDestroyer();
+                }
+                this.m_PropertyDestroyer = null;
+            }
         }
 
         private void ReleaseNative()
@@ -1017,9 +1237,37 @@ namespace ManagedUI.Interop
         private readonly LatheOutputObserver m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        /// <summary>
+        /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+        /// Dispose releases both.
+        /// </summary>
+        public unsafe OutputViewModelBase(IToolpathLatheOutput* pNativeModel)
+        {
+            this.m_spNativeModel = new LatheOutputNativeHandle(pNativeModel);
+            // Every host model begins with its observable proxy.
+            this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+            this.m_spModelObserver = new LatheOutputObserver(this.m_pModelProxy);
+        }
         ~OutputViewModelBase()
         {
             Dispose(false);
+        }
+
+        /// <summary>
+        /// Runs the registered property destroyers once, while the native model is still held.
+        /// </summary>
+        private void Release()
+        {
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+                if (this.m_PropertyDestroyer != null)
+                {
+                    this.m_PropertyDestroyer();
+                }
+                this.m_PropertyDestroyer = null;
+            }
         }
 
         private void ReleaseNative()

@@ -11,8 +11,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 using System.Windows.Input;
-using QuameFen.Manufacturing.MVVM.Entities;
-using MCCoreBase.Support.ManagedUI;
 using ManagedUI.Interop;
 
 namespace BriraTro.ViewModels
@@ -56,6 +54,16 @@ namespace BriraTro.ViewModels
 
 		private IEnumerable<OrientationQuadrant> m_OrientationQuadrants;
 
+		private OrientationMethod m_CompensateInsertBy;
+
+		public unsafe ToolpathLatheCuttingDirectionViewModel(IToolpathLatheCuttingDirection* pNativeModel) : base(pNativeModel)
+		{
+			// The quadrants in the order of their numbers, as Enum.GetValues gives them.
+			OrientationQuadrants = (OrientationQuadrant[])Enum.GetValues(typeof(OrientationQuadrant));
+			m_EnumCompensateInsertByCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnEnumCompensateInsertByCommand);
+			RegisterPropertyDestroyer(DestroyEnumCompensateInsertByCommandProperty);
+		}
+
 		[DisplayName("EnumCompensateInsertByCommand")]
 		public ICommand EnumCompensateInsertByCommand => m_EnumCompensateInsertByCommand;
 
@@ -77,6 +85,25 @@ namespace BriraTro.ViewModels
 				{
 					m_OrientationQuadrants = value;
 					RaisePropertyChanged("OrientationQuadrants");
+				}
+			}
+		}
+
+		/// <summary>
+		/// How the insert orientation is picked; EnumCompensateInsertByCommand sets it by name.
+		/// </summary>
+		public OrientationMethod CompensateInsertBy
+		{
+			get
+			{
+				return m_CompensateInsertBy;
+			}
+			private set
+			{
+				if (m_CompensateInsertBy != value)
+				{
+					m_CompensateInsertBy = value;
+					RaisePropertyChanged("CompensateInsertBy");
 				}
 			}
 		}
@@ -160,6 +187,15 @@ public sealed partial class LatheFeedsNativeHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayout.NativeLatheFeedsModel* pPtr;
 
+	public unsafe LatheFeedsNativeHandle(IToolpathLatheFeedsAndSpeeds* model)
+	{
+		pPtr = (NativeLayout.NativeLatheFeedsModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
+
 	/// <summary>
 	/// Reads the interface pointer stored at the start of the record. The handle must not have been
 	/// reset, or the read goes through a released pointer.
@@ -223,6 +259,15 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 {
 	private unsafe NativeLayout.Record16_58* pPtr;
 
+	public unsafe ModelObserverHandle3(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_58*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
+
 	public unsafe void reset()
 	{
 		NativeMethods.ReleaseModelObserver(pPtr);
@@ -277,6 +322,18 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe ObservableNativeModel(IToolpathLatheFeedsAndSpeeds* pNativeModel)
+		{
+			m_spNativeModel = new LatheFeedsNativeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new ModelObserverHandle3(m_pModelProxy);
+		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
@@ -344,6 +401,30 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
+		/// <summary>
+		/// The host model reports no validation errors to this view model.
+		/// </summary>
+		public virtual bool HasErrors
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+		}
+
+		string IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		[Browsable(false)]
 		public unsafe IToolpathLatheFeedsAndSpeeds* RawNativeModel
 		{
@@ -370,6 +451,22 @@ namespace ManagedUI.Interop
 				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void DestroyModel()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -420,6 +517,15 @@ public sealed partial class FeedRateUnitNativeHandle : IDisposable
 {
 	private unsafe NativeLayout.NativeFeedRateUnit* pPtr;
 
+	public unsafe FeedRateUnitNativeHandle(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* model)
+	{
+		pPtr = (NativeLayout.NativeFeedRateUnit*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
+
 	public unsafe IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* GetEditableFeedRateUnit()
 	{
 		IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* result = *(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit**)pPtr;
@@ -465,6 +571,15 @@ public sealed partial class FeedRateUnitNativeHandle : IDisposable
 public sealed partial class FeedRateObserverHandle : IDisposable
 {
 	private unsafe NativeLayout.Record16_56* pPtr;
+
+	public unsafe FeedRateObserverHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_56*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	public unsafe void reset()
 	{
@@ -521,6 +636,18 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action m_PropertyDestroyer;
+
+		/// <summary>
+		/// Takes a counted reference to the host's model and attaches an observer to its proxy;
+		/// Dispose releases both.
+		/// </summary>
+		public unsafe FeedRateUnitViewModelBase(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* pNativeModel)
+		{
+			m_spNativeModel = new FeedRateUnitNativeHandle(pNativeModel);
+			// Every host model begins with its observable proxy.
+			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
+			m_spModelObserver = new FeedRateObserverHandle(m_pModelProxy);
+		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
@@ -591,6 +718,21 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
+		string IDataErrorInfo.Error
+		{
+			get { return string.Empty; }
+		}
+
+		string IDataErrorInfo.this[string propertyName]
+		{
+			get { return string.Empty; }
+		}
+
+		System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName)
+		{
+			return null;
+		}
+
 		public bool IsInvalid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -615,6 +757,22 @@ namespace ManagedUI.Interop
 				m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Runs the registered property destroyers once, while the native model is still held.
+		/// </summary>
+		private void DestroyModel()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+				if (m_PropertyDestroyer != null)
+				{
+					m_PropertyDestroyer();
+				}
+				m_PropertyDestroyer = null;
+			}
 		}
 
 		/// <summary>
@@ -655,6 +813,15 @@ namespace ManagedUI.Interop
 public sealed partial class ValueCollectionHandle : IDisposable
 {
 	private unsafe NativeLayout.Record16_25* pPtr;
+
+	public unsafe ValueCollectionHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_25*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	[SpecialName]
 	public unsafe ManagedUI.Interop.NativeCollectionHandle* op_MemberSelection()
@@ -718,6 +885,18 @@ namespace ManagedUI.Interop
 		private readonly ValueCollectionHandle m_spStandardValuesObserver;
 
 		private readonly ValueCollectionHandle m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Attaches the observers through which the host reports its standard and recent units.
+		/// </summary>
+		protected unsafe EditableFeedRateValueBase(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new ValueCollectionHandle(m_pModelProxy);
+			m_spRecentValuesObserver = new ValueCollectionHandle(m_pModelProxy);
+			m_StandardValues = new ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit>();
+			m_RecentValues = new ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit>();
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		}
 
 		[Category("EditableValue")]
 		[DisplayName("EnterKeyCommand")]
@@ -944,6 +1123,23 @@ namespace ManagedUI.Interop
 		[DisplayName("AssignValueCommand")]
 		public ICommand AssignValueCommand => m_AssignValueCommand;
 
+		public unsafe AssignableFeedRateValue(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
+		{
+			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		// The native value holds the unit's number.
+		protected override unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit> collection, NativeLayout.NativeValue* spValue)
+		{
+			collection.Add(*(BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit*)spValue);
+		}
+
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit> collection, NativeLayout.NativeValue* spValue)
+		{
+			collection.Remove(*(BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit*)spValue);
+		}
+
 		private void DestroyAssignValueCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -1011,6 +1207,15 @@ public sealed partial class SpindleSpeedUnitNativeHandle : IDisposable
 {
 	private unsafe NativeLayout.NativeSpindleSpeedUnit* pPtr;
 
+	public unsafe SpindleSpeedUnitNativeHandle(IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* model)
+	{
+		pPtr = (NativeLayout.NativeSpindleSpeedUnit*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
+
 	/// <summary>
 	/// Reads the interface pointer from the start of the native record. It is only valid before
 	/// reset.
@@ -1063,6 +1268,15 @@ public sealed partial class ValueListHandle : IDisposable
 	/// Owning pointer to a native value list, released by reset.
 	/// </summary>
 	private unsafe NativeLayout.Record16_57* pPtr;
+
+	public unsafe ValueListHandle(IObservableModelProxy* proxy)
+	{
+		pPtr = (NativeLayout.Record16_57*)NativeMethods.NewObserverRecord(proxy);
+	}
+
+	// The record is released once: the cleared pointer makes a second call do nothing.
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	public unsafe void reset()
 	{

@@ -22,12 +22,32 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   private bool m_IsMetric;
   private IEnumerable<ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit> m_SpindleSpeedUnits;
 
+  public unsafe ToolpathLatheFeedsAndSpeedsViewModel(IToolpathLatheFeedsAndSpeeds* pNativeModel)
+    : base(pNativeModel)
+  {
+    this.m_FeedRate = new EditableDoubleViewModel();
+    this.m_DefineFeedRateBy = new ToolpathLatheFeedsAndSpeedsViewModel.EditableFeedRateUnitViewModel(pNativeModel->DefineFeedRateBy);
+    this.InitializeCollection(ref this.m_FeedRateUnits, pNativeModel->FeedRateUnits);
+    this.m_SpindleSpeed = new EditableIntViewModel();
+    this.m_DefineSpindleSpeedBy = new ToolpathLatheFeedsAndSpeedsViewModel.EditableSpindleSpeedUnitViewModel(pNativeModel->DefineSpindleSpeedBy);
+    this.RegisterPropertyDestroyer(this.DestroyFeedRateProperty);
+    this.RegisterPropertyDestroyer(this.DestroyDefineFeedRateByProperty);
+    this.RegisterPropertyDestroyer(this.DestroyFeedRateUnitsProperty);
+    this.RegisterPropertyDestroyer(this.DestroySpindleSpeedProperty);
+    this.RegisterPropertyDestroyer(this.DestroyDefineSpindleSpeedByProperty);
+    this.IsMetric = pNativeModel->IsMetric != 0;
+    // The units in the order of their numbers, as Enum.GetValues gives them.
+    this.SpindleSpeedUnits = (ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit[]) Enum.GetValues(typeof (ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit));
+  }
+
   private void MarkDisposed()
   {
     if (this.m_IsDisposed)
       return;
     this.m_IsDisposed = true;
   }
+
+  public EditableDoubleViewModel FeedRate => this.m_FeedRate;
 
   private void DestroyFeedRateProperty()
   {
@@ -42,6 +62,8 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
     feedRate?.Dispose();
     GC.KeepAlive((object) this);
   }
+
+  public ToolpathLatheFeedsAndSpeedsViewModel.EditableFeedRateUnitViewModel DefineFeedRateBy => this.m_DefineFeedRateBy;
 
   private void DestroyDefineFeedRateByProperty()
   {
@@ -68,6 +90,8 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
     GC.KeepAlive((object) this);
   }
 
+  public EditableIntViewModel SpindleSpeed => this.m_SpindleSpeed;
+
   private void DestroySpindleSpeedProperty()
   {
     this.m_InPropertyDestroyer = true;
@@ -77,6 +101,8 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
     spindleSpeed?.Dispose();
     GC.KeepAlive((object) this);
   }
+
+  public ToolpathLatheFeedsAndSpeedsViewModel.EditableSpindleSpeedUnitViewModel DefineSpindleSpeedBy => this.m_DefineSpindleSpeedBy;
 
   private void DestroyDefineSpindleSpeedByProperty()
   {
@@ -153,6 +179,11 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     private bool m_IsDisposed;
 
+    public unsafe EditableFeedRateUnitViewModel(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* pNativeModel)
+      : base(pNativeModel)
+    {
+    }
+
     private void MarkDisposed()
     {
       if (this.m_IsDisposed)
@@ -205,6 +236,11 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     private bool m_IsDisposed;
 
+    public unsafe EditableSpindleSpeedUnitViewModel(IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* pNativeModel)
+      : base(pNativeModel)
+    {
+    }
+
     private void MarkDisposed()
     {
       if (this.m_IsDisposed)
@@ -254,6 +290,11 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   public class FeedRateUnitValueViewModel : NativeViewModel
   {
     private bool m_IsDisposed;
+
+    public unsafe FeedRateUnitValueViewModel(NativeFeedRateUnitValue* pNativeModel)
+      : base(pNativeModel)
+    {
+    }
 
     private void MarkDisposed()
     {

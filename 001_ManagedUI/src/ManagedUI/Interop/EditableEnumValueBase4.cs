@@ -1,5 +1,6 @@
 using BriraTro.ViewModels;
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -26,6 +27,28 @@ public partial class EditableEnumValueBase4 : EditableValueBase3
   [DisplayName("AssignValueCommand")]
   [Browsable(false)]
   public ICommand AssignValueCommand => this.m_AssignValueCommand;
+
+  public unsafe EditableEnumValueBase4(IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* pNativeModel)
+    : base(pNativeModel)
+  {
+    this.m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(this.OnAssignValueCommand);
+    this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+  }
+
+  // The native value holds the unit's number.
+  protected override unsafe void AddCollectionValue(
+    ObservableCollection<ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit> collection,
+    NativeLayout.SpindleSpeedUnitValue* spValue)
+  {
+    collection.Add(*(ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit*) spValue);
+  }
+
+  protected override unsafe void RemoveCollectionValue(
+    ObservableCollection<ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit> collection,
+    NativeLayout.SpindleSpeedUnitValue* spValue)
+  {
+    collection.Remove(*(ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit*) spValue);
+  }
 
   private void DestroyAssignValueCommandProperty()
   {

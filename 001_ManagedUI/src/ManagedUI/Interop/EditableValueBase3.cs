@@ -26,6 +26,19 @@ public abstract class EditableValueBase3 : NativeSpindleSpeedUnitViewModel, IDis
   private readonly NativeValuesObserver m_spRecentValuesObserver;
 
   /// <summary>
+  /// Attaches the observers through which the host reports its standard and recent units.
+  /// </summary>
+  protected unsafe EditableValueBase3(IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* pNativeModel)
+    : base(pNativeModel)
+  {
+    this.m_spStandardValuesObserver = new NativeValuesObserver(this.m_pModelProxy);
+    this.m_spRecentValuesObserver = new NativeValuesObserver(this.m_pModelProxy);
+    this.m_StandardValues = new ObservableCollection<ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit>();
+    this.m_RecentValues = new ObservableCollection<ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit>();
+    this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
+  }
+
+  /// <summary>
   /// Each native observer is released before its holder is reset, so the proxy pointer is still
   /// readable at the moment it is released.
   /// </summary>

@@ -29,6 +29,18 @@ public partial class NativeSpindleSpeedUnitViewModel :
   private bool m_IsDisposed;
   private Action m_PropertyDestroyer;
 
+  /// <summary>
+  /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+  /// Dispose releases both.
+  /// </summary>
+  public unsafe NativeSpindleSpeedUnitViewModel(IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* pNativeModel)
+  {
+    this.m_spNativeModel = new SpindleSpeedUnitNativeHandle(pNativeModel);
+    // Every host model begins with its observable proxy.
+    this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
+    this.m_spModelObserver = new ValueListHandle(this.m_pModelProxy);
+  }
+
   public virtual event PropertyChangedEventHandler PropertyChanged
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
@@ -91,6 +103,12 @@ public partial class NativeSpindleSpeedUnitViewModel :
     this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
   }
 
+  string IDataErrorInfo.Error => string.Empty;
+
+  string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
   [Browsable(false)]
@@ -115,6 +133,19 @@ public partial class NativeSpindleSpeedUnitViewModel :
     if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
       this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
     GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// Runs the registered property destroyers once, while the native model is still held.
+  /// </summary>
+  private void ReleaseNativeModel()
+  {
+    if (this.m_IsDisposed)
+      return;
+    this.m_IsDisposed = true;
+    if (this.m_PropertyDestroyer != null)
+      this.m_PropertyDestroyer();
+    this.m_PropertyDestroyer = (Action) null;
   }
 
   [HandleProcessCorruptedStateExceptions]

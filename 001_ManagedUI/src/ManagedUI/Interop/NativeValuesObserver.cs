@@ -10,6 +10,15 @@ public sealed partial class NativeValuesObserver : IDisposable
 {
   private unsafe NativeLayout.Record16_26* pPtr;
 
+  public unsafe NativeValuesObserver(IObservableModelProxy* proxy)
+  {
+    this.pPtr = (NativeLayout.Record16_26*) NativeMethods.NewObserverRecord(proxy);
+  }
+
+  // The record is released once: the cleared pointer makes a second call do nothing.
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private void FinalizePointer() { this.ReleasePointer(); }
+
   [SpecialName]
   public unsafe ValuesObserverProxy* op_MemberSelection()
   {

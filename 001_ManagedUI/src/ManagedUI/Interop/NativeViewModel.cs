@@ -29,6 +29,18 @@ public partial class NativeViewModel :
   private bool m_IsDisposed;
   private Action m_PropertyDestroyer;
 
+  /// <summary>
+  /// Takes a counted reference to the host's model and attaches an observer to its proxy;
+  /// Dispose releases both.
+  /// </summary>
+  public unsafe NativeViewModel(NativeFeedRateUnitValue* pNativeModel)
+  {
+    this.m_spNativeModel = new NativeModelHandle5(pNativeModel);
+    // Every host model begins with its observable proxy.
+    this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
+    this.m_spModelObserver = new NativeModelObserver6(this.m_pModelProxy);
+  }
+
   public virtual event PropertyChangedEventHandler PropertyChanged
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
@@ -89,6 +101,12 @@ public partial class NativeViewModel :
     this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
   }
 
+  string IDataErrorInfo.Error => string.Empty;
+
+  string IDataErrorInfo.this[string propertyName] => string.Empty;
+
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
   [Browsable(false)]
@@ -103,6 +121,19 @@ public partial class NativeViewModel :
       GC.KeepAlive((object) this);
       return originalPtr;
     }
+  }
+
+  /// <summary>
+  /// Runs the registered property destroyers once, while the native model is still held.
+  /// </summary>
+  private void ReleaseNativeModel()
+  {
+    if (this.m_IsDisposed)
+      return;
+    this.m_IsDisposed = true;
+    if (this.m_PropertyDestroyer != null)
+      this.m_PropertyDestroyer();
+    this.m_PropertyDestroyer = (Action) null;
   }
 
   [HandleProcessCorruptedStateExceptions]
