@@ -1136,6 +1136,7 @@ namespace ManagedUI.Interop
             this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
             this.m_spModelObserver = new NativeModelObserver7(this.m_pModelProxy);
         }
+
         ~HomePositionViewModelBase()
         {
             Dispose(false);
@@ -1249,6 +1250,7 @@ namespace ManagedUI.Interop
             this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
             this.m_spModelObserver = new LatheOutputObserver(this.m_pModelProxy);
         }
+
         ~OutputViewModelBase()
         {
             Dispose(false);
