@@ -5,6 +5,10 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CollectionValue { private long m_Pointer; }
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionInput { private long m_Pointer; }
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeShapeCategoryCollection { private long m_Pointer; }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionBase { private long m_Pointer; }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeFeedRateUnitValue { private long m_Pointer; }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValuesObserverProxy { private long m_Pointer; }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeBlockStorage { private long m_Pointer; }
 
 namespace NativeLayout
 {
@@ -123,6 +127,25 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_88 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_89 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_113 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_17 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_25 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_26 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_45 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_56 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_57 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_58 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_59 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_64 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_65 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_111 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeLatheFeedsModel { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeFeedRateUnit { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSpindleSpeedUnit { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValue { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct HomePositionStorage { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct OutputStorage { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ReferencePointStorage { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct SpindleSpeedUnitValue { private int m_Value; }
 }
 
 namespace ManagedUI.Interop
@@ -166,4 +189,6 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct BAxisManagerSharedPtr { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeModelHandle { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_78 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CollectionObserver { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionHandle { private long m_Pointer; }
 }
