@@ -9,6 +9,8 @@ public unsafe struct IToolpathLatheThreadCustomRoughMotionControl
 public unsafe struct IToolpathLatheThreadCustomFinishMotionControl
 {
 	public IObservableModelProxy Proxy;
+	public IToolpathLatheFeedsAndSpeeds* FeedsAndSpeeds;
+	public IToolpathLatheStockToLeave* StockToLeave;
 }
 
 public unsafe struct IToolpathLatheThreadOvercut

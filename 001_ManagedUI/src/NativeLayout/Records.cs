@@ -164,6 +164,8 @@ namespace ManagedUI.Interop
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValueTarget { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeObject { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionData { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CollectionObserver { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionHandle { private long m_Pointer; }
 }
 
 // The records of the B-axis motion sections.

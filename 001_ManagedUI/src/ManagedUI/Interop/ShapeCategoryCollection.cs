@@ -7,7 +7,7 @@ namespace ManagedUI.Interop
     /// collection, held and released as ObservableViewModelCollectionBase holds its presets.
     /// </summary>
     [global::System.Reflection.DefaultMemberAttribute("Item")]
-    public class ShapeCategoryCollection : System.Collections.ObjectModel.ReadOnlyObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>, System.IDisposable
+    public class ShapeCategoryCollection : System.Collections.ObjectModel.ReadOnlyObservableCollection<IViewModelBase>, System.IDisposable
     {
         
         private bool m_IsDisposed;
@@ -17,7 +17,7 @@ namespace ManagedUI.Interop
         private readonly global::NativeCollectionHandle m_spCollectionObserver;
         
         public unsafe ShapeCategoryCollection(global::NativeShapeCategoryCollection* input) : 
-                base(new global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>())
+                base(new global::System.Collections.ObjectModel.ObservableCollection<IViewModelBase>())
         {
             m_spWrapping = new global::NativeWrappingHandle(((global::NativeLayout.NativeObservableSource*)(input)));
             m_spCollectionObserver = new global::NativeCollectionHandle(((global::IObservableModelProxy*)(input)));
@@ -25,8 +25,17 @@ namespace ManagedUI.Interop
             global::IToolpathLatheThreadCustomShapeParametricCategoryCollection* collection = ((global::IToolpathLatheThreadCustomShapeParametricCategoryCollection*)(input));
             for (int index = 0; (index < collection->Count); index++)
             {
-                this.Items.Add(new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel(((global::IToolpathLatheThreadCustomShapeParametricCategory**)(collection->Items))[index]));
+                this.Items.Add(WrapCategory(((global::IToolpathLatheThreadCustomShapeParametricCategory**)(collection->Items))[index]));
             }
+        }
+
+        /// <summary>
+        /// Items are held as view models and made here, so that an empty collection never loads the
+        /// category class, whose filtering view source needs WPF's PresentationFramework.
+        /// </summary>
+        private static unsafe global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel WrapCategory(global::IToolpathLatheThreadCustomShapeParametricCategory* category)
+        {
+            return new global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel(category);
         }
         
         /// <summary>
@@ -39,7 +48,7 @@ namespace ManagedUI.Interop
                 m_IsDisposed = true;
                 m_spCollectionObserver.Dispose();
                 m_spWrapping.Dispose();
-                foreach (global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel category in this.Items)
+                foreach (System.IDisposable category in this.Items)
                 {
                     category.Dispose();
                 }
