@@ -146,4 +146,8 @@ internal static unsafe class NativeMethods
 	internal static NativeLayout.Record16_111* ConstructValueHandle(void* record, void* target) { return (NativeLayout.Record16_111*)ConstructRecord(record, target, &((IObservableModelProxy*)target)->UseCount); }
 	// A value handle's block is the host's collection (see FeedRateUnitValueCollection); the host destroys it.
 	internal static void DestroyNativeBlock(NativeBlockStorage* block) { }
+	// An exception_ptr is a shared pointer to the exception: destroying it releases that reference.
+	internal static void __ExceptionPtrDestroy(void* exception) { ResetRecord(exception); }
+	// The C runtime's free, which marshalled buffers come from.
+	internal static void Free(void* memory) { Marshal.FreeHGlobal((System.IntPtr)memory); }
 }

@@ -3,6 +3,13 @@ namespace msclr
 	namespace interop
 	{
 		/// <summary>
+		/// Base of the nodes that a marshal_context cleans up.
+		/// </summary>
+		internal abstract class context_node_base
+		{
+		}
+
+		/// <summary>
 		/// Owns an unmanaged buffer from the CRT heap and frees it when disposed.
 		/// </summary>
 		internal class NativeBufferHandle : context_node_base, System.IDisposable
