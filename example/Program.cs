@@ -32,8 +32,7 @@ internal static unsafe class Program
 			ToolpathLatheBAxisBasicMotionControlViewModel motion = bAxis.BasicMotionControl;
 			motion.DefineToolAxisControlBy.Value = (ToolpathLatheBAxisBasicMotionControlViewModel.ToolAxisControlMethod)Enum.Parse(typeof(ToolpathLatheBAxisBasicMotionControlViewModel.ToolAxisControlMethod), toolAxisControl);
 			Console.WriteLine("DefineToolAxisControlBy: " + motion.DefineToolAxisControlBy.Value
-				+ ", tool angle limits expanded: " + motion.ToolAngleLimitsAdvancedExpanderIsExpanded
-				+ ", selection expanded: " + motion.SelectionAdvancedExpanderIsExpanded);
+				+ ", tool angle limits expanded: " + motion.ToolAngleLimitsAdvancedExpanderIsExpanded);
 		}
 		finally
 		{
