@@ -1,23 +1,9 @@
-using System;
-
 namespace BriraTro.ViewModels
 {
     /// <summary>
     /// Editor of the unit the acceleration clearance is given in.
     /// </summary>
-    public class EditableChoiceViewModel : IDisposable
+    public class EditableChoiceViewModel : ManagedUI.Interop.EditableScalarViewModel<ToolpathLatheThreadAccelerationClearanceViewModel.ClearanceUnit>
     {
-		/// <summary>
-		/// The editor holds nothing native, so there is nothing to release.
-		/// </summary>
-		protected virtual void Dispose(bool disposing)
-		{
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
     }
 }

@@ -1,26 +1,9 @@
-using System;
-
 namespace BriraTro.ViewModels
 {
     /// <summary>
-    /// Editor of the rough motion's step method. The value is held here in a managed field, as the
-    /// editable values hold theirs.
+    /// Editor of the rough motion's step method.
     /// </summary>
-    public class EditableEnumViewModel : IDisposable
+    public class EditableEnumViewModel : ManagedUI.Interop.EditableScalarViewModel<ToolpathLatheThreadCustomRoughMotionControlViewModel.StepMethod>
     {
-		public ToolpathLatheThreadCustomRoughMotionControlViewModel.StepMethod Value { get; set; }
-
-		/// <summary>
-		/// The editor holds nothing native, so there is nothing to release.
-		/// </summary>
-		protected virtual void Dispose(bool disposing)
-		{
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
     }
 }

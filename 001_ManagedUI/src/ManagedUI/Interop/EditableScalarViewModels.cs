@@ -31,8 +31,14 @@ namespace ManagedUI
 			/// <summary>
 			/// The value holds nothing native, so there is nothing to release.
 			/// </summary>
+			protected virtual void Dispose(System.Boolean disposing)
+			{
+			}
+
 			public void Dispose()
 			{
+				this.Dispose(true);
+				System.GC.SuppressFinalize(this);
 			}
 		}
 
