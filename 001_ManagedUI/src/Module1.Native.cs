@@ -63,7 +63,6 @@ internal unsafe partial class Module1
 	internal static void ResetValueObserver(NativeLayout.Record16_50* record) { NativeMethods.ResetRecord(record); }
 	internal static void xwj(NativeLayout.Record16_22* record) { NativeMethods.ResetRecord(record); }
 	internal static void xuu(NativeLayout.NativeMemberTarget* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ResetValuesObserver(NativeLayout.ValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ToolpathLatheBAxisBasicMotionControlDestroyView(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetBAxisManagerPointer(NativeLayout.BAxisManagerSharedPtr* record) { NativeMethods.ResetRecord(record); }
 	internal static void tub(NativeLayout.NativeModelHandle* record) { NativeMethods.ResetRecord(record); }

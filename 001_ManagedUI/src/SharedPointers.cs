@@ -82,6 +82,15 @@ public sealed partial class ValueObserverHandle : IDisposable
 	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { Destroy(); }
 
+	[SpecialName]
+	public unsafe NativeLayout.NativeValuesObserver* op_MemberSelection()
+	{
+		// The first slot of the record holds the observer.
+		NativeLayout.NativeValuesObserver* observer = *(NativeLayout.NativeValuesObserver**)pPtr;
+		GC.KeepAlive(this);
+		return observer;
+	}
+
 	public unsafe void reset()
 	{
 		// Resets the observer in place, the same as BasicMotionControlHandle.reset.

@@ -181,11 +181,9 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeMotionControl { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_50 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeToolAngleControlMethod { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeToolAngleControlObserver { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_22 { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeMemberTarget { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeValueHandle3 { private int m_Value; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ValuesObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue4 { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSectionModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct BAxisManagerSharedPtr { private long m_Pointer; }

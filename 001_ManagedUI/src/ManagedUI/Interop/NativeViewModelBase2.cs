@@ -34,7 +34,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 
 	private Action m_PropertyDestroyer;
 
-	private readonly NativeModelObserver4 m_spModelObserver;
+	private readonly global::NativeObserverHandle m_spModelObserver;
 
 	protected unsafe global::IObservableModelProxy* m_pModelProxy;
 
@@ -47,7 +47,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 		m_spNativeModel = new NativeModelHandle3(pNativeModel);
 		// Every host model begins with its observable proxy.
 		m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
-		m_spModelObserver = new NativeModelObserver4(m_pModelProxy);
+		m_spModelObserver = new global::NativeObserverHandle(m_pModelProxy);
 	}
 
 	public virtual event PropertyChangedEventHandler PropertyChanged

@@ -34,9 +34,9 @@ namespace ManagedUI.Interop
 
 		private ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> m_RecentValues;
 
-		private readonly ValuesObserver m_spStandardValuesObserver;
+		private readonly global::ValueObserverHandle m_spStandardValuesObserver;
 
-		private readonly ValuesObserver m_spRecentValuesObserver;
+		private readonly global::ValueObserverHandle m_spRecentValuesObserver;
 
 		/// <summary>
 		/// Attaches an observer for the standard and for the recent values to the host's editable
@@ -45,8 +45,8 @@ namespace ManagedUI.Interop
 		protected unsafe EditableValueBase2(global::IToolpathLatheBAxisAdvancedMotionControl.IEditableMaxInsertDepthType* pNativeModel)
 		{
 			// Every host model begins with its observable proxy.
-			m_spStandardValuesObserver = new ValuesObserver((global::IObservableModelProxy*)pNativeModel);
-			m_spRecentValuesObserver = new ValuesObserver((global::IObservableModelProxy*)pNativeModel);
+			m_spStandardValuesObserver = new global::ValueObserverHandle((global::IObservableModelProxy*)pNativeModel);
+			m_spRecentValuesObserver = new global::ValueObserverHandle((global::IObservableModelProxy*)pNativeModel);
 			m_StandardValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
 			m_RecentValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
