@@ -9,7 +9,6 @@ public sealed partial class NativeToolAngleHandle : IDisposable
       pPtr = (NativeLayout.Record16_09*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
    }
 
-   // The record is released once: the cleared pointer makes a second call do nothing.
    private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
    private void FinalizeNative() { DestroyNative(); }
 

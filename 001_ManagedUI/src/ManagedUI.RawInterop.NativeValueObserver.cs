@@ -9,7 +9,6 @@ public sealed partial class NativeValueObserver : IDisposable
       pPtr = (NativeLayout.Record16_30*)NativeMethods.NewObserverRecord(proxy);
    }
 
-   // The record is released once: the cleared pointer makes a second call do nothing.
    private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
    private void FinalizeNative() { DestroyNative(); }
 

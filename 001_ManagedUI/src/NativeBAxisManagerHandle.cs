@@ -16,7 +16,6 @@ public sealed partial class NativeBAxisManagerHandle : IDisposable
         this.pPtr = (BAxisManagerSharedPtr*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void DoFinalize() { this.DoDispose(); }
 

@@ -15,7 +15,6 @@ public sealed partial class NativeContourModificationAccessor : IDisposable
 		pPtr = (NativeLayout.ContourModificationPointerRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	void FinalizePointer() { DestroyPointer(); }
 

@@ -15,7 +15,6 @@ public sealed partial class NativeContourValueObserver : IDisposable
 		pPtr = (NativeLayout.Record16_27*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	void FinalizePointer() { DestroyPointer(); }
 

@@ -15,7 +15,6 @@ public sealed unsafe partial class NativeOvercutUnitHandle : IDisposable
         pPtr = (Record16_01*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 
@@ -81,7 +80,6 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
         pPtr = (Record16_96*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 
@@ -119,7 +117,6 @@ public sealed unsafe partial class CollectionObserverHandle : IDisposable
         pPtr = (Record16_40*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 
@@ -170,7 +167,6 @@ public sealed unsafe partial class NativeParametersHandle : IDisposable
         pPtr = (Record16_03*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 
@@ -221,7 +217,6 @@ public sealed unsafe partial class NativeParametersObserverHandle : IDisposable
         pPtr = (Record16_98*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 

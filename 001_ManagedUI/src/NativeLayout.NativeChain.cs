@@ -11,7 +11,6 @@ public sealed partial class GeometryChainHandle : IDisposable
         pPtr = (NativeLayout.NativeChain*)NativeMethods.NewModelRecord((IObservableModelProxy*)chain);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void adbc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void adbb() { adbc(); }
 

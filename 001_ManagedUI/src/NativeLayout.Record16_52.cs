@@ -11,7 +11,6 @@ public sealed partial class NativeBufferHandle : IDisposable
         pPtr = (NativeLayout.Record16_52*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void adbe() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void adbd() { adbe(); }
 

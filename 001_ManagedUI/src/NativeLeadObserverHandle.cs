@@ -10,7 +10,6 @@ public sealed partial class NativeLeadObserverHandle : IDisposable
     /// </summary>
     private unsafe Record16_53* pPtr;
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void DoFinalize() { this.DoDispose(); }
 

@@ -16,7 +16,6 @@ public sealed partial class NativeModelHandle3 : IDisposable
         pPtr = (global::NativeLayout.NativeToolAngleControlMethod*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizePointer() { ReleasePointer(); }
 

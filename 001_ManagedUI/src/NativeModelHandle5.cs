@@ -14,7 +14,6 @@ public sealed partial class NativeModelHandle5 : IDisposable
     this.pPtr = (NativeLayout.NativeValue*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 

@@ -13,7 +13,6 @@ public sealed partial class NativeModelObserver6 : IDisposable
     this.pPtr = (NativeLayout.Record16_45*) NativeMethods.NewObserverRecord(proxy);
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 

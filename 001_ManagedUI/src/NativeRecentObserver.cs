@@ -15,7 +15,6 @@ public sealed partial class NativeRecentObserver : IDisposable
         pPtr = (Record16_99*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void interop_Finalize() { interop_Dispose(); }
 

@@ -14,7 +14,6 @@ public sealed partial class NativeResetHandle : IDisposable
 		pPtr = (NativeLayout.Record16_60*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	void FinalizePointer() { DestroyPointer(); }
 

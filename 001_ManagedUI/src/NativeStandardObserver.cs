@@ -15,7 +15,6 @@ public sealed partial class NativeStandardObserver : IDisposable
         pPtr = (Record16_04*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void interop_Finalize() { interop_Dispose(); }
 

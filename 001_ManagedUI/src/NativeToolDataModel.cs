@@ -16,7 +16,6 @@ public sealed unsafe partial class NativeToolDataModel : IDisposable
         pPtr = (NativeLayout.Record16_10*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void Finalizing_Destructor() { OnDispose(); }
 

@@ -17,7 +17,6 @@ public sealed unsafe partial class NativeToolSelectionModel : IDisposable
         pPtr = (NativeLayout.Record16_13*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void Finalizing_Destructor() { OnDispose(); }
 

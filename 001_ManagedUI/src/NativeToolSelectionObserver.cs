@@ -15,7 +15,6 @@ public sealed unsafe partial class NativeToolSelectionObserver : IDisposable
         pPtr = (NativeLayout.Record16_108*) NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void Finalizing_Destructor() { OnDispose(); }
 

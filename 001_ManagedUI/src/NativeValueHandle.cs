@@ -9,7 +9,6 @@ public sealed partial class NativeValueHandle : IDisposable
 {
   private unsafe NativeLayout.Record16_111* pPtr;
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 

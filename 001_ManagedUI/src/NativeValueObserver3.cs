@@ -13,7 +13,6 @@ public sealed partial class NativeValueObserver3 : IDisposable
 		pPtr = (Record16_22*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void acxn() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void acxm() { acxn(); }
 

@@ -15,7 +15,6 @@ public sealed partial class NativeValueObserver4 : IDisposable
 		pPtr = (NativeLayout.Record16_28*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	void FinalizePointer() { DestroyPointer(); }
 

@@ -13,7 +13,6 @@ public sealed unsafe partial class ParametricRopeHandle : IDisposable
         pPtr = (NativeLayout.RopeNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 
@@ -82,7 +81,6 @@ public sealed unsafe partial class ParametricRopeObserver : IDisposable
         pPtr = (NativeLayout.Record16_87*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 
@@ -128,7 +126,6 @@ public sealed unsafe partial class ParametricButtressHandle : IDisposable
         pPtr = (NativeLayout.ButtressNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 
@@ -191,7 +188,6 @@ public sealed unsafe partial class ParametricButtressObserver : IDisposable
         pPtr = (NativeLayout.Record16_85*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 
@@ -234,7 +230,6 @@ public sealed unsafe partial class ParametricSquareHandle : IDisposable
         pPtr = (NativeLayout.SquareNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 
@@ -294,7 +289,6 @@ public sealed unsafe partial class ParametricSquareObserver : IDisposable
         pPtr = (NativeLayout.Record16_88*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DestroyHandle(); }
 

@@ -12,7 +12,6 @@ public sealed partial class ParametricModelObserver : IDisposable
         this.pPtr = (NativeLayout.Record16_84*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 

@@ -13,7 +13,6 @@ public sealed partial class RetractMethodHandle
 		pPtr = (NativeLayout.Record16_05*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void aapc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void aapb() { aapc(); }
 

@@ -12,7 +12,6 @@ public sealed partial class RetractMethodObserver
 		pPtr = (NativeLayout.Record16_100*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void aape() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void aapd() { aape(); }
 

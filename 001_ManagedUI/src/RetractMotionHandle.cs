@@ -13,7 +13,6 @@ public sealed partial class RetractMotionHandle
 		pPtr = (NativeLayout.Record16_06*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void aaor() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void aaoq() { aaor(); }
 

@@ -12,7 +12,6 @@ public sealed partial class RetractMotionObserver
 		pPtr = (NativeLayout.Record16_101*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void aaot() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void aaos() { aaot(); }
 

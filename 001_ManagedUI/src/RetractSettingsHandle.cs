@@ -14,7 +14,6 @@ public sealed partial class RetractSettingsHandle
 		pPtr = (NativeLayout.Record16_41*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void aapk() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void aapj() { aapk(); }
 

@@ -17,7 +17,6 @@ public sealed partial class NativeModelHandle : System.IDisposable
         pPtr = (NativeLayout.NativeStockModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
     #region Public Methods
@@ -88,7 +87,6 @@ public sealed partial class ModelObserverHandle : System.IDisposable
         pPtr = (NativeLayout.Record16_69*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
     #region Public Methods

@@ -11,7 +11,6 @@ public sealed unsafe class SectionModelHandle : System.IDisposable
 		this.pPtr = (NativeLayout.NativeSectionModel*)NativeMethods.NewModelRecord(model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	public void Dispose()
 	{
 		NativeMethods.DeleteRecord(this.pPtr);

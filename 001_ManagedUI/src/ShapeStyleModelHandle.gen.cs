@@ -13,7 +13,6 @@ public sealed partial class ShapeStyleModelHandle : IDisposable
         this.pPtr = (NativeLayout.ShapeStyleNativeModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 

@@ -16,7 +16,6 @@ public sealed partial class BasicMotionControlHandle : IDisposable
 		pPtr = (NativeLayout.NativeMotionControl*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { Destroy(); }
 
@@ -78,7 +77,6 @@ public sealed partial class ValueObserverHandle : IDisposable
 		pPtr = (NativeLayout.Record16_50*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { Destroy(); }
 

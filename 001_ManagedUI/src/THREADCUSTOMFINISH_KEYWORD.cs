@@ -17,7 +17,6 @@ public sealed partial class FinishMotionControlHandle : System.IDisposable
         pPtr = (NativeLayout.NativeFinishMotionControl*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
 
@@ -86,7 +85,6 @@ public sealed partial class FinishMotionObserverHandle : System.IDisposable
         pPtr = (NativeLayout.Record16_77*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void ReleaseOwnedPointer() { DisposeOwnedPointer(); }
 

@@ -12,7 +12,6 @@ public sealed partial class ThreadAllowanceObserverHandle : IDisposable
 		pPtr = (Record16_74*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DisposeHandle(); }
 

@@ -13,7 +13,6 @@ public sealed partial class CustomConditionsHandle : IDisposable
 		pPtr = (CustomConditionsNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DisposeHandle(); }
 

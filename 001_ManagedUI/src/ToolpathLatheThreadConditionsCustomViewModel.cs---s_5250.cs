@@ -14,7 +14,6 @@ public sealed partial class InteropModelHandle : IDisposable
 		pPtr = (Record16_33*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DisposeHandle(); }
 

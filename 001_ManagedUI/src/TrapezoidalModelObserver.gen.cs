@@ -12,7 +12,6 @@ public sealed partial class TrapezoidalModelObserver : IDisposable
         this.pPtr = (NativeLayout.Record16_89*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 

@@ -14,7 +14,6 @@ public sealed partial class WorkOffsetModelObserver : IDisposable
         pPtr = ( Record16_66* )NativeMethods.NewObserverRecord( proxy );
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }
 

@@ -14,7 +14,6 @@ public sealed partial class WorkOffsetNativeHandle : IDisposable
         pPtr = ( NativeWorkOffsetModel* )NativeMethods.NewModelRecord( ( IObservableModelProxy* )model );
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }
 

@@ -10,7 +10,6 @@ public sealed unsafe partial class AlignSolidBodyManagerHandle : System.IDisposa
 		this.pPtr = (NativeLayout.AlignSolidBodyManagerNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 
@@ -76,7 +75,6 @@ public sealed unsafe partial class NativeObserverHandle : System.IDisposable
 		this.pPtr = (NativeLayout.Record16_44*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 
@@ -119,7 +117,6 @@ public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.
 		this.pPtr = (NativeLayout.ToolpathLatheCuttingNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)direction);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 
@@ -176,7 +173,6 @@ public sealed unsafe partial class ToolpathLatheHandle : System.IDisposable
 		this.pPtr = (NativeLayout.Record16_55*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void ReleaseOnFinalize() { this.ReleaseOnDispose(); }
 

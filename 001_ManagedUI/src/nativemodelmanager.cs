@@ -16,7 +16,6 @@ public sealed partial class NativeModelManager : IDisposable
         this.pPtr = (NativeLayout.NativeModelHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void OnFinalize() { this.OnDestroy(); }
 

@@ -16,7 +16,6 @@ public sealed partial class NativeModelObserver3 : IDisposable
         this.pPtr = (NativeLayout.Record16_78*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void OnFinalize() { this.OnDestroy(); }
 

@@ -16,7 +16,6 @@ public sealed partial class NativeValueObserver2 : IDisposable
         pPtr = (NativeLayout.Record16_38*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void OnFinalize() { OnDestroy(); }
 

@@ -24,7 +24,6 @@ public unsafe struct IToolpathLatheBAxisGeometryChain
 public struct IToolpathLatheBAxisAdvancedMotionControl
 {
 	public IObservableModelProxy Proxy;
-	public struct IEditableMaxInsertDepthType { public IObservableModelProxy Proxy; }
 }
 
 public struct IToolpathLatheBAxisStockRecognitionExpander

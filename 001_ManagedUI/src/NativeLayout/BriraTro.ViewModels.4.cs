@@ -27,7 +27,6 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
         this.pPtr = (NativeLayout.Record16_17*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -110,7 +109,6 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
         this.pPtr = (NativeLayout.HomePositionStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -187,7 +185,6 @@ public sealed unsafe partial class NativeModelObserver7 : IDisposable
         this.pPtr = (NativeLayout.Record16_59*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -232,7 +229,6 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
         this.pPtr = (NativeLayout.OutputStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -305,7 +301,6 @@ public sealed unsafe partial class LatheOutputObserver : IDisposable
         this.pPtr = (NativeLayout.Record16_64*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -350,7 +345,6 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
         this.pPtr = (NativeLayout.ReferencePointStorage*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
@@ -423,7 +417,6 @@ public sealed unsafe partial class ReferencePointObserver : System.IDisposable
         this.pPtr = (NativeLayout.Record16_65*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 

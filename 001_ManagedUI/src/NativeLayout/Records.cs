@@ -189,6 +189,4 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct BAxisManagerSharedPtr { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeModelHandle { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct Record16_78 { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CollectionObserver { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionHandle { private long m_Pointer; }
 }

@@ -138,7 +138,6 @@ public sealed partial class NativeModelHandle2
     this.pPtr = (NativeLayout.Record16_08*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -224,7 +223,6 @@ public sealed partial class NativeModelObserver2
     this.pPtr = (NativeLayout.Record16_103*) NativeMethods.NewObserverRecord ( proxy );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -536,7 +534,6 @@ public sealed partial class NativeEditableShapeHandle
     this.pPtr = (NativeLayout.Record16_07*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -605,7 +602,6 @@ public sealed partial class NativeShapeModelObserver
     this.pPtr = (NativeLayout.Record16_102*) NativeMethods.NewObserverRecord ( proxy );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -898,7 +894,6 @@ public sealed partial class NativeValueListObserver
     this.pPtr = (NativeLayout.Record16_42*) NativeMethods.NewObserverRecord ( proxy );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -1502,7 +1497,6 @@ public sealed partial class NativeOrientationHandle
     this.pPtr = (NativeLayout.NativeOrientation*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
@@ -1574,7 +1568,6 @@ public sealed partial class NativeOrientationObserver
     this.pPtr = (NativeLayout.Record16_95*) NativeMethods.NewObserverRecord ( proxy );
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 

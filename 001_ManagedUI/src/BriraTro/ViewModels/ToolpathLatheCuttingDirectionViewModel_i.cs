@@ -192,7 +192,6 @@ public sealed partial class LatheFeedsNativeHandle : IDisposable
 		pPtr = (NativeLayout.NativeLatheFeedsModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -264,7 +263,6 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 		pPtr = (NativeLayout.Record16_58*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -522,7 +520,6 @@ public sealed partial class FeedRateUnitNativeHandle : IDisposable
 		pPtr = (NativeLayout.NativeFeedRateUnit*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -577,7 +574,6 @@ public sealed partial class FeedRateObserverHandle : IDisposable
 		pPtr = (NativeLayout.Record16_56*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -819,7 +815,6 @@ public sealed partial class ValueCollectionHandle : IDisposable
 		pPtr = (NativeLayout.Record16_25*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -1212,7 +1207,6 @@ public sealed partial class SpindleSpeedUnitNativeHandle : IDisposable
 		pPtr = (NativeLayout.NativeSpindleSpeedUnit*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 
@@ -1274,7 +1268,6 @@ public sealed partial class ValueListHandle : IDisposable
 		pPtr = (NativeLayout.Record16_57*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeHandle() { DestroyHandle(); }
 

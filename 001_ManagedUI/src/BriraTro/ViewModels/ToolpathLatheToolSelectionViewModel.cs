@@ -127,11 +127,9 @@ namespace BriraTro.ViewModels
         #endregion //commands
 
         #region properties
-        public EditableIntViewModel ToolSlot => m_ToolSlot;
-
         /// <summary>
-        /// The change is raised before the old value is disposed, so any binding on ToolSlot
-        /// refreshes.
+        /// ToolSlot has no public getter in this class, but a change is still raised so any binding
+        /// on that name refreshes.
         /// </summary>
         private void DestroyToolSlotProperty()
         {

@@ -522,7 +522,6 @@ namespace ManagedUI.Interop
 			pPtr = (NativeLayout.Record16_24*)NativeMethods.NewObserverRecord(proxy);
 		}
 
-		// The record is released once: the cleared pointer makes a second call do nothing.
 		unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 		void FinalizeNative() { DisposeNative(); }
 

@@ -202,7 +202,6 @@ namespace ManagedUI.Interop
 			pPtr = (NativeLayout.NativeLeadTarget*)NativeMethods.NewModelRecord((global::IObservableModelProxy*)model);
 		}
 
-		// The record is released once: the cleared pointer makes a second call do nothing.
 		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 		private void FinalizeNative() { DisposeNative(); }
 
@@ -253,7 +252,6 @@ namespace ManagedUI.Interop
 			pPtr = (NativeLayout.Record16_63*)NativeMethods.NewObserverRecord(proxy);
 		}
 
-		// The record is released once: the cleared pointer makes a second call do nothing.
 		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 		private void FinalizeNative() { DisposeNative(); }
 
@@ -296,7 +294,6 @@ public sealed partial class NativeFeedRateTypeHandle
 		pPtr = (NativeLayout.NativeFeedRateTarget*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeNative() { DisposeNative(); }
 
@@ -345,7 +342,6 @@ public sealed partial class NativeFeedRateTypeObserver
 		pPtr = (NativeLayout.Record16_61*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeNative() { DisposeNative(); }
 

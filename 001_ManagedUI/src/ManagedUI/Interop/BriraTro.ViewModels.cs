@@ -13,7 +13,6 @@ public sealed partial class ToolOrientationNativeHandle : IDisposable
 		pPtr = (Record16_12*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -73,7 +72,6 @@ public sealed partial class ToolOrientationObserverHandle : IDisposable
 		pPtr = (Record16_107*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -439,7 +437,6 @@ public sealed partial class TurretIndexNativeHandle : IDisposable
 		pPtr = (Record16_15*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -496,7 +493,6 @@ public sealed partial class TurretIndexObserverHandle : IDisposable
 		pPtr = (Record16_110*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -717,7 +713,6 @@ public sealed partial class EditableTurretIndexNativeHandle : IDisposable
 		pPtr = (Record16_14*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -769,7 +764,6 @@ public sealed partial class EditableTurretIndexObserverHandle : IDisposable
 		pPtr = (Record16_109*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 
@@ -995,7 +989,6 @@ public sealed partial class InteropModelNativeHandle : IDisposable
 		pPtr = (Record16_43*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void OnFinalize() { OnDispose(); }
 

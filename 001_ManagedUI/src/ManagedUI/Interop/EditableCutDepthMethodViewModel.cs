@@ -17,7 +17,6 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 		this.pPtr = (CutDepthMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
 
@@ -78,7 +77,6 @@ public sealed partial class ModelObserverHandle2 : IDisposable
 		this.pPtr = (Record16_79*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
 
@@ -113,7 +111,6 @@ public sealed partial class ValuesObserverHandle : IDisposable
 		this.pPtr = (Record16_34*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
 

@@ -10,7 +10,6 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
         pPtr = ((global::NativeLayout.Record16_36*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }

@@ -10,7 +10,6 @@ public sealed partial class NativeCategoryHandle : global::System.IDisposable
         pPtr = ((global::NativeLayout.NativeCategoryObserver*)(global::NativeMethods.NewModelRecord(((global::IObservableModelProxy*)(category)))));
     }
     
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }
@@ -72,7 +71,6 @@ public sealed partial class NativeModelObserverHandle : global::System.IDisposab
         pPtr = ((global::NativeLayout.Record16_86*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }

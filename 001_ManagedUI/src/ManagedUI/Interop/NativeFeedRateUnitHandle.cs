@@ -19,7 +19,6 @@ namespace ManagedUI.Interop
             this.pPtr = (FeedRateUnitSharedPtr*)NativeMethods.NewModelRecord((global::IObservableModelProxy*)model);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
         private void DoFinalize() { this.DoDispose(); }
 

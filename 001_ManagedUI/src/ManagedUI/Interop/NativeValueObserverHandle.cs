@@ -18,7 +18,6 @@ namespace ManagedUI.Interop
             this.pPtr = (Record16_29*)NativeMethods.NewObserverRecord(proxy);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
         private void DoFinalize() { this.DoDispose(); }
 

@@ -15,7 +15,6 @@ public sealed partial class NativeValuesObserver : IDisposable
     this.pPtr = (NativeLayout.Record16_26*) NativeMethods.NewObserverRecord(proxy);
   }
 
-  // The record is released once: the cleared pointer makes a second call do nothing.
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 

@@ -5,7 +5,6 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
     
     private unsafe global::NativeLayout.Record16_113* pPtr;
     
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }
@@ -86,7 +85,6 @@ public sealed partial class NativeCollectionHandle : global::System.IDisposable
         pPtr = ((global::NativeLayout.Record16_18*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
     private void ReleaseOnFinalize() { ReleaseOnDispose(); }

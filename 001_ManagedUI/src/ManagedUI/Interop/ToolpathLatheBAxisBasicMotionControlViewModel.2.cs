@@ -196,7 +196,6 @@ public sealed partial class NativeModelHandle4 : IDisposable
         pPtr = (global::NativeLayout.NativeCompensationDirection*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizePointer() { ReleasePointer(); }
 
@@ -255,7 +254,6 @@ public sealed partial class NativeModelObserver5 : IDisposable
         pPtr = (global::NativeLayout.Record16_51*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    // The record is released once: the cleared pointer makes a second call do nothing.
     private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizePointer() { ReleasePointer(); }
 

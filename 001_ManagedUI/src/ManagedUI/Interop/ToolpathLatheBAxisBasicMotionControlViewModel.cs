@@ -38,20 +38,6 @@ namespace ManagedUI.Interop
 
 		private readonly global::ValueObserverHandle m_spRecentValuesObserver;
 
-		/// <summary>
-		/// Attaches an observer for the standard and for the recent values to the host's editable
-		/// value; Dispose detaches both.
-		/// </summary>
-		protected unsafe EditableValueBase2(global::IToolpathLatheBAxisAdvancedMotionControl.IEditableMaxInsertDepthType* pNativeModel)
-		{
-			// Every host model begins with its observable proxy.
-			m_spStandardValuesObserver = new global::ValueObserverHandle((global::IObservableModelProxy*)pNativeModel);
-			m_spRecentValuesObserver = new global::ValueObserverHandle((global::IObservableModelProxy*)pNativeModel);
-			m_StandardValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
-			m_RecentValues = new ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType>();
-			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
-		}
-
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
 
 		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
@@ -252,13 +238,6 @@ namespace ManagedUI.Interop
 		[DisplayName("AssignValueCommand")]
 		[Browsable(false)]
 		public ICommand AssignValueCommand => m_AssignValueCommand;
-
-		public unsafe EnumValueEditor(global::IToolpathLatheBAxisAdvancedMotionControl.IEditableMaxInsertDepthType* pNativeModel)
-			: base(pNativeModel)
-		{
-			m_AssignValueCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<string>(OnAssignValueCommand);
-			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
-		}
 
 		private void DestroyAssignValueCommandProperty()
 		{

@@ -13,7 +13,6 @@ public sealed partial class OvercutHandle : IDisposable
 		this.pPtr = (Record16_02*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
 
@@ -64,7 +63,6 @@ public sealed partial class OvercutObserverHandle : IDisposable
 		this.pPtr = (Record16_97*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	// The record is released once: the cleared pointer makes a second call do nothing.
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
 	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
 

@@ -26,7 +26,6 @@ namespace ManagedUI.Interop
             pPtr = (NativeStartActionHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
@@ -82,7 +81,6 @@ namespace ManagedUI.Interop
             pPtr = (Record16_91*)NativeMethods.NewObserverRecord(proxy);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
@@ -294,7 +292,6 @@ namespace ManagedUI.Interop
             pPtr = (Record16_37*)NativeMethods.NewObserverRecord(proxy);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
@@ -652,7 +649,6 @@ namespace ManagedUI.Interop
             pPtr = (NativeStartPointHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
@@ -706,7 +702,6 @@ namespace ManagedUI.Interop
             pPtr = (Record16_92*)NativeMethods.NewObserverRecord(proxy);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 

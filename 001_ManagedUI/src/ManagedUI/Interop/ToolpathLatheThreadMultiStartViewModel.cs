@@ -20,7 +20,6 @@ namespace ManagedUI.Interop
             pPtr = (NativeThreadMultiStartModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
@@ -81,7 +80,6 @@ namespace ManagedUI.Interop
             pPtr = (Record16_93*)NativeMethods.NewObserverRecord(proxy);
         }
 
-        // The record is released once: the cleared pointer makes a second call do nothing.
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
         private void FinalizePointer() { DestroyPointer(); }
 
