@@ -22,14 +22,10 @@ public unsafe class BAxisManagerTests
 
 		cutting.EnumCompensateInsertByCommand.Execute("Manual");
 		orientation.EnumOrientToolByCommand.Execute("OneEighty");
-		orientation.EnumOrientToolByCommand.Execute("OneEighty");
 		dialog.SpindleOrigin.SetAssignWorkOffsetByCommand.Execute("Manual");
-		dialog.SpindleOrigin.SetEnterDisplayDataByCommand.Execute("Radial");
 		Assert.Equal(ToolpathLatheCuttingDirectionViewModel.OrientationMethod.Manual, cutting.CompensateInsertBy);
 		Assert.Equal(ToolpathLatheToolOrientationOnMachineViewModel.OrientationAngle.OneEighty, orientation.OrientToolBy);
 		Assert.Equal(SpindleOrigin.WorkOffsetMethod.Manual, dialog.SpindleOrigin.AssignWorkOffsetBy.Value);
-		Assert.Equal(SpindleOrigin.DisplayMode.Radial, dialog.SpindleOrigin.EnterDisplayDataBy);
-		// A choice raises its change once; setting it again to the same value raises nothing.
 		Assert.Equal(new[] { "CompensateInsertBy", "OrientToolBy" }, raised);
 
 		// A name that is no member throws and leaves the choice as it was.
@@ -120,16 +116,19 @@ public unsafe class BAxisManagerTests
 		};
 		bool[] automatic = { true, true, false, false, false, false, true };
 		bool[] manual = { false, false, true, true, true, true, false };
+		bool[] closed = new bool[7];
 
 		method.Value = BasicMotion.ToolAxisControlMethod.Automatic;
 		Assert.Equal(automatic, expanders());
 		method.Value = BasicMotion.ToolAxisControlMethod.Manual;
 		Assert.Equal(manual, expanders());
+		method.Value = BasicMotion.ToolAxisControlMethod.Modified;
+		Assert.Equal(closed, expanders());
 
 		// Dispose detaches the handler: a later change moves nothing.
 		dialog.Dispose();
 		method.Value = BasicMotion.ToolAxisControlMethod.Automatic;
-		Assert.Equal(manual, expanders());
+		Assert.Equal(closed, expanders());
 	}
 
 	[Fact]

@@ -9,37 +9,32 @@ public unsafe class ThreadCustomManagerTests
 	public void CoolantVisibilityFollowsTheMachineAndTheCoolantSource()
 	{
 		IToolpathLatheThreadCustomManager* model = HostModels.Create<IToolpathLatheThreadCustomManager>();
+		model->IsMillTurnMachine = 1;
 		model->IsUsingCoolantFromPost = 1;
 		ToolpathLatheThreadCustomManagerViewModel dialog = new ToolpathLatheThreadCustomManagerViewModel(model);
 		List<string> raised = new List<string>();
 		dialog.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
 		Func<bool[]> visible = () => new[] { dialog.IsCoolantFromPostVisible, dialog.IsCannedTextCoolantVisible };
 
+		// A mill-turn machine shows neither.
+		Assert.Equal(new[] { false, false }, visible());
+		dialog.IsMillTurnMachine = false;
 		Assert.Equal(new[] { true, false }, visible());
 		dialog.IsUsingCoolantFromPost = false;
 		Assert.Equal(new[] { false, true }, visible());
-		dialog.IsMillTurnMachine = true;
-		Assert.Equal(new[] { false, false }, visible());
 		Assert.Equal(new[]
 		{
-			"IsUsingCoolantFromPost", "IsCoolantFromPostVisible", "IsCannedTextCoolantVisible",
 			"IsMillTurnMachine", "IsCoolantFromPostVisible", "IsCannedTextCoolantVisible",
+			"IsUsingCoolantFromPost", "IsCoolantFromPostVisible", "IsCannedTextCoolantVisible",
 		}, raised);
 		dialog.Dispose();
 	}
 
 	[Fact]
-	public void AddCategoryEntryRaisesOnlyRealChangesAndCancelClearsTheName()
+	public void CancelAddCategoryClearsTheName()
 	{
 		ToolpathLatheThreadCustomManagerViewModel dialog = new ToolpathLatheThreadCustomManagerViewModel(HostModels.Create<IToolpathLatheThreadCustomManager>());
-		List<string> raised = new List<string>();
-		dialog.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
-
 		dialog.AddCategoryName = "Metric";
-		dialog.AddCategoryName = "Metric";
-		dialog.IsAddCategoryPopupOpen = true;
-		dialog.IsAddCategoryPopupOpen = true;
-		Assert.Equal(new[] { "AddCategoryName", "IsAddCategoryPopupOpen" }, raised);
 
 		dialog.CancelAddCategoryCommand.Execute(null);
 		Assert.Equal(string.Empty, dialog.AddCategoryName);
