@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Disposes a dialog and checks that every section and command it held, and every one that its
 /// own section view models held, was raised with its getter reading null, and that the host's
-/// sections were disposed with it.
+/// sections were disposed with it; then disposes each of them again.
 /// </summary>
 internal static class DialogTeardown
 {
@@ -34,6 +34,10 @@ internal static class DialogTeardown
 			Assert.True(seen[(owner, member.Name)] == null, name);
 		}
 		Assert.All(values.OfType<HostSectionViewModel>(), host => Assert.True(host.IsDisposed));
+
+		// A second Dispose of each finds it released and releases nothing more.
+		foreach (IDisposable value in values.OfType<IDisposable>())
+			value.Dispose();
 	}
 
 	private static void Collect(object owner, HashSet<object> visited, List<(object, PropertyInfo)> members, Dictionary<(object, string), object> seen)

@@ -709,6 +709,8 @@ namespace ManagedUI.Interop
 
         private unsafe void Release()
         {
+            if (this.m_IsDisposed)
+                return;
             this.m_spWrapping.reset();
             this.m_ProxyWrapping = null;
             // The native observer is detached before its handle is reset, because the detach call

@@ -990,6 +990,8 @@ public abstract class EditableEnumValueBase
   /// </summary>
   private unsafe void ReleaseManagedResources ()
   {
+    if (m_IsDisposed)
+      return;
     global::Module1.tdx ( this.m_spStandardValuesObserver.op_MemberSelection () );
     this.m_spStandardValuesObserver.reset ();
     global::Module1.tdx ( this.m_spRecentValuesObserver.op_MemberSelection () );

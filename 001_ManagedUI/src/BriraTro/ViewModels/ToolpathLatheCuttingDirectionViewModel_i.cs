@@ -1077,6 +1077,8 @@ namespace ManagedUI.Interop
 
 		private unsafe void ReleaseValueObservers()
 		{
+			if (m_IsDisposed)
+				return;
 			// Detaching uses the pointer held by the handle, so it must come before reset releases
 			// that pointer.
 			NativeMethods.DetachCollectionObserver(m_spStandardValuesObserver.op_MemberSelection());

@@ -231,6 +231,8 @@ namespace ManagedUI.Interop
 		/// </summary>
 		unsafe void ReleaseObservers()
 		{
+			if (m_IsDisposed)
+				return;
 			Module1.DetachValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			Module1.DetachValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

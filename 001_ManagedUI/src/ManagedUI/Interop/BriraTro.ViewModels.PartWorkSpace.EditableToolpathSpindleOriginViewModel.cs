@@ -50,6 +50,8 @@ namespace ManagedUI.Interop
       /// </summary>
       private unsafe void ReleaseValueObservers()
       {
+         if (m_IsDisposed)
+            return;
          // Standard values are detached first, then recent values; each pair of disconnect and
          // reset stays together.
          NativeMethods.Disconnect(m_spStandardValuesObserver.op_MemberSelection());
@@ -57,8 +59,6 @@ namespace ManagedUI.Interop
          NativeMethods.Disconnect(m_spRecentValuesObserver.op_MemberSelection());
          m_spRecentValuesObserver.reset();
 
-         // Sets the flag only once; this call does not check the flag, so repeated calls still
-         // disconnect and reset again.
          if (!m_IsDisposed)
          {
             m_IsDisposed = true;

@@ -38,6 +38,8 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     [HandleProcessCorruptedStateExceptions]
     unsafe private void Dispose()
     {
+        if (m_IsDisposed)
+            return;
         // Free unmanaged resources of this object
         try
         {

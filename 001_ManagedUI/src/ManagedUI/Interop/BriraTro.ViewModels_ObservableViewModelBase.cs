@@ -48,11 +48,12 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     [SpecialName]
     protected virtual void raise_PropertyChanged(System.Object value0, System.ComponentModel.PropertyChangedEventArgs value1)
     {
-        // Tests the field and then invokes it; a handler removed between those two steps can still
-        // run once.
-        if (m_PropertyChanged != null)
+        // Reads the field once, so a handler removed on another thread cannot null it between the
+        // test and the call; a handler removed after the read can still run once.
+        System.ComponentModel.PropertyChangedEventHandler handler = m_PropertyChanged;
+        if (handler != null)
         {
-            m_PropertyChanged(value0, value1);
+            handler(value0, value1);
         }
     }
     
@@ -95,9 +96,10 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     [SpecialName]
     protected virtual void raise_ErrorsChanged(System.Object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
     {
-        if (m_ErrorsChanged != null)
+        System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = m_ErrorsChanged;
+        if (handler != null)
         {
-            m_ErrorsChanged(value0, value1);
+            handler(value0, value1);
         }
     }
     #endregion

@@ -186,12 +186,12 @@ namespace ManagedUI.Interop
 		/// </summary>
 		unsafe void ReleaseValueObservers()
 		{
+			if (m_IsDisposed)
+				return;
 			NativeMethods.ReleaseContourValueObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			NativeMethods.ReleaseContourValueObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag is only recorded and never checked before the release, so calling this
-			// again repeats the release.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;

@@ -365,6 +365,8 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void UnmanagedMemberPacker()
 		{
+			if (m_IsDisposed)
+				return;
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			BriraTro_PInvokeLoader.ReleaseValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

@@ -33,12 +33,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void DoDispose()
         {
+            if (this.m_IsDisposed)
+                return;
             global::Module1.DetachValueObserver(this.m_spStandardValuesObserver.op_MemberSelection());
             this.m_spStandardValuesObserver.reset();
             global::Module1.DetachValueObserver(this.m_spRecentValuesObserver.op_MemberSelection());
             this.m_spRecentValuesObserver.reset();
-            // The observers are detached on every call to DoDispose; only the flag setting is
-            // guarded.
             if (!this.m_IsDisposed)
             {
                 this.m_IsDisposed = true;

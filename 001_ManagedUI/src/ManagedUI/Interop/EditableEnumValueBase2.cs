@@ -267,6 +267,8 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void DestroyStandardValuesCollection()
         {
+            if (m_IsDisposed)
+                return;
             // The target is released first, before reset invalidates the pointer that was used to
             // reach it.
             Module1.tfv(m_spStandardValuesObserver.op_MemberSelection());

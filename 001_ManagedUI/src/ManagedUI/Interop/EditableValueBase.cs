@@ -56,6 +56,8 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ___OnDisposing()
         {
+            if (m_IsDisposed)
+                return;
             // Each observer is detached from the native side first and only then reset, because
             // detaching needs the pointer that reset releases.
             NativeModule.DetachObserver(m_spStandardValuesObserver.op_MemberSelection());

@@ -44,6 +44,8 @@ public abstract class EditableValueBase3 : NativeSpindleSpeedUnitViewModel, IDis
   /// </summary>
   private unsafe void ReleaseValueObservers()
   {
+    if (this.m_IsDisposed)
+      return;
     NativeMethods.ReleaseObserver(this.m_spStandardValuesObserver.op_MemberSelection());
     this.m_spStandardValuesObserver.reset();
     NativeMethods.ReleaseObserver(this.m_spRecentValuesObserver.op_MemberSelection());

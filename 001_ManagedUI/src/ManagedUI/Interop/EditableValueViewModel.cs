@@ -46,6 +46,8 @@ namespace ManagedUI.Interop
         /// </summary>
         private void DisposeEditableValue()
         {
+            if (m_IsDisposed)
+                return;
             NativeMethods.ReleaseCollectionObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 

@@ -92,6 +92,8 @@ namespace ManagedUI.Interop
         private unsafe void __DesignerDispose(
                     )
         {
+            if (m_IsDisposed)
+                return;
             global::Module1.DetachObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             global::Module1.DetachObserver(m_spRecentValuesObserver.op_MemberSelection());

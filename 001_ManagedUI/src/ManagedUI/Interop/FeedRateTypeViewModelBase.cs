@@ -189,12 +189,12 @@ namespace ManagedUI.Interop
 		/// </summary>
 		unsafe void ReleaseValueObservers()
 		{
+			if (m_IsDisposed)
+				return;
 			NativeMethods.ReleaseFeedRateValueObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			NativeMethods.ReleaseFeedRateValueObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag only records that the release happened; the method does not check it, so a
-			// second call does the release again.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;

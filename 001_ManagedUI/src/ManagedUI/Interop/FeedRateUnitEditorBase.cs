@@ -54,12 +54,13 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void interop_Dispose()
         {
+            if (m_IsDisposed)
+                return;
             Module1.tby(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             Module1.tby(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
-            // The flag only records disposal; the native release above is not guarded by it.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;

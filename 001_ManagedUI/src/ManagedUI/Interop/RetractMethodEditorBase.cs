@@ -54,13 +54,13 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void interop_Dispose()
         {
+            if (m_IsDisposed)
+                return;
             Module1.tbr(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             Module1.tbr(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
-            // The flag only records that disposal ran; the native release above runs on every
-            // call.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;

@@ -221,6 +221,8 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 
 	private unsafe void DisposeManagedResources()
 	{
+		if (m_IsDisposed)
+			return;
 		// Each observer's target is passed to native code before the observer pointer is reset, so
 		// reset must not come first.
 		Module1.xuu(m_spStandardValuesObserver.op_MemberSelection());

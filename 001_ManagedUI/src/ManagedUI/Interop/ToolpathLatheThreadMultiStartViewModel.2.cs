@@ -376,12 +376,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseObservers()
         {
+            if (m_IsDisposed)
+                return;
             NativeMethods.ReleaseValueCollection(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             NativeMethods.ReleaseValueCollection(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
-            // Sets the flag at most once. A repeat call still reaches the native release calls,
-            // because nothing here checks the flag first.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;
