@@ -186,6 +186,8 @@ namespace ManagedUI.Interop
         private unsafe void __DesignerDispose(
                     )
         {
+            if (m_IsDisposed)
+                return;
             m_spWrapping.reset();
             m_ProxyWrapping = null;
             global::Module1.DetachCollectionObserver(m_spCollectionObserver.op_MemberSelection());

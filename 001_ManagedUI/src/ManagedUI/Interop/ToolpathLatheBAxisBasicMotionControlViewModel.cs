@@ -49,12 +49,12 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DestructorInternal()
 		{
+			if (m_IsDisposed)
+				return;
 			Module1.ToolpathLatheBAxisBasicMotionControlDestroyView(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			Module1.ToolpathLatheBAxisBasicMotionControlDestroyView(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag is set only after both observers are released, so it does not guard against
-			// this method running twice.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;
