@@ -60,7 +60,7 @@ namespace BriraTro.UI.Toolpath
         public Object HeaderToolTip
         {
             set { SetValue(HeaderToolTipProperty, value); }
-            get { return (Object)GetValue(HeaderToolTipProperty); }
+            get { return GetValue(HeaderToolTipProperty); }
         }
     }
 }
