@@ -23,7 +23,7 @@ namespace BriraTro.UI.Toolpath.BAxis
     {
       get
       {
-        if (object.ReferenceEquals((object) ToolpathLatheBAxisBasicMotionControlViewToolTips.resourceMan, (object) null))
+        if (object.ReferenceEquals(ToolpathLatheBAxisBasicMotionControlViewToolTips.resourceMan, null))
           ToolpathLatheBAxisBasicMotionControlViewToolTips.resourceMan = new ResourceManager("BriraTro.UI.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewToolTips", typeof (ToolpathLatheBAxisBasicMotionControlViewToolTips).Assembly);
         return ToolpathLatheBAxisBasicMotionControlViewToolTips.resourceMan;
       }
