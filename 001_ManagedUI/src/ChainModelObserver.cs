@@ -7,11 +7,11 @@ public sealed partial class ChainModelObserver : IDisposable
     /// <summary>
     /// Native observer storage, freed by ReleaseOnDispose or ReleaseOnFinalize.
     /// </summary>
-    private unsafe Record16_82* pPtr;
+    private unsafe ChainModelObserverRecord* pPtr;
 
     public unsafe ChainModelObserver( IObservableModelProxy* pProxy )
     {
-        pPtr = ( Record16_82* )NativeMethods.NewObserverRecord( pProxy );
+        pPtr = ( ChainModelObserverRecord* )NativeMethods.NewObserverRecord( pProxy );
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }

@@ -2,11 +2,11 @@ using System;
 
 public sealed partial class NativeModelObserver : IDisposable
 {
-   private unsafe NativeLayout.Record16_104* pPtr;
+   private unsafe NativeLayout.NativeModelObserverRecord* pPtr;
 
    public unsafe NativeModelObserver(IObservableModelProxy* proxy)
    {
-      pPtr = (NativeLayout.Record16_104*)NativeMethods.NewObserverRecord(proxy);
+      pPtr = (NativeLayout.NativeModelObserverRecord*)NativeMethods.NewObserverRecord(proxy);
    }
 
    private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

@@ -2,11 +2,11 @@ using System;
 
 public sealed partial class NativeToolAngleHandle : IDisposable
 {
-   private unsafe NativeLayout.Record16_09* pPtr;
+   private unsafe NativeLayout.NativeToolAngleRecord* pPtr;
 
    public unsafe NativeToolAngleHandle(IToolpathLatheToolAngle* model)
    {
-      pPtr = (NativeLayout.Record16_09*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+      pPtr = (NativeLayout.NativeToolAngleRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
    }
 
    private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

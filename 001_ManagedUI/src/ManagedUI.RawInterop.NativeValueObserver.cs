@@ -2,11 +2,11 @@ using System;
 
 public sealed partial class NativeValueObserver : IDisposable
 {
-   private unsafe NativeLayout.Record16_30* pPtr;
+   private unsafe NativeLayout.NativeValueObserverRecord* pPtr;
 
    public unsafe NativeValueObserver(IObservableModelProxy* proxy)
    {
-      pPtr = (NativeLayout.Record16_30*)NativeMethods.NewObserverRecord(proxy);
+      pPtr = (NativeLayout.NativeValueObserverRecord*)NativeMethods.NewObserverRecord(proxy);
    }
 
    private unsafe void DestroyNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

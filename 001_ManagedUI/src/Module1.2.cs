@@ -521,7 +521,7 @@ internal partial class Module1
 	/// Returns the function pointer as given. Nothing checks whether it is null before a caller
 	/// invokes it.
 	/// </summary>
-	internal static unsafe delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> PassThroughParametricCategoryViewModelFactory(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> _Arg)
+	internal static unsafe delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> PassThroughParametricCategoryViewModelFactory(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> _Arg)
 	{
 		return _Arg;
 	}
@@ -567,7 +567,7 @@ internal partial class Module1
 	/// IsParametricShapeViewModelValid.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsParametricCategoryViewModelValid(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> _Arg)
+	internal static unsafe bool IsParametricCategoryViewModelValid(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel> _Arg)
 	{
 		return true;
 	}
@@ -582,12 +582,12 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointer(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Val)
+	internal static unsafe delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointer(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryRef(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
+	internal static unsafe delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryRef(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
 	{
 		return _Arg;
 	}
@@ -597,12 +597,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointerA(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
+	internal static unsafe delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointerA(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointerB(delegate*<NativeLayout.NativeCategoryObserver*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
+	internal static unsafe delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* PassThroughParametricCategoryFactoryPointerB(delegate*<NativeLayout.NativeCategoryRecord*, BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricCategoryViewModel>* _Arg)
 	{
 		return _Arg;
 	}

@@ -4,67 +4,67 @@
 /// </summary>
 internal unsafe partial class Module1
 {
-	internal static void ttb(NativeLayout.Record16_08* record) { NativeMethods.ResetRecord(record); }
-	internal static void ton(NativeLayout.Record16_103* record) { NativeMethods.ResetRecord(record); }
-	internal static void ttc(NativeLayout.Record16_07* record) { NativeMethods.ResetRecord(record); }
-	internal static void top(NativeLayout.Record16_102* record) { NativeMethods.ResetRecord(record); }
-	internal static void tou(NativeLayout.Record16_42* record) { NativeMethods.ResetRecord(record); }
-	internal static void tdx(ManagedUI.Interop.NativeValueListEntry* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void tsy(NativeLayout.NativeOrientation* record) { NativeMethods.ResetRecord(record); }
-	internal static void toz(NativeLayout.Record16_95* record) { NativeMethods.ResetRecord(record); }
-	internal static void sgj(NativeLayout.ThreadAllowanceNative* record) { NativeMethods.ResetRecord(record); }
-	internal static void sgh(NativeLayout.Record16_74* record) { NativeMethods.ResetRecord(record); }
-	internal static void spk(NativeLayout.NativeStockModel* record) { NativeMethods.ResetRecord(record); }
-	internal static void spe(NativeLayout.Record16_69* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetShapeTypeModel(NativeLayout.ShapeTypeModelRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetShapeTypeModelObserver(NativeLayout.ShapeTypeModelObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetEditableShape(NativeLayout.NativeEditableShapeRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetShapeModelObserver(NativeLayout.NativeShapeModelObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetValueListObserver(NativeLayout.NativeValueListObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void DetachShapeTypeValuesObserver(ManagedUI.Interop.NativeValueListEntry* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void ResetOrientation(NativeLayout.NativeOrientation* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetOrientationObserver(NativeLayout.NativeOrientationObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetThreadAllowance(NativeLayout.ThreadAllowanceNative* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetThreadAllowanceObserver(NativeLayout.ThreadAllowanceObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetStockToLeave(NativeLayout.NativeStockModel* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetStockToLeaveObserver(NativeLayout.StockToLeaveObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetLeadTarget(NativeLayout.NativeLeadTarget* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetLeadObserver(NativeLayout.Record16_63* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetLeadObserver(NativeLayout.Record16_53* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetLeadObserver(NativeLayout.NativeLeadObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetLeadObserver(NativeLayout.NativeLeadObserverHandleRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetFeedRateTarget(NativeLayout.NativeFeedRateTarget* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetFeedRateObserver(NativeLayout.Record16_61* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetFeedRateObserver(NativeLayout.NativeFeedRateTypeObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetFeedRateUnitPointer(NativeLayout.FeedRateUnitSharedPtr* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetModelObserver(NativeLayout.Record16_62* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetValueObserver(NativeLayout.Record16_29* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetModelObserver(NativeLayout.NativeModelObserverHandleRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetValueObserver(NativeLayout.NativeValueObserverHandleRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachValueObserver(ManagedUI.Interop.ValueObserverNative* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void spi(NativeLayout.NativeFinishMotionControl* record) { NativeMethods.ResetRecord(record); }
-	internal static void spg(NativeLayout.Record16_77* record) { NativeMethods.ResetRecord(record); }
-	internal static void tbr(ManagedUI.Interop.RetractSettingsModel* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void tby(ManagedUI.Interop.NativeFeedRateModelProxy* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void sio(InteropModel* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void tfv(ManagedUI.Interop.NativeValueTarget* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ttz(NativeLayout.Record16_05* record) { NativeMethods.ResetRecord(record); }
-	internal static void tlc(NativeLayout.Record16_100* record) { NativeMethods.ResetRecord(record); }
-	internal static void ttw(NativeLayout.Record16_06* record) { NativeMethods.ResetRecord(record); }
-	internal static void tla(NativeLayout.Record16_101* record) { NativeMethods.ResetRecord(record); }
-	internal static void tlh(NativeLayout.Record16_41* record) { NativeMethods.ResetRecord(record); }
-	internal static void tlr(NativeLayout.Record16_20* record) { NativeMethods.ResetRecord(record); }
-	internal static void ttx(NativeLayout.Record16_04* record) { NativeMethods.ResetRecord(record); }
-	internal static void tlm(NativeLayout.Record16_99* record) { NativeMethods.ResetRecord(record); }
-	internal static void sjt(NativeLayout.CustomConditionsNative* record) { NativeMethods.ResetRecord(record); }
-	internal static void sjh(NativeLayout.Record16_76* record) { NativeMethods.ResetRecord(record); }
-	internal static void sjo(NativeLayout.Record16_33* record) { NativeMethods.ResetRecord(record); }
-	internal static void sju(NativeLayout.PassMethodNative* record) { NativeMethods.ResetRecord(record); }
-	internal static void sjj(NativeLayout.Record16_75* record) { NativeMethods.ResetRecord(record); }
-	internal static void trs(NativeLayout.Record16_38* record) { NativeMethods.ResetRecord(record); }
-	internal static NativeLayout.Record16_113* @new(ulong size) { return (NativeLayout.Record16_113*)NativeMethods.@new(size); }
+	internal static void ResetFinishMotionControl(NativeLayout.NativeFinishMotionControl* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetFinishMotionObserver(NativeLayout.FinishMotionObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void DetachRetractMethodValuesObserver(ManagedUI.Interop.RetractSettingsModel* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void DetachFeedRateUnitValuesObserver(ManagedUI.Interop.NativeFeedRateModelProxy* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void DetachPassMethodValuesObserver(InteropModel* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void DetachStartPointValuesObserver(ManagedUI.Interop.NativeValueTarget* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void ResetRetractMethod(NativeLayout.RetractMethodRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractMethodObserver(NativeLayout.RetractMethodObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractMotion(NativeLayout.RetractMotionRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractMotionObserver(NativeLayout.RetractMotionObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractMethodValuesObserver(NativeLayout.RetractMethodValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetFeedRateUnitValuesObserver(NativeLayout.NativeFeedRateObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractFeedRateUnit(NativeLayout.RetractFeedRateUnitRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetRetractFeedRateUnitObserver(NativeLayout.RetractFeedRateUnitObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCustomConditions(NativeLayout.CustomConditionsNative* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCustomConditionsObserver(NativeLayout.CustomConditionsObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetInteropModelHandle(NativeLayout.InteropModelRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetPassMethod(NativeLayout.PassMethodNative* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetPassMethodObserver(NativeLayout.PassMethodObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetStartPointValuesObserver(NativeLayout.StartPointValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static NativeLayout.NativeWrappingRecord* @new(ulong size) { return (NativeLayout.NativeWrappingRecord*)NativeMethods.@new(size); }
 	internal static void delete(void* memory, ulong size) { NativeMethods.delete(memory, size); }
-	internal static NativeLayout.Record16_113* ConstructWrappingHandle(NativeLayout.Record16_113* memory, NativeLayout.NativeObservableSource* source) { return (NativeLayout.Record16_113*)NativeMethods.ConstructRecord(memory, source, &((IObservableModelProxy*)source)->UseCount); }
-	internal static void ResetWrappingHandle(NativeLayout.Record16_113* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetCollectionHandle(NativeLayout.Record16_18* record) { NativeMethods.ResetRecord(record); }
+	internal static NativeLayout.NativeWrappingRecord* ConstructWrappingHandle(NativeLayout.NativeWrappingRecord* memory, NativeLayout.NativeObservableSource* source) { return (NativeLayout.NativeWrappingRecord*)NativeMethods.ConstructRecord(memory, source, &((IObservableModelProxy*)source)->UseCount); }
+	internal static void ResetWrappingHandle(NativeLayout.NativeWrappingRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCollectionHandle(NativeLayout.NativeCollectionRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachCollectionObserver(ManagedUI.Interop.NativeCollectionData* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ResetNativeObjectHandle(NativeLayout.Record16_36* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetNativeObjectHandle(NativeLayout.NativeObjectRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachObserver(ManagedUI.Interop.NativeObject* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ResetCategoryHandle(NativeLayout.NativeCategoryObserver* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetModelObserverHandle(NativeLayout.Record16_86* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetStandardObserver(NativeLayout.Record16_24* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCategoryHandle(NativeLayout.NativeCategoryRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetModelObserverHandle(NativeLayout.NativeCategoryObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetStandardObserver(NativeLayout.StandardValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachValuesObserver(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ygp(NativeLayout.NativeChain* record) { NativeMethods.ResetRecord(record); }
-	internal static void ygb(NativeLayout.Record16_52* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetGeometryChain(NativeLayout.NativeChain* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetGeometryChainObserver(NativeLayout.GeometryChainObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetMotionControl(NativeLayout.NativeMotionControl* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetValueObserver(NativeLayout.Record16_50* record) { NativeMethods.ResetRecord(record); }
-	internal static void xwj(NativeLayout.Record16_22* record) { NativeMethods.ResetRecord(record); }
-	internal static void xuu(NativeLayout.NativeMemberTarget* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void ResetValueObserver(NativeLayout.ValueObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetToolAngleValuesObserver(NativeLayout.ToolAngleValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void DetachToolAngleValuesObserver(NativeLayout.NativeMemberTarget* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ToolpathLatheBAxisBasicMotionControlDestroyView(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetBAxisManagerPointer(NativeLayout.BAxisManagerSharedPtr* record) { NativeMethods.ResetRecord(record); }
-	internal static void tub(NativeLayout.NativeModelHandle* record) { NativeMethods.ResetRecord(record); }
-	internal static void trx(NativeLayout.Record16_78* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCustomManager(NativeLayout.CustomManagerRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCustomManagerObserver(NativeLayout.CustomManagerObserverRecord* record) { NativeMethods.ResetRecord(record); }
 }

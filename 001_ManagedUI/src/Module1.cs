@@ -200,14 +200,14 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void CopyAbtNode(NativeLayout.Record16_69* _This, NativeLayout.Record16_69* _Other)
+	internal unsafe static void CopyAbtNode(NativeLayout.StockToLeaveObserverRecord* _This, NativeLayout.StockToLeaveObserverRecord* _Other)
 	{
 		// Copies through the base layout by reinterpreting both pointers at the same address, so
-		// the base part must start at offset zero of Record16_69.
+		// the base part must start at offset zero of StockToLeaveObserverRecord.
 		CopyRecord16BaseA((NativeLayout.Record16BaseA*)_This, (NativeLayout.Record16BaseA*)_Other);
 	}
 
-	internal unsafe static void CopyAbvNode(NativeLayout.Record16_77* _This, NativeLayout.Record16_77* _Other)
+	internal unsafe static void CopyAbvNode(NativeLayout.FinishMotionObserverRecord* _This, NativeLayout.FinishMotionObserverRecord* _Other)
 	{
 		CopyRecord16BaseB((NativeLayout.Record16BaseB*)_This, (NativeLayout.Record16BaseB*)_Other);
 	}
@@ -348,9 +348,9 @@ internal partial class Module1
 		return (NativeLayout.ParametricNativeModel*)_Ptr;
 	}
 
-	internal unsafe static NativeLayout.NativeModelHandle* CastToManagerProxy(IToolpathLatheThreadCustomManagerProxy* _Ptr)
+	internal unsafe static NativeLayout.CustomManagerRecord* CastToManagerProxy(IToolpathLatheThreadCustomManagerProxy* _Ptr)
 	{
-		return (NativeLayout.NativeModelHandle*)_Ptr;
+		return (NativeLayout.CustomManagerRecord*)_Ptr;
 	}
 
 	internal unsafe static void ReleaseAjyNode(NativeLayout.NativeObservableSource* _This)

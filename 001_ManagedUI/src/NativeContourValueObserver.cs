@@ -8,11 +8,11 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeContourValueObserver : IDisposable
 {
-	unsafe NativeLayout.Record16_27* pPtr;
+	unsafe NativeLayout.NativeContourValueObserverRecord* pPtr;
 
 	unsafe public NativeContourValueObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_27*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.NativeContourValueObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

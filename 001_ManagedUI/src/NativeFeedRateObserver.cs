@@ -10,13 +10,13 @@ public sealed partial class NativeFeedRateObserver : IDisposable
     /// <summary>
     /// Native record whose first slot holds the model proxy pointer.
     /// </summary>
-    private unsafe Record16_20* pPtr;
+    private unsafe NativeFeedRateObserverRecord* pPtr;
 
     #endregion
 
     public unsafe NativeFeedRateObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (Record16_20*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeFeedRateObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -35,11 +35,11 @@ public sealed partial class NativeFeedRateObserver : IDisposable
     #region Protected Methods
 
     /// <summary>
-    /// Hands the record to Module1.tlr; reads through pPtr must not follow this.
+    /// Hands the record to Module1.ResetFeedRateUnitValuesObserver; reads through pPtr must not follow this.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.tlr(pPtr);
+        Module1.ResetFeedRateUnitValuesObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -10,7 +10,7 @@ public sealed partial class NativeHandle : IDisposable
     /// <summary>
     /// Contains the pointer to the C++ object.
     /// </summary>
-    private unsafe NativeLayout.Record16_112* pPtr;
+    private unsafe NativeLayout.NativeRecord* pPtr;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="NativeHandle"/> class.
@@ -20,11 +20,11 @@ public sealed partial class NativeHandle : IDisposable
     {
         // This receives whatever CreateRecord returns. It is null when the native allocation
         // failed.
-        NativeLayout.Record16_112* __pResult0;
+        NativeLayout.NativeRecord* __pResult0;
 
         // The native object is 16 bytes, allocated through the native module's operator new and
         // then constructed in place by CreateRecord.
-        var __pAllocation0 = (NativeLayout.Record16_112*)NativeModule.@new(16ul);
+        var __pAllocation0 = (NativeLayout.NativeRecord*)NativeModule.@new(16ul);
         var __fail = false;
 
         try

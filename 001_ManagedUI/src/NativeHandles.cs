@@ -8,11 +8,11 @@ public sealed unsafe partial class NativeOvercutUnitHandle : IDisposable
     /// Points to a record whose first field holds the native interface pointer that the getters
     /// read.
     /// </summary>
-    private Record16_01* pPtr;
+    private NativeOvercutUnitRecord* pPtr;
 
     public NativeOvercutUnitHandle(IToolpathLatheThreadOvercut.IEditableOvercutUnit* model)
     {
-        pPtr = (Record16_01*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        pPtr = (NativeOvercutUnitRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -68,22 +68,22 @@ public sealed unsafe partial class NativeOvercutUnitHandle : IDisposable
     }
 }
 
-public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
+public sealed unsafe partial class OvercutUnitObserverHandle : IDisposable
 {
     /// <summary>
     /// Holds the native model observer; it exposes no getter, only reset and release.
     /// </summary>
-    private Record16_96* pPtr;
+    private OvercutUnitObserverRecord* pPtr;
 
-    public NativeModelObserverHandle2(IObservableModelProxy* proxy)
+    public OvercutUnitObserverHandle(IObservableModelProxy* proxy)
     {
-        pPtr = (Record16_96*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (OvercutUnitObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     private void FinalizeHandle() { DisposeHandle(); }
 
-    ~NativeModelObserverHandle2()
+    ~OvercutUnitObserverHandle()
     {
         Dispose(false);
     }
@@ -110,11 +110,11 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
 
 public sealed unsafe partial class CollectionObserverHandle : IDisposable
 {
-    private Record16_40* pPtr;
+    private CollectionObserverRecord* pPtr;
 
     public CollectionObserverHandle(IObservableModelProxy* proxy)
     {
-        pPtr = (Record16_40*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (CollectionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -160,11 +160,11 @@ public sealed unsafe partial class NativeParametersHandle : IDisposable
     /// Owns the native thread parameters; the parameters view models read it through
     /// RawNativeModel.
     /// </summary>
-    private Record16_03* pPtr;
+    private NativeParametersRecord* pPtr;
 
     public NativeParametersHandle(IToolpathLatheThreadParameters* model)
     {
-        pPtr = (Record16_03*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        pPtr = (NativeParametersRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -210,11 +210,11 @@ public sealed unsafe partial class NativeParametersObserverHandle : IDisposable
     /// <summary>
     /// Observer for the parameters model, released before the parameters handle itself.
     /// </summary>
-    private Record16_98* pPtr;
+    private NativeParametersObserverRecord* pPtr;
 
     public NativeParametersObserverHandle(IObservableModelProxy* proxy)
     {
-        pPtr = (Record16_98*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeParametersObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

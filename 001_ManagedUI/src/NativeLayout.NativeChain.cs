@@ -35,7 +35,7 @@ public sealed partial class GeometryChainHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.ygp(pPtr);
+        Module1.ResetGeometryChain(pPtr);
         GC.KeepAlive(this);
     }
 

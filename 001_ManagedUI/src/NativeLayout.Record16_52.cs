@@ -4,11 +4,11 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-public sealed partial class NativeBufferHandle : IDisposable
+public sealed partial class GeometryChainObserver : IDisposable
 {
-    public unsafe NativeBufferHandle(IObservableModelProxy* proxy)
+    public unsafe GeometryChainObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_52*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.GeometryChainObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void adbe() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -16,7 +16,7 @@ public sealed partial class NativeBufferHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.ygb(pPtr);
+        Module1.ResetGeometryChainObserver(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -42,5 +42,5 @@ public sealed partial class NativeBufferHandle : IDisposable
         GC.KeepAlive(this);
     }
 
-    private unsafe NativeLayout.Record16_52* pPtr;
+    private unsafe NativeLayout.GeometryChainObserverRecord* pPtr;
 }

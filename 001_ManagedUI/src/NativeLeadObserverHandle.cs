@@ -8,7 +8,7 @@ public sealed partial class NativeLeadObserverHandle : IDisposable
     /// <summary>
     /// Native record holding the lead observer; reset releases it.
     /// </summary>
-    private unsafe Record16_53* pPtr;
+    private unsafe NativeLeadObserverHandleRecord* pPtr;
 
     private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void DoFinalize() { this.DoDispose(); }

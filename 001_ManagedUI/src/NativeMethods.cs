@@ -95,55 +95,55 @@ internal static unsafe class NativeMethods
 	}
 
 	internal static void ResetAlignSolidBodyManager(NativeLayout.AlignSolidBodyManagerNative* record) { ResetRecord(record); }
-	internal static void ResetNativeObserver(NativeLayout.Record16_44* record) { ResetRecord(record); }
+	internal static void ResetNativeObserver(NativeLayout.NativeObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetToolpathLatheCuttingDirection(NativeLayout.ToolpathLatheCuttingNative* record) { ResetRecord(record); }
-	internal static void ResetToolpathLatheObserver(NativeLayout.Record16_55* record) { ResetRecord(record); }
-	internal static void ResetValueObserver(NativeLayout.Record16_30* record) { ResetRecord(record); }
+	internal static void ResetToolpathLatheObserver(NativeLayout.ToolpathLatheCuttingDirectionObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetValueObserver(NativeLayout.NativeValueObserverRecord* record) { ResetRecord(record); }
 	internal static void Disconnect(ManagedUI.Interop.NativeSelection* observer) { DetachObserver(observer); }
-	internal static void ResetModelObserver(NativeLayout.Record16_104* record) { ResetRecord(record); }
-	internal static void ResetToolAngle(NativeLayout.Record16_09* record) { ResetRecord(record); }
+	internal static void ResetModelObserver(NativeLayout.NativeModelObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetToolAngle(NativeLayout.NativeToolAngleRecord* record) { ResetRecord(record); }
 	internal static void ReleaseFeedRateValueObserver(ManagedUI.Interop.FeedRateValueObserverNative* observer) { DetachObserver(observer); }
 	internal static void ReleaseContourValueObserver(ManagedUI.Interop.ContourValueObserverNative* observer) { DetachObserver(observer); }
 	internal static void ResetContourModificationPointer(NativeLayout.ContourModificationPointerRecord* record) { ResetRecord(record); }
-	internal static void ResetContourValueObserver(NativeLayout.Record16_27* record) { ResetRecord(record); }
-	internal static void ResetFeedRateValueObserver(NativeLayout.Record16_28* record) { ResetRecord(record); }
-	internal static void ResetNativeHandle(NativeLayout.Record16_60* record) { ResetRecord(record); }
-	internal static void ResetOvercutUnitPointer(NativeLayout.Record16_01* record) { ResetRecord(record); }
-	internal static void ResetModelObserverPointer(NativeLayout.Record16_96* record) { ResetRecord(record); }
-	internal static void ResetCollectionObserverPointer(NativeLayout.Record16_40* record) { ResetRecord(record); }
-	internal static void ResetParametersPointer(NativeLayout.Record16_03* record) { ResetRecord(record); }
-	internal static void ResetParametersObserverPointer(NativeLayout.Record16_98* record) { ResetRecord(record); }
+	internal static void ResetContourValueObserver(NativeLayout.NativeContourValueObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetFeedRateValueObserver(NativeLayout.FeedRateTypeValuesObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetContourModificationObserver(NativeLayout.ContourModificationObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetOvercutUnitPointer(NativeLayout.NativeOvercutUnitRecord* record) { ResetRecord(record); }
+	internal static void ResetModelObserverPointer(NativeLayout.OvercutUnitObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetCollectionObserverPointer(NativeLayout.CollectionObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetParametersPointer(NativeLayout.NativeParametersRecord* record) { ResetRecord(record); }
+	internal static void ResetParametersObserverPointer(NativeLayout.NativeParametersObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseCollectionObserver(CollectionValue* observer) { DetachObserver(observer); }
 	internal static void ResetThreadMultiStartModel(NativeLayout.NativeThreadMultiStartModel* record) { ResetRecord(record); }
-	internal static void ResetThreadMultiStartModelObserver(NativeLayout.Record16_93* record) { ResetRecord(record); }
+	internal static void ResetThreadMultiStartModelObserver(NativeLayout.ThreadMultiStartModelObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetStartAction(NativeLayout.NativeStartActionHandle* record) { ResetRecord(record); }
-	internal static void ResetStartActionObserver(NativeLayout.Record16_91* record) { ResetRecord(record); }
-	internal static void ResetStartActionValuesObserver(NativeLayout.Record16_37* record) { ResetRecord(record); }
+	internal static void ResetStartActionObserver(NativeLayout.StartActionObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetStartActionValuesObserver(NativeLayout.StartActionValuesObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetStartPoint(NativeLayout.NativeStartPointHandle* record) { ResetRecord(record); }
-	internal static void ResetStartPointObserver(NativeLayout.Record16_92* record) { ResetRecord(record); }
+	internal static void ResetStartPointObserver(NativeLayout.StartPointObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseValueCollection(ManagedUI.Interop.NativeValueCollection* observer) { DetachObserver(observer); }
 	internal static void ReleaseLatheFeedsModel(NativeLayout.NativeLatheFeedsModel* record) { ResetRecord(record); }
-	internal static void ReleaseModelObserver(NativeLayout.Record16_58* record) { ResetRecord(record); }
+	internal static void ReleaseModelObserver(NativeLayout.LatheFeedsObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseFeedRateUnit(NativeLayout.NativeFeedRateUnit* record) { ResetRecord(record); }
-	internal static void ReleaseFeedRateObserver(NativeLayout.Record16_56* record) { ResetRecord(record); }
-	internal static void ReleaseValueCollection(NativeLayout.Record16_25* record) { ResetRecord(record); }
+	internal static void ReleaseFeedRateObserver(NativeLayout.FeedRateObserverRecord* record) { ResetRecord(record); }
+	internal static void ReleaseValueCollection(NativeLayout.FeedRateUnitValuesObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseSpindleSpeedUnit(NativeLayout.NativeSpindleSpeedUnit* record) { ResetRecord(record); }
-	internal static void ReleaseValueList(NativeLayout.Record16_57* record) { ResetRecord(record); }
+	internal static void ReleaseSpindleSpeedUnitObserver(NativeLayout.SpindleSpeedUnitObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetValuesObserver(void* record) { ResetRecord(record); }
 	internal static void ResetModelObserver(void* record) { ResetRecord(record); }
 	internal static void ResetNativeModel(void* record) { ResetRecord(record); }
 	internal static void ResetValueHandle(void* record) { ResetRecord(record); }
-	internal static void ResetCollectionObserver(NativeLayout.Record16_17* record) { ResetRecord(record); }
+	internal static void ResetCollectionObserver(NativeLayout.NativeCollectionObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetHomePosition(NativeLayout.HomePositionStorage* record) { ResetRecord(record); }
-	internal static void ResetHomePositionObserver(NativeLayout.Record16_59* record) { ResetRecord(record); }
+	internal static void ResetHomePositionObserver(NativeLayout.HomePositionObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetOutput(NativeLayout.OutputStorage* record) { ResetRecord(record); }
-	internal static void ResetOutputObserver(NativeLayout.Record16_64* record) { ResetRecord(record); }
+	internal static void ResetOutputObserver(NativeLayout.LatheOutputObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetReferencePoint(NativeLayout.ReferencePointStorage* record) { ResetRecord(record); }
-	internal static void ResetReferencePointObserver(NativeLayout.Record16_65* record) { ResetRecord(record); }
+	internal static void ResetReferencePointObserver(NativeLayout.ReferencePointObserverRecord* record) { ResetRecord(record); }
 	internal static void DetachCollectionObserver(ManagedUI.Interop.NativeCollectionHandle* observer) { DetachObserver(observer); }
 	internal static void DetachCollectionObserver(ManagedUI.Interop.CollectionObserver* observer) { DetachObserver(observer); }
 	internal static void ReleaseObserver(ValuesObserverProxy* observer) { DetachObserver(observer); }
-	internal static NativeLayout.Record16_111* ConstructValueHandle(void* record, void* target) { return (NativeLayout.Record16_111*)ConstructRecord(record, target, &((IObservableModelProxy*)target)->UseCount); }
+	internal static NativeLayout.NativeValueRecord* ConstructValueHandle(void* record, void* target) { return (NativeLayout.NativeValueRecord*)ConstructRecord(record, target, &((IObservableModelProxy*)target)->UseCount); }
 	// A value handle's block is the host's collection (see FeedRateUnitValueCollection); the host destroys it.
 	internal static void DestroyNativeBlock(NativeBlockStorage* block) { }
 	// An exception_ptr is a shared pointer to the exception: destroying it releases that reference.

@@ -5,13 +5,13 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The editable tool angle control method that NativeViewModelBase2 holds, in the same shape as
-/// NativeModelHandle4.
+/// CompensationDirectionHandle.
 /// </summary>
-public sealed partial class NativeModelHandle3 : IDisposable
+public sealed partial class ToolAngleControlMethodHandle : IDisposable
 {
     private unsafe global::NativeLayout.NativeToolAngleControlMethod* pPtr;
 
-    public unsafe NativeModelHandle3(IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* model)
+    public unsafe ToolAngleControlMethodHandle(IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* model)
     {
         pPtr = (global::NativeLayout.NativeToolAngleControlMethod*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }

@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 
 #nullable disable
 
-public sealed partial class NativeModelHandle5 : IDisposable
+public sealed partial class FeedRateUnitValueHandle : IDisposable
 {
   private unsafe NativeLayout.NativeValue* pPtr;
 
-  public unsafe NativeModelHandle5(NativeFeedRateUnitValue* model)
+  public unsafe FeedRateUnitValueHandle(NativeFeedRateUnitValue* model)
   {
     this.pPtr = (NativeLayout.NativeValue*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
   }

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 
 #nullable disable
 
-public sealed partial class NativeModelObserver6 : IDisposable
+public sealed partial class FeedRateUnitValueObserver : IDisposable
 {
-  private unsafe NativeLayout.Record16_45* pPtr;
+  private unsafe NativeLayout.FeedRateUnitValueObserverRecord* pPtr;
 
-  public unsafe NativeModelObserver6(IObservableModelProxy* proxy)
+  public unsafe FeedRateUnitValueObserver(IObservableModelProxy* proxy)
   {
-    this.pPtr = (NativeLayout.Record16_45*) NativeMethods.NewObserverRecord(proxy);
+    this.pPtr = (NativeLayout.FeedRateUnitValueObserverRecord*) NativeMethods.NewObserverRecord(proxy);
   }
 
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }

@@ -2,17 +2,17 @@ using NativeLayout;
 using System;
 using System.Runtime.ExceptionServices;
 
-public sealed partial class NativeRecentObserver : IDisposable
+public sealed partial class RetractFeedRateUnitObserver : IDisposable
 {
     #region Members
 
-    private unsafe Record16_99* pPtr;
+    private unsafe RetractFeedRateUnitObserverRecord* pPtr;
 
     #endregion
 
-    public unsafe NativeRecentObserver(IObservableModelProxy* proxy)
+    public unsafe RetractFeedRateUnitObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (Record16_99*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (RetractFeedRateUnitObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -21,11 +21,11 @@ public sealed partial class NativeRecentObserver : IDisposable
     #region Protected Methods
 
     /// <summary>
-    /// Hands the record to Module1.tlm; reads through pPtr must not follow this.
+    /// Hands the record to Module1.ResetRetractFeedRateUnitObserver; reads through pPtr must not follow this.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.tlm(pPtr);
+        Module1.ResetRetractFeedRateUnitObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -5,13 +5,13 @@ using System.Xml.Serialization;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-public sealed partial class NativeResetHandle : IDisposable
+public sealed partial class ContourModificationObserver : IDisposable
 {
-	unsafe NativeLayout.Record16_60* pPtr;
+	unsafe NativeLayout.ContourModificationObserverRecord* pPtr;
 
-	unsafe public NativeResetHandle(IObservableModelProxy* proxy)
+	unsafe public ContourModificationObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_60*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.ContourModificationObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -20,7 +20,7 @@ public sealed partial class NativeResetHandle : IDisposable
 	unsafe public void reset()
 	{
 		// Resets the held native object while the wrapper stays alive and can be disposed later.
-		NativeMethods.ResetNativeHandle(pPtr);
+		NativeMethods.ResetContourModificationObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]

@@ -2,17 +2,17 @@ using NativeLayout;
 using System;
 using System.Runtime.ExceptionServices;
 
-public sealed partial class NativeStandardObserver : IDisposable
+public sealed partial class RetractFeedRateUnitHandle : IDisposable
 {
     #region Members
 
-    private unsafe Record16_04* pPtr;
+    private unsafe RetractFeedRateUnitRecord* pPtr;
 
     #endregion
 
-    public unsafe NativeStandardObserver(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* model)
+    public unsafe RetractFeedRateUnitHandle(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* model)
     {
-        pPtr = (Record16_04*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+        pPtr = (RetractFeedRateUnitRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
     private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -42,11 +42,11 @@ public sealed partial class NativeStandardObserver : IDisposable
     }
 
     /// <summary>
-    /// Hands the record to Module1.ttx; after this, pointer reads through pPtr are not valid.
+    /// Hands the record to Module1.ResetRetractFeedRateUnit; after this, pointer reads through pPtr are not valid.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.ttx(pPtr);
+        Module1.ResetRetractFeedRateUnit(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -9,11 +9,11 @@ public sealed unsafe partial class NativeToolDataModel : IDisposable
     /// <summary>
     /// Holder whose first field is the native tool data interface pointer.
     /// </summary>
-    private NativeLayout.Record16_10* pPtr;
+    private NativeLayout.NativeToolDataModelRecord* pPtr;
 
     public NativeToolDataModel(IToolpathLatheToolData* model)
     {
-        pPtr = (NativeLayout.Record16_10*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
+        pPtr = (NativeLayout.NativeToolDataModelRecord*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
     }
 
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

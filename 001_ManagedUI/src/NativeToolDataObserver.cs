@@ -8,11 +8,11 @@ public sealed unsafe partial class NativeToolDataObserver : IDisposable
     /// <summary>
     /// Native observer holder for tool data; only reset and dispose act on it.
     /// </summary>
-    private NativeLayout.Record16_105* pPtr;
+    private NativeLayout.NativeToolDataObserverRecord* pPtr;
 
     public NativeToolDataObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_105*) NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.NativeToolDataObserverRecord*) NativeMethods.NewObserverRecord(proxy);
     }
 
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

@@ -10,11 +10,11 @@ public sealed unsafe partial class NativeToolSelectionModel : IDisposable
     /// Points at a native holder whose first field is the model interface pointer; both accessors
     /// read through it.
     /// </summary>
-    private NativeLayout.Record16_13* pPtr;
+    private NativeLayout.NativeToolSelectionModelRecord* pPtr;
 
     public NativeToolSelectionModel(IToolpathLatheToolSelection* model)
     {
-        pPtr = (NativeLayout.Record16_13*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
+        pPtr = (NativeLayout.NativeToolSelectionModelRecord*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
     }
 
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

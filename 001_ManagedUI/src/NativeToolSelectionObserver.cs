@@ -8,11 +8,11 @@ public sealed unsafe partial class NativeToolSelectionObserver : IDisposable
     /// <summary>
     /// Native observer holder; the only operations on it here are reset and dispose.
     /// </summary>
-    private NativeLayout.Record16_108* pPtr;
+    private NativeLayout.NativeToolSelectionObserverRecord* pPtr;
 
     public NativeToolSelectionObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_108*) NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.NativeToolSelectionObserverRecord*) NativeMethods.NewObserverRecord(proxy);
     }
 
     private void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

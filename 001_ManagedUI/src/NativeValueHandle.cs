@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeValueHandle : IDisposable
 {
-  private unsafe NativeLayout.Record16_111* pPtr;
+  private unsafe NativeLayout.NativeValueRecord* pPtr;
 
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
@@ -15,7 +15,7 @@ public sealed partial class NativeValueHandle : IDisposable
   public unsafe NativeValueHandle(NativeBlock* block)
   {
     // Allocates 16 bytes of native storage for the handle record before it is constructed.
-    Record16_111* pPtr1 = (Record16_111*) NativeMethods.@new(16UL);
+    NativeValueRecord* pPtr1 = (NativeValueRecord*) NativeMethods.@new(16UL);
     bool flag = false;
     try
     {
@@ -28,7 +28,7 @@ public sealed partial class NativeValueHandle : IDisposable
       }
       else
       {
-        this.pPtr = (Record16_111*) null;
+        this.pPtr = (NativeValueRecord*) null;
         flag = true;
       }
     }

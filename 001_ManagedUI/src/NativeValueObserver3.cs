@@ -4,13 +4,13 @@ using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
 using NativeLayout;
 
-public sealed partial class NativeValueObserver3 : IDisposable
+public sealed partial class ToolAngleValuesObserver : IDisposable
 {
-	private unsafe Record16_22* pPtr;
+	private unsafe ToolAngleValuesObserverRecord* pPtr;
 
-	public unsafe NativeValueObserver3(IObservableModelProxy* proxy)
+	public unsafe ToolAngleValuesObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_22*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (ToolAngleValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void acxn() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -27,7 +27,7 @@ public sealed partial class NativeValueObserver3 : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.xwj(pPtr);
+		Module1.ResetToolAngleValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

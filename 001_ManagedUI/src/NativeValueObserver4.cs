@@ -6,13 +6,13 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-public sealed partial class NativeValueObserver4 : IDisposable
+public sealed partial class FeedRateTypeValuesObserver : IDisposable
 {
-	unsafe NativeLayout.Record16_28* pPtr;
+	unsafe NativeLayout.FeedRateTypeValuesObserverRecord* pPtr;
 
-	unsafe public NativeValueObserver4(IObservableModelProxy* proxy)
+	unsafe public FeedRateTypeValuesObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_28*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.FeedRateTypeValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

@@ -74,11 +74,11 @@ public sealed unsafe partial class ParametricRopeObserver : IDisposable
     /// <summary>
     /// Native observer storage; reset and dispose both act on it.
     /// </summary>
-    private NativeLayout.Record16_87* pPtr;
+    private NativeLayout.ParametricRopeObserverRecord* pPtr;
 
     public ParametricRopeObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_87*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.ParametricRopeObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -181,11 +181,11 @@ public sealed unsafe partial class ParametricButtressObserver : IDisposable
     /// <summary>
     /// Native observer storage for the buttress model.
     /// </summary>
-    private NativeLayout.Record16_85* pPtr;
+    private NativeLayout.ParametricButtressObserverRecord* pPtr;
 
     public ParametricButtressObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_85*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.ParametricButtressObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -282,11 +282,11 @@ public sealed unsafe partial class ParametricSquareHandle : IDisposable
 
 public sealed unsafe partial class ParametricSquareObserver : IDisposable
 {
-    private NativeLayout.Record16_88* pPtr;
+    private NativeLayout.ParametricSquareObserverRecord* pPtr;
 
     public ParametricSquareObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_88*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.ParametricSquareObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

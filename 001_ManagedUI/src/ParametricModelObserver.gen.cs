@@ -5,11 +5,11 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class ParametricModelObserver : IDisposable
 {
-    private unsafe NativeLayout.Record16_84* pPtr;
+    private unsafe NativeLayout.ParametricModelObserverRecord* pPtr;
 
     public unsafe ParametricModelObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_84*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.ParametricModelObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

@@ -6,11 +6,11 @@ using System.Runtime.InteropServices;
 public sealed partial class RetractMethodHandle
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_05* pPtr;
+	private unsafe NativeLayout.RetractMethodRecord* pPtr;
 
 	public unsafe RetractMethodHandle(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* model)
 	{
-		pPtr = (NativeLayout.Record16_05*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		pPtr = (NativeLayout.RetractMethodRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	private unsafe void aapc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -37,7 +37,7 @@ public sealed partial class RetractMethodHandle
 
 	public unsafe void reset()
 	{
-		Module1.ttz(pPtr);
+		Module1.ResetRetractMethod(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 public sealed partial class RetractMethodObserver
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_100* pPtr;
+	private unsafe NativeLayout.RetractMethodObserverRecord* pPtr;
 
 	public unsafe RetractMethodObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_100*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.RetractMethodObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void aape() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -18,7 +18,7 @@ public sealed partial class RetractMethodObserver
 	public unsafe void reset()
 	{
 		// Keeps the observer reachable until the native call has finished.
-		Module1.tlc(pPtr);
+		Module1.ResetRetractMethodObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

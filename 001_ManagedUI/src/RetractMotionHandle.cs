@@ -6,11 +6,11 @@ using System.Runtime.InteropServices;
 public sealed partial class RetractMotionHandle
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_06* pPtr;
+	private unsafe NativeLayout.RetractMotionRecord* pPtr;
 
 	public unsafe RetractMotionHandle(IToolpathLatheThreadRetractMotion* model)
 	{
-		pPtr = (NativeLayout.Record16_06*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		pPtr = (NativeLayout.RetractMotionRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	private unsafe void aaor() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -38,7 +38,7 @@ public sealed partial class RetractMotionHandle
 
 	public unsafe void reset()
 	{
-		Module1.ttw(pPtr);
+		Module1.ResetRetractMotion(pPtr);
 		GC.KeepAlive(this);
 	}
 

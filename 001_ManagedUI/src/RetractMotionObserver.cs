@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 public sealed partial class RetractMotionObserver
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_101* pPtr;
+	private unsafe NativeLayout.RetractMotionObserverRecord* pPtr;
 
 	public unsafe RetractMotionObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_101*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.RetractMotionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void aaot() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -18,7 +18,7 @@ public sealed partial class RetractMotionObserver
 	public unsafe void reset()
 	{
 		// Keeps this observer alive until the native call returns.
-		Module1.tla(pPtr);
+		Module1.ResetRetractMotionObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -4,14 +4,14 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using ManagedUI.Interop;
 
-public sealed partial class RetractSettingsHandle
+public sealed partial class RetractMethodValuesObserver
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_41* pPtr;
+	private unsafe NativeLayout.RetractMethodValuesObserverRecord* pPtr;
 
-	public unsafe RetractSettingsHandle(IObservableModelProxy* proxy)
+	public unsafe RetractMethodValuesObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_41*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.RetractMethodValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void aapk() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -29,7 +29,7 @@ public sealed partial class RetractSettingsHandle
 
 	public unsafe void reset()
 	{
-		Module1.tlh(pPtr);
+		Module1.ResetRetractMethodValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -6,13 +6,13 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Shared handle to the native stock-to-leave model.
 /// </summary>
-public sealed partial class NativeModelHandle : System.IDisposable
+public sealed partial class StockToLeaveHandle : System.IDisposable
 {
     #region Private Fields
     private unsafe NativeLayout.NativeStockModel* pPtr;
     #endregion Private Fields
 
-    public unsafe NativeModelHandle(IToolpathLatheStockToLeave* model)
+    public unsafe StockToLeaveHandle(IToolpathLatheStockToLeave* model)
     {
         pPtr = (NativeLayout.NativeStockModel*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
@@ -39,12 +39,12 @@ public sealed partial class NativeModelHandle : System.IDisposable
     }
 
     /// <summary>
-    /// Hands the pointer to Module1.spk; it does not null pPtr, so later calls still see the old
+    /// Hands the pointer to Module1.ResetStockToLeave; it does not null pPtr, so later calls still see the old
     /// address.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.spk(pPtr);
+        Module1.ResetStockToLeave(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -76,15 +76,15 @@ public sealed partial class NativeModelHandle : System.IDisposable
 /// <summary>
 /// Shared handle to the native model observer.
 /// </summary>
-public sealed partial class ModelObserverHandle : System.IDisposable
+public sealed partial class StockToLeaveObserver : System.IDisposable
 {
     #region Private Fields
-    private unsafe NativeLayout.Record16_69* pPtr;
+    private unsafe NativeLayout.StockToLeaveObserverRecord* pPtr;
     #endregion Private Fields
 
-    public unsafe ModelObserverHandle(IObservableModelProxy* proxy)
+    public unsafe StockToLeaveObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_69*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.StockToLeaveObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -92,11 +92,11 @@ public sealed partial class ModelObserverHandle : System.IDisposable
     #region Public Methods
 #pragma warning disable HAA0303
     /// <summary>
-    /// Passes the observer pointer to Module1.spe; pPtr keeps its old value.
+    /// Passes the observer pointer to Module1.ResetStockToLeaveObserver; pPtr keeps its old value.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.spe(pPtr);
+        Module1.ResetStockToLeaveObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -5,11 +5,11 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class ShapeStyleModelObserver : IDisposable
 {
-    private unsafe NativeLayout.Record16_83* pPtr;
+    private unsafe NativeLayout.ShapeStyleModelObserverRecord* pPtr;
 
     public unsafe ShapeStyleModelObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_83*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.ShapeStyleModelObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

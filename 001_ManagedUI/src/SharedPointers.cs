@@ -70,11 +70,11 @@ public sealed partial class BasicMotionControlHandle : IDisposable
 
 public sealed partial class ValueObserverHandle : IDisposable
 {
-	private unsafe NativeLayout.Record16_50* pPtr;
+	private unsafe NativeLayout.ValueObserverRecord* pPtr;
 
 	public unsafe ValueObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_50*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.ValueObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void Destroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

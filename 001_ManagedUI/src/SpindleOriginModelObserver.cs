@@ -7,11 +7,11 @@ public sealed partial class SpindleOriginModelObserver : IDisposable
     /// <summary>
     /// Native observer storage owned by this wrapper.
     /// </summary>
-    private unsafe Record16_67* pPtr;
+    private unsafe SpindleOriginModelObserverRecord* pPtr;
 
     public unsafe SpindleOriginModelObserver( IObservableModelProxy* proxy )
     {
-        pPtr = ( Record16_67* )NativeMethods.NewObserverRecord( proxy );
+        pPtr = ( SpindleOriginModelObserverRecord* )NativeMethods.NewObserverRecord( proxy );
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }

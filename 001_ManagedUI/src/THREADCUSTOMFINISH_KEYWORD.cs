@@ -40,11 +40,11 @@ public sealed partial class FinishMotionControlHandle : System.IDisposable
     }
 
     /// <summary>
-    /// Calls Module1.spi; pPtr keeps its old value afterward.
+    /// Calls Module1.ResetFinishMotionControl; pPtr keeps its old value afterward.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.spi(pPtr);
+        Module1.ResetFinishMotionControl(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -77,12 +77,12 @@ public sealed partial class FinishMotionControlHandle : System.IDisposable
 public sealed partial class FinishMotionObserverHandle : System.IDisposable
 {
     #region Private Fields
-    private unsafe NativeLayout.Record16_77* pPtr;
+    private unsafe NativeLayout.FinishMotionObserverRecord* pPtr;
     #endregion Private Fields
 
     public unsafe FinishMotionObserverHandle(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_77*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.FinishMotionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void DisposeOwnedPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -91,11 +91,11 @@ public sealed partial class FinishMotionObserverHandle : System.IDisposable
     #region Public Methods
 #pragma warning disable HAA0303
     /// <summary>
-    /// Calls Module1.spg without clearing pPtr.
+    /// Calls Module1.ResetFinishMotionObserver without clearing pPtr.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.spg(pPtr);
+        Module1.ResetFinishMotionObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -40,7 +40,7 @@ public sealed partial class ThreadAllowanceHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sgj(pPtr);
+		Module1.ResetThreadAllowance(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -5,11 +5,11 @@ using NativeLayout;
 
 public sealed partial class ThreadAllowanceObserverHandle : IDisposable
 {
-	private unsafe Record16_74* pPtr;
+	private unsafe ThreadAllowanceObserverRecord* pPtr;
 
 	public unsafe ThreadAllowanceObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_74*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (ThreadAllowanceObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -20,7 +20,7 @@ public sealed partial class ThreadAllowanceObserverHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sgh(pPtr);
+		Module1.ResetThreadAllowanceObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

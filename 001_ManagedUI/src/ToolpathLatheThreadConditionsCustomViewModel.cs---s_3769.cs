@@ -40,7 +40,7 @@ public sealed partial class CustomConditionsHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sjt(pPtr);
+		Module1.ResetCustomConditions(pPtr);
 		GC.KeepAlive(this);
 	}
 

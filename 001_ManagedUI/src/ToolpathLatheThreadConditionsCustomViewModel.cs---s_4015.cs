@@ -5,11 +5,11 @@ using NativeLayout;
 
 public sealed partial class CustomConditionsObserverHandle : IDisposable
 {
-	private unsafe Record16_76* pPtr;
+	private unsafe CustomConditionsObserverRecord* pPtr;
 
 	public unsafe CustomConditionsObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_76*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (CustomConditionsObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -20,7 +20,7 @@ public sealed partial class CustomConditionsObserverHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sjh(pPtr);
+		Module1.ResetCustomConditionsObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

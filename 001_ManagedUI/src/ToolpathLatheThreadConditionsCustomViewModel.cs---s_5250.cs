@@ -7,11 +7,11 @@ using NativeLayout;
 
 public sealed partial class InteropModelHandle : IDisposable
 {
-	private unsafe Record16_33* pPtr;
+	private unsafe InteropModelRecord* pPtr;
 
 	public unsafe InteropModelHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_33*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (InteropModelRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -33,7 +33,7 @@ public sealed partial class InteropModelHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sjo(pPtr);
+		Module1.ResetInteropModelHandle(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -39,7 +39,7 @@ public sealed partial class PassMethodHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sju(pPtr);
+		Module1.ResetPassMethod(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -5,11 +5,11 @@ using NativeLayout;
 
 public sealed partial class PassMethodObserverHandle : IDisposable
 {
-	private unsafe Record16_75* pPtr;
+	private unsafe PassMethodObserverRecord* pPtr;
 
 	public unsafe PassMethodObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_75*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (PassMethodObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DisposeHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -20,7 +20,7 @@ public sealed partial class PassMethodObserverHandle : IDisposable
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.sjj(pPtr);
+		Module1.ResetPassMethodObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

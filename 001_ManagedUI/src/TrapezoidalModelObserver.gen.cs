@@ -5,11 +5,11 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class TrapezoidalModelObserver : IDisposable
 {
-    private unsafe NativeLayout.Record16_89* pPtr;
+    private unsafe NativeLayout.TrapezoidalModelObserverRecord* pPtr;
 
     public unsafe TrapezoidalModelObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_89*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.TrapezoidalModelObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

@@ -7,11 +7,11 @@ public sealed partial class WorkOffsetModelObserver : IDisposable
     /// <summary>
     /// Native observer storage owned by this wrapper.
     /// </summary>
-    private unsafe Record16_66* pPtr;
+    private unsafe WorkOffsetModelObserverRecord* pPtr;
 
     public unsafe WorkOffsetModelObserver( IObservableModelProxy* proxy )
     {
-        pPtr = ( Record16_66* )NativeMethods.NewObserverRecord( proxy );
+        pPtr = ( WorkOffsetModelObserverRecord* )NativeMethods.NewObserverRecord( proxy );
     }
 
     private unsafe void ReleaseOnDispose() { NativeMethods.DeleteRecord( pPtr ); pPtr = null; }

@@ -66,13 +66,13 @@ public sealed unsafe partial class AlignSolidBodyManagerHandle : System.IDisposa
 public sealed unsafe partial class NativeObserverHandle : System.IDisposable
 {
 	/// <summary>
-	/// Record16_44 is used as it stands; this handle only resets and releases it.
+	/// NativeObserverRecord is used as it stands; this handle only resets and releases it.
 	/// </summary>
-	private NativeLayout.Record16_44* pPtr;
+	private NativeLayout.NativeObserverRecord* pPtr;
 
 	public NativeObserverHandle(IObservableModelProxy* proxy)
 	{
-		this.pPtr = (NativeLayout.Record16_44*)NativeMethods.NewObserverRecord(proxy);
+		this.pPtr = (NativeLayout.NativeObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -164,13 +164,13 @@ public sealed unsafe partial class ToolpathLatheCuttingDirectionHandle : System.
 /// <summary>
 /// Owning handle for a native lathe toolpath model observer.
 /// </summary>
-public sealed unsafe partial class ToolpathLatheHandle : System.IDisposable
+public sealed unsafe partial class ToolpathLatheCuttingDirectionObserver : System.IDisposable
 {
-	private NativeLayout.Record16_55* pPtr;
+	private NativeLayout.ToolpathLatheCuttingDirectionObserverRecord* pPtr;
 
-	public ToolpathLatheHandle(IObservableModelProxy* proxy)
+	public ToolpathLatheCuttingDirectionObserver(IObservableModelProxy* proxy)
 	{
-		this.pPtr = (NativeLayout.Record16_55*)NativeMethods.NewObserverRecord(proxy);
+		this.pPtr = (NativeLayout.ToolpathLatheCuttingDirectionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private void ReleaseOnDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -197,7 +197,7 @@ public sealed unsafe partial class ToolpathLatheHandle : System.IDisposable
 		System.GC.KeepAlive(this);
 	}
 
-	~ToolpathLatheHandle()
+	~ToolpathLatheCuttingDirectionObserver()
 	{
 		this.Dispose(false);
 	}

@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Owns the native manager of a lathe thread toolpath model.
 /// </summary>
-public sealed partial class NativeModelManager : IDisposable
+public sealed partial class CustomManagerHandle : IDisposable
 {
     #region Members
-    private unsafe NativeLayout.NativeModelHandle* pPtr;
+    private unsafe NativeLayout.CustomManagerRecord* pPtr;
     #endregion
 
-    public unsafe NativeModelManager(IToolpathLatheThreadCustomManager* manager)
+    public unsafe CustomManagerHandle(IToolpathLatheThreadCustomManager* manager)
     {
-        this.pPtr = (NativeLayout.NativeModelHandle*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
+        this.pPtr = (NativeLayout.CustomManagerRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)manager);
     }
 
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -48,7 +48,7 @@ public sealed partial class NativeModelManager : IDisposable
     public unsafe void reset()
     {
         // Releases the native manager; pointers obtained earlier from it must no longer be used.
-        Module1.tub(pPtr);
+        Module1.ResetCustomManager(pPtr);
         GC.KeepAlive(this);
     }   // method reset
 
@@ -73,4 +73,4 @@ public sealed partial class NativeModelManager : IDisposable
         GC.KeepAlive(this);
     }   // method Dispose
     #endregion
-}   // class NativeModelManager
+}   // class CustomManagerHandle

@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Owns the native observer of a model.
 /// </summary>
-public sealed partial class NativeModelObserver3 : IDisposable
+public sealed partial class CustomManagerObserver : IDisposable
 {
     #region Members
-    private unsafe NativeLayout.Record16_78* pPtr;
+    private unsafe NativeLayout.CustomManagerObserverRecord* pPtr;
     #endregion
 
-    public unsafe NativeModelObserver3(IObservableModelProxy* proxy)
+    public unsafe CustomManagerObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_78*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.CustomManagerObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -26,7 +26,7 @@ public sealed partial class NativeModelObserver3 : IDisposable
     public unsafe void reset()
     {
         // Releases the native observer; the wrapper is then no longer tied to a model.
-        Module1.trx(pPtr);
+        Module1.ResetCustomManagerObserver(pPtr);
         GC.KeepAlive(this);
     }   // method reset
 
@@ -51,4 +51,4 @@ public sealed partial class NativeModelObserver3 : IDisposable
         GC.KeepAlive(this);
     }   // method Dispose
     #endregion
-}   // class NativeModelObserver3
+}   // class CustomManagerObserver

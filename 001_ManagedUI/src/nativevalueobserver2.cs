@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Owns the native observer of an editable value.
 /// </summary>
-public sealed partial class NativeValueObserver2 : IDisposable
+public sealed partial class StartPointValuesObserver : IDisposable
 {
     #region Members
-    private unsafe NativeLayout.Record16_38* pPtr;
+    private unsafe NativeLayout.StartPointValuesObserverRecord* pPtr;
     #endregion
 
-    public unsafe NativeValueObserver2(IObservableModelProxy* proxy)
+    public unsafe StartPointValuesObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (NativeLayout.Record16_38*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (NativeLayout.StartPointValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void OnDestroy() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -38,7 +38,7 @@ public sealed partial class NativeValueObserver2 : IDisposable
     public unsafe void reset()
     {
         // Releases the native observer; after this call op_MemberSelection must not be used.
-        Module1.trs(pPtr);
+        Module1.ResetStartPointValuesObserver(pPtr);
         GC.KeepAlive(this);
     }   // method reset
 
@@ -63,4 +63,4 @@ public sealed partial class NativeValueObserver2 : IDisposable
         GC.KeepAlive(this);
     }   // method Dispose
     #endregion
-}   // class NativeValueObserver2
+}   // class StartPointValuesObserver

@@ -16,7 +16,7 @@ namespace ManagedUI
 			protected readonly global::ToolpathLatheCuttingDirectionHandle m_spNativeModel;
 			protected global::IObservableModelProxy* m_pModelProxy;
 			protected System.Boolean m_InPropertyDestroyer;
-			private readonly global::ToolpathLatheHandle m_spModelObserver;
+			private readonly global::ToolpathLatheCuttingDirectionObserver m_spModelObserver;
 			private System.Boolean m_IsDisposed;
 			private System.Action m_PropertyDestroyer;
 
@@ -29,7 +29,7 @@ namespace ManagedUI
 				this.m_spNativeModel = new global::ToolpathLatheCuttingDirectionHandle(pNativeModel);
 				// Every host model begins with its observable proxy.
 				this.m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
-				this.m_spModelObserver = new global::ToolpathLatheHandle(this.m_pModelProxy);
+				this.m_spModelObserver = new global::ToolpathLatheCuttingDirectionObserver(this.m_pModelProxy);
 			}
 
 			public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

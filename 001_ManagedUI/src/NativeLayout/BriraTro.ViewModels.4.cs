@@ -20,11 +20,11 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     /// The first pointer-sized slot of this storage holds the native collection observer pointer;
     /// GetNativeTarget and op_MemberSelection read it from there.
     /// </summary>
-    private NativeLayout.Record16_17* pPtr;
+    private NativeLayout.NativeCollectionObserverRecord* pPtr;
 
     public NativeCollectionObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_17*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.NativeCollectionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -172,23 +172,23 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
     }
 }
 
-public sealed unsafe partial class NativeModelObserver7 : IDisposable
+public sealed unsafe partial class HomePositionObserver : IDisposable
 {
     /// <summary>
     /// This observer exposes no accessor for its target; it is only reset and released, so its
     /// storage layout is never read here.
     /// </summary>
-    private NativeLayout.Record16_59* pPtr;
+    private NativeLayout.HomePositionObserverRecord* pPtr;
 
-    public NativeModelObserver7(IObservableModelProxy* proxy)
+    public HomePositionObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_59*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.HomePositionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
     private void ReleaseNative() { this.Release(); }
 
-    ~NativeModelObserver7()
+    ~HomePositionObserver()
     {
         Dispose(false);
     }
@@ -294,11 +294,11 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
 
 public sealed unsafe partial class LatheOutputObserver : IDisposable
 {
-    private NativeLayout.Record16_64* pPtr;
+    private NativeLayout.LatheOutputObserverRecord* pPtr;
 
     public LatheOutputObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_64*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.LatheOutputObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -410,11 +410,11 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
 
 public sealed unsafe partial class ReferencePointObserver : System.IDisposable
 {
-    private NativeLayout.Record16_65* pPtr;
+    private NativeLayout.ReferencePointObserverRecord* pPtr;
 
     public ReferencePointObserver(IObservableModelProxy* proxy)
     {
-        this.pPtr = (NativeLayout.Record16_65*)NativeMethods.NewObserverRecord(proxy);
+        this.pPtr = (NativeLayout.ReferencePointObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private void Release() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -1116,7 +1116,7 @@ namespace ManagedUI.Interop
         /// </summary>
         protected unsafe IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer;
-        private readonly NativeModelObserver7 m_spModelObserver;
+        private readonly HomePositionObserver m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
@@ -1129,7 +1129,7 @@ namespace ManagedUI.Interop
             this.m_spNativeModel = new HomePositionNativeHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-            this.m_spModelObserver = new NativeModelObserver7(this.m_pModelProxy);
+            this.m_spModelObserver = new HomePositionObserver(this.m_pModelProxy);
         }
 
         ~HomePositionViewModelBase()

@@ -124,18 +124,18 @@ public class ToolpathLatheToolDataViewModel
 }
 }
 
-public sealed partial class NativeModelHandle2
+public sealed partial class ShapeTypeModelHandle
   :
     System.IDisposable
 {
   /// <summary>
   /// Points to a native record whose first 8 bytes hold the model interface pointer.
   /// </summary>
-  unsafe NativeLayout.Record16_08 * pPtr;
+  unsafe NativeLayout.ShapeTypeModelRecord * pPtr;
 
-  public unsafe NativeModelHandle2 ( IToolpathLatheThreadShapeType* model )
+  public unsafe ShapeTypeModelHandle ( IToolpathLatheThreadShapeType* model )
   {
-    this.pPtr = (NativeLayout.Record16_08*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
+    this.pPtr = (NativeLayout.ShapeTypeModelRecord*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
@@ -171,7 +171,7 @@ public sealed partial class NativeModelHandle2
   /// </summary>
   public unsafe void reset ()
   {
-    global::Module1.ttb ( this.pPtr );
+    global::Module1.ResetShapeTypeModel ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -209,18 +209,18 @@ public sealed partial class NativeModelHandle2
   }
 }
 
-public sealed partial class NativeModelObserver2
+public sealed partial class ShapeTypeModelObserver
   :
     System.IDisposable
 {
   /// <summary>
-  /// Native observer record. Releasing it follows the same true/false split as NativeModelHandle2.
+  /// Native observer record. Releasing it follows the same true/false split as ShapeTypeModelHandle.
   /// </summary>
-  unsafe NativeLayout.Record16_103 * pPtr;
+  unsafe NativeLayout.ShapeTypeModelObserverRecord * pPtr;
 
-  public unsafe NativeModelObserver2 ( IObservableModelProxy* proxy )
+  public unsafe ShapeTypeModelObserver ( IObservableModelProxy* proxy )
   {
-    this.pPtr = (NativeLayout.Record16_103*) NativeMethods.NewObserverRecord ( proxy );
+    this.pPtr = (NativeLayout.ShapeTypeModelObserverRecord*) NativeMethods.NewObserverRecord ( proxy );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
@@ -228,7 +228,7 @@ public sealed partial class NativeModelObserver2
 
   public unsafe void reset ()
   {
-    global::Module1.ton ( this.pPtr );
+    global::Module1.ResetShapeTypeModelObserver ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -278,10 +278,10 @@ public partial class ViewModelBase2
   /// <summary>
   /// Owns the native model handle. It is disposed last in Dispose(true).
   /// </summary>
-  protected readonly NativeModelHandle2 m_spNativeModel;
+  protected readonly ShapeTypeModelHandle m_spNativeModel;
   protected unsafe IObservableModelProxy* m_pModelProxy;
   protected System.Boolean m_InPropertyDestroyer;
-  private readonly NativeModelObserver2 m_spModelObserver;
+  private readonly ShapeTypeModelObserver m_spModelObserver;
   private System.Boolean m_IsDisposed;
   private System.Action m_PropertyDestroyer;
 
@@ -291,10 +291,10 @@ public partial class ViewModelBase2
   /// </summary>
   public unsafe ViewModelBase2 ( IToolpathLatheThreadShapeType* pNativeModel )
   {
-    this.m_spNativeModel = new NativeModelHandle2 ( pNativeModel );
+    this.m_spNativeModel = new ShapeTypeModelHandle ( pNativeModel );
     // Every host model begins with its observable proxy.
     this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
-    this.m_spModelObserver = new NativeModelObserver2 ( this.m_pModelProxy );
+    this.m_spModelObserver = new ShapeTypeModelObserver ( this.m_pModelProxy );
   }
 
   public virtual
@@ -527,18 +527,18 @@ public sealed partial class NativeEditableShapeHandle
   /// <summary>
   /// Native record whose first 8 bytes hold the editable-shape interface pointer.
   /// </summary>
-  unsafe NativeLayout.Record16_07 * pPtr;
+  unsafe NativeLayout.NativeEditableShapeRecord * pPtr;
 
   public unsafe NativeEditableShapeHandle ( IToolpathLatheThreadShapeType.IEditableShapeType* model )
   {
-    this.pPtr = (NativeLayout.Record16_07*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
+    this.pPtr = (NativeLayout.NativeEditableShapeRecord*) NativeMethods.NewModelRecord ( (IObservableModelProxy*) model );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
   private void FinalizeNativePointer () { this.DeleteNativePointer (); }
 
   /// <summary>
-  /// Same 8-byte read as NativeModelHandle2.GetModel, cast to the editable-shape interface.
+  /// Same 8-byte read as ShapeTypeModelHandle.GetModel, cast to the editable-shape interface.
   /// </summary>
   public unsafe IToolpathLatheThreadShapeType.IEditableShapeType* GetEditableShape ()
   {
@@ -557,7 +557,7 @@ public sealed partial class NativeEditableShapeHandle
 
   public unsafe void reset ()
   {
-    global::Module1.ttc ( this.pPtr );
+    global::Module1.ResetEditableShape ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -595,11 +595,11 @@ public sealed partial class NativeShapeModelObserver
   /// Observer for the editable shape. It is released before the shape handle in
   /// EditableViewModelBase.Dispose.
   /// </summary>
-  unsafe NativeLayout.Record16_102 * pPtr;
+  unsafe NativeLayout.NativeShapeModelObserverRecord * pPtr;
 
   public unsafe NativeShapeModelObserver ( IObservableModelProxy* proxy )
   {
-    this.pPtr = (NativeLayout.Record16_102*) NativeMethods.NewObserverRecord ( proxy );
+    this.pPtr = (NativeLayout.NativeShapeModelObserverRecord*) NativeMethods.NewObserverRecord ( proxy );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
@@ -607,7 +607,7 @@ public sealed partial class NativeShapeModelObserver
 
   public unsafe void reset ()
   {
-    global::Module1.top ( this.pPtr );
+    global::Module1.ResetShapeModelObserver ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -887,11 +887,11 @@ public sealed partial class NativeValueListObserver
   /// <summary>
   /// Native observer over a value list. Its first 8 bytes hold a NativeValueListEntry pointer.
   /// </summary>
-  unsafe NativeLayout.Record16_42 * pPtr;
+  unsafe NativeLayout.NativeValueListObserverRecord * pPtr;
 
   public unsafe NativeValueListObserver ( IObservableModelProxy* proxy )
   {
-    this.pPtr = (NativeLayout.Record16_42*) NativeMethods.NewObserverRecord ( proxy );
+    this.pPtr = (NativeLayout.NativeValueListObserverRecord*) NativeMethods.NewObserverRecord ( proxy );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
@@ -907,7 +907,7 @@ public sealed partial class NativeValueListObserver
 
   public unsafe void reset ()
   {
-    global::Module1.tou ( this.pPtr );
+    global::Module1.ResetValueListObserver ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -985,16 +985,16 @@ public abstract class EditableEnumValueBase
   );
 
   /// <summary>
-  /// Each observer's current entry is passed to Module1.tdx before that observer is reset, while
+  /// Each observer's current entry is passed to Module1.DetachShapeTypeValuesObserver before that observer is reset, while
   /// the observer still holds the entry. Standard values come first, then recent values.
   /// </summary>
   private unsafe void ReleaseManagedResources ()
   {
     if (m_IsDisposed)
       return;
-    global::Module1.tdx ( this.m_spStandardValuesObserver.op_MemberSelection () );
+    global::Module1.DetachShapeTypeValuesObserver ( this.m_spStandardValuesObserver.op_MemberSelection () );
     this.m_spStandardValuesObserver.reset ();
-    global::Module1.tdx ( this.m_spRecentValuesObserver.op_MemberSelection () );
+    global::Module1.DetachShapeTypeValuesObserver ( this.m_spRecentValuesObserver.op_MemberSelection () );
     this.m_spRecentValuesObserver.reset ();
     if (m_IsDisposed == false)
     {
@@ -1522,7 +1522,7 @@ public sealed partial class NativeOrientationHandle
 
   public unsafe void reset ()
   {
-    global::Module1.tsy ( this.pPtr );
+    global::Module1.ResetOrientation ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 
@@ -1563,11 +1563,11 @@ public sealed partial class NativeOrientationObserver
   /// Observer record for orientation. It is released with the same true/false split as the other
   /// handles.
   /// </summary>
-  unsafe NativeLayout.Record16_95 * pPtr;
+  unsafe NativeLayout.NativeOrientationObserverRecord * pPtr;
 
   public unsafe NativeOrientationObserver ( IObservableModelProxy* proxy )
   {
-    this.pPtr = (NativeLayout.Record16_95*) NativeMethods.NewObserverRecord ( proxy );
+    this.pPtr = (NativeLayout.NativeOrientationObserverRecord*) NativeMethods.NewObserverRecord ( proxy );
   }
 
   private unsafe void DeleteNativePointer () { NativeMethods.DeleteRecord ( this.pPtr ); this.pPtr = null; }
@@ -1575,7 +1575,7 @@ public sealed partial class NativeOrientationObserver
 
   public unsafe void reset ()
   {
-    global::Module1.toz ( this.pPtr );
+    global::Module1.ResetOrientationObserver ( this.pPtr );
     System.GC.KeepAlive ( this );
   }
 

@@ -11,7 +11,7 @@ namespace BriraTro.ViewModels
     /// Base for dialog view models. It holds the OK, cancel and help commands and tears each down
     /// in the same clear, notify, dispose order the dialog sections use.
     /// </summary>
-    public class DialogViewModelBase2 : IGcHandlePayloadBrj, IDisposable
+    public class DialogViewModelBase2 : BAxisManagerNativeViewModelBase, IDisposable
     {
         private bool m_IsDisposed;
 

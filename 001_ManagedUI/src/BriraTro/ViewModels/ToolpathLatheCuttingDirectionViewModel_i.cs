@@ -254,13 +254,13 @@ public sealed partial class LatheFeedsNativeHandle : IDisposable
 	}
 }
 
-public sealed partial class ModelObserverHandle3 : IDisposable
+public sealed partial class LatheFeedsObserverHandle : IDisposable
 {
-	private unsafe NativeLayout.Record16_58* pPtr;
+	private unsafe NativeLayout.LatheFeedsObserverRecord* pPtr;
 
-	public unsafe ModelObserverHandle3(IObservableModelProxy* proxy)
+	public unsafe LatheFeedsObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_58*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.LatheFeedsObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -315,7 +315,7 @@ namespace ManagedUI.Interop
 
 		protected bool m_InPropertyDestroyer;
 
-		private readonly ModelObserverHandle3 m_spModelObserver;
+		private readonly LatheFeedsObserverHandle m_spModelObserver;
 
 		private bool m_IsDisposed;
 
@@ -330,7 +330,7 @@ namespace ManagedUI.Interop
 			m_spNativeModel = new LatheFeedsNativeHandle(pNativeModel);
 			// Every host model begins with its observable proxy.
 			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-			m_spModelObserver = new ModelObserverHandle3(m_pModelProxy);
+			m_spModelObserver = new LatheFeedsObserverHandle(m_pModelProxy);
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
@@ -567,11 +567,11 @@ public sealed partial class FeedRateUnitNativeHandle : IDisposable
 
 public sealed partial class FeedRateObserverHandle : IDisposable
 {
-	private unsafe NativeLayout.Record16_56* pPtr;
+	private unsafe NativeLayout.FeedRateObserverRecord* pPtr;
 
 	public unsafe FeedRateObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_56*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.FeedRateObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -806,13 +806,13 @@ namespace ManagedUI.Interop
 	}
 }
 
-public sealed partial class ValueCollectionHandle : IDisposable
+public sealed partial class FeedRateUnitValuesObserver : IDisposable
 {
-	private unsafe NativeLayout.Record16_25* pPtr;
+	private unsafe NativeLayout.FeedRateUnitValuesObserverRecord* pPtr;
 
-	public unsafe ValueCollectionHandle(IObservableModelProxy* proxy)
+	public unsafe FeedRateUnitValuesObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_25*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.FeedRateUnitValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -877,17 +877,17 @@ namespace ManagedUI.Interop
 
 		private ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit> m_RecentValues;
 
-		private readonly ValueCollectionHandle m_spStandardValuesObserver;
+		private readonly FeedRateUnitValuesObserver m_spStandardValuesObserver;
 
-		private readonly ValueCollectionHandle m_spRecentValuesObserver;
+		private readonly FeedRateUnitValuesObserver m_spRecentValuesObserver;
 
 		/// <summary>
 		/// Attaches the observers through which the host reports its standard and recent units.
 		/// </summary>
 		protected unsafe EditableFeedRateValueBase(IToolpathLatheFeedsAndSpeeds.IEditableFeedRateUnit* pNativeModel) : base(pNativeModel)
 		{
-			m_spStandardValuesObserver = new ValueCollectionHandle(m_pModelProxy);
-			m_spRecentValuesObserver = new ValueCollectionHandle(m_pModelProxy);
+			m_spStandardValuesObserver = new FeedRateUnitValuesObserver(m_pModelProxy);
+			m_spRecentValuesObserver = new FeedRateUnitValuesObserver(m_pModelProxy);
 			m_StandardValues = new ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit>();
 			m_RecentValues = new ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnit>();
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
@@ -1258,16 +1258,16 @@ public sealed partial class SpindleSpeedUnitNativeHandle : IDisposable
 	}
 }
 
-public sealed partial class ValueListHandle : IDisposable
+public sealed partial class SpindleSpeedUnitObserver : IDisposable
 {
 	/// <summary>
 	/// Owning pointer to a native value list, released by reset.
 	/// </summary>
-	private unsafe NativeLayout.Record16_57* pPtr;
+	private unsafe NativeLayout.SpindleSpeedUnitObserverRecord* pPtr;
 
-	public unsafe ValueListHandle(IObservableModelProxy* proxy)
+	public unsafe SpindleSpeedUnitObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_57*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.SpindleSpeedUnitObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -1275,7 +1275,7 @@ public sealed partial class ValueListHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		NativeMethods.ReleaseValueList(pPtr);
+		NativeMethods.ReleaseSpindleSpeedUnitObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -23,13 +23,13 @@ namespace ManagedUI.Interop
 		public static string WarningSeverity;
 		public static string InformationSeverity;
 
-		protected readonly global::NativeModelHandle4 m_spNativeModel;
+		protected readonly global::CompensationDirectionHandle m_spNativeModel;
 
 		protected unsafe global::IObservableModelProxy* m_pModelProxy;
 
 		protected bool m_InPropertyDestroyer;
 
-		readonly global::NativeModelObserver5 m_spModelObserver;
+		readonly global::CompensationDirectionObserver m_spModelObserver;
 
 		bool m_IsDisposed;
 
@@ -41,10 +41,10 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe NativeViewModelBase3(global::IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* pNativeModel)
 		{
-			m_spNativeModel = new global::NativeModelHandle4(pNativeModel);
+			m_spNativeModel = new global::CompensationDirectionHandle(pNativeModel);
 			// Every host model begins with its observable proxy.
 			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
-			m_spModelObserver = new global::NativeModelObserver5(m_pModelProxy);
+			m_spModelObserver = new global::CompensationDirectionObserver(m_pModelProxy);
 		}
 
 		/// <summary>
@@ -517,11 +517,11 @@ namespace ManagedUI.Interop
 	public sealed partial class NativeStandardObserver
 		: IDisposable
 	{
-		private unsafe NativeLayout.Record16_24* pPtr;
+		private unsafe NativeLayout.StandardValuesObserverRecord* pPtr;
 
 		public unsafe NativeStandardObserver(global::IObservableModelProxy* proxy)
 		{
-			pPtr = (NativeLayout.Record16_24*)NativeMethods.NewObserverRecord(proxy);
+			pPtr = (NativeLayout.StandardValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 		}
 
 		unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -550,7 +550,7 @@ namespace ManagedUI.Interop
 			FinalizeNative();
 		}
 
-		/// <summary>Dispose the instance of NativeLayout.Record16_24.</summary>
+		/// <summary>Dispose the instance of NativeLayout.StandardValuesObserverRecord.</summary>
 		public void Dispose()
 		{
 			// Suppressing finalization after an explicit dispose stops the native record from

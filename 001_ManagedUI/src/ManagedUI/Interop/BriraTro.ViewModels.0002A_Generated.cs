@@ -245,11 +245,11 @@ namespace ManagedUI.Interop
 	public sealed partial class NativeLeadObserver
 		: IDisposable
 	{
-		private unsafe NativeLayout.Record16_63* pPtr;
+		private unsafe NativeLayout.NativeLeadObserverRecord* pPtr;
 
 		public unsafe NativeLeadObserver(global::IObservableModelProxy* proxy)
 		{
-			pPtr = (NativeLayout.Record16_63*)NativeMethods.NewObserverRecord(proxy);
+			pPtr = (NativeLayout.NativeLeadObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 		}
 
 		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -271,7 +271,7 @@ namespace ManagedUI.Interop
 			FinalizeNative();
 		}
 
-		/// <summary>Dispose the instance of NativeLayout.Record16_63.</summary>
+		/// <summary>Dispose the instance of NativeLayout.NativeLeadObserverRecord.</summary>
 		public void Dispose()
 		{
 			Dispose(true);
@@ -335,11 +335,11 @@ public sealed partial class NativeFeedRateTypeHandle
 public sealed partial class NativeFeedRateTypeObserver
 	: IDisposable
 {
-	private unsafe NativeLayout.Record16_61* pPtr;
+	private unsafe NativeLayout.NativeFeedRateTypeObserverRecord* pPtr;
 
 	public unsafe NativeFeedRateTypeObserver(IObservableModelProxy* proxy)
 	{
-		pPtr = (NativeLayout.Record16_61*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (NativeLayout.NativeFeedRateTypeObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -360,7 +360,7 @@ public sealed partial class NativeFeedRateTypeObserver
 		FinalizeNative();
 	}
 
-	/// <summary>Dispose the instance of NativeLayout.Record16_61.</summary>
+	/// <summary>Dispose the instance of NativeLayout.NativeFeedRateTypeObserverRecord.</summary>
 	public void Dispose()
 	{
 		Dispose(true);

@@ -6,11 +6,11 @@ using NativeLayout;
 
 public sealed partial class ToolOrientationNativeHandle : IDisposable
 {
-	private unsafe Record16_12* pPtr;
+	private unsafe ToolOrientationNativeRecord* pPtr;
 
 	public unsafe ToolOrientationNativeHandle(IToolpathLatheToolOrientationOnMachine* model)
 	{
-		pPtr = (Record16_12*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		pPtr = (ToolOrientationNativeRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -65,11 +65,11 @@ public sealed partial class ToolOrientationNativeHandle : IDisposable
 }
 public sealed partial class ToolOrientationObserverHandle : IDisposable
 {
-	private unsafe Record16_107* pPtr;
+	private unsafe ToolOrientationObserverRecord* pPtr;
 
 	public unsafe ToolOrientationObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_107*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (ToolOrientationObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -430,11 +430,11 @@ namespace BriraTro.ViewModels
 }
 public sealed partial class TurretIndexNativeHandle : IDisposable
 {
-	private unsafe Record16_15* pPtr;
+	private unsafe TurretIndexNativeRecord* pPtr;
 
 	public unsafe TurretIndexNativeHandle(IToolpathLatheTurretIndexPosition* model)
 	{
-		pPtr = (Record16_15*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		pPtr = (TurretIndexNativeRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -486,11 +486,11 @@ public sealed partial class TurretIndexNativeHandle : IDisposable
 }
 public sealed partial class TurretIndexObserverHandle : IDisposable
 {
-	private unsafe Record16_110* pPtr;
+	private unsafe TurretIndexObserverRecord* pPtr;
 
 	public unsafe TurretIndexObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_110*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (TurretIndexObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -706,11 +706,11 @@ namespace ManagedUI.Interop
 }
 public sealed partial class EditableTurretIndexNativeHandle : IDisposable
 {
-	private unsafe Record16_14* pPtr;
+	private unsafe EditableTurretIndexNativeRecord* pPtr;
 
 	public unsafe EditableTurretIndexNativeHandle(IToolpathLatheTurretIndexPosition.IEditableTurretIndexPosition* model)
 	{
-		pPtr = (Record16_14*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		pPtr = (EditableTurretIndexNativeRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -757,11 +757,11 @@ public sealed partial class EditableTurretIndexNativeHandle : IDisposable
 }
 public sealed partial class EditableTurretIndexObserverHandle : IDisposable
 {
-	private unsafe Record16_109* pPtr;
+	private unsafe EditableTurretIndexObserverRecord* pPtr;
 
 	public unsafe EditableTurretIndexObserverHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_109*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (EditableTurretIndexObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -982,11 +982,11 @@ namespace ManagedUI.Interop
 }
 public sealed partial class InteropModelNativeHandle : IDisposable
 {
-	private unsafe Record16_43* pPtr;
+	private unsafe InteropModelNativeRecord* pPtr;
 
 	public unsafe InteropModelNativeHandle(IObservableModelProxy* proxy)
 	{
-		pPtr = (Record16_43*)NativeMethods.NewObserverRecord(proxy);
+		pPtr = (InteropModelNativeRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	private unsafe void OnDispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

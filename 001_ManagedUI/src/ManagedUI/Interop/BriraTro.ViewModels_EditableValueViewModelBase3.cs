@@ -45,14 +45,14 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
         {
             {
                 // Releasing shared pointer...
-                Module1.sio(m_spStandardValuesObserver.op_MemberSelection());
-                // The observer is passed to Module1.sio before the shared pointer is reset, so it
+                Module1.DetachPassMethodValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
+                // The observer is passed to Module1.DetachPassMethodValuesObserver before the shared pointer is reset, so it
                 // is still valid during that call.
                 m_spStandardValuesObserver.reset();
             }
             {
                 // Releasing shared pointer...
-                Module1.sio(m_spRecentValuesObserver.op_MemberSelection());
+                Module1.DetachPassMethodValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
                 m_spRecentValuesObserver.reset();
             }
         }

@@ -14,10 +14,10 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     /// </summary>
     public unsafe ObservableViewModelBase(IToolpathLatheStockToLeave* pNativeModel)
     {
-        this.m_spNativeModel = new NativeModelHandle(pNativeModel);
+        this.m_spNativeModel = new StockToLeaveHandle(pNativeModel);
         // Every host model begins with its observable proxy.
         this.m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-        this.m_spModelObserver = new ModelObserverHandle(this.m_pModelProxy);
+        this.m_spModelObserver = new StockToLeaveObserver(this.m_pModelProxy);
     }
 
     #region Events
@@ -147,7 +147,7 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     /// Disposed last, after the observer, so the observer can still reach the model while it is
     /// being torn down.
     /// </summary>
-    protected readonly NativeModelHandle m_spNativeModel;
+    protected readonly StockToLeaveHandle m_spNativeModel;
     
 #pragma warning disable HAA0303
     /// <summary>
@@ -164,7 +164,7 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     protected bool m_InPropertyDestroyer = false;
     
 #pragma warning restore HAA0303
-    readonly ModelObserverHandle m_spModelObserver;
+    readonly StockToLeaveObserver m_spModelObserver;
     System.Action m_PropertyDestroyer;
     
 #pragma warning disable HAA0303

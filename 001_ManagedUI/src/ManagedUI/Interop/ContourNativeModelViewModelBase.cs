@@ -18,7 +18,7 @@ namespace ManagedUI.Interop
 		protected readonly NativeContourModificationAccessor m_spNativeModel;
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 		protected bool m_InPropertyDestroyer;
-		readonly NativeResetHandle m_spModelObserver;
+		readonly ContourModificationObserver m_spModelObserver;
 		bool m_IsDisposed;
 		Action m_PropertyDestroyer;
 
@@ -31,7 +31,7 @@ namespace ManagedUI.Interop
 			m_spNativeModel = new NativeContourModificationAccessor(pNativeModel);
 			// Every host model begins with its observable proxy.
 			m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-			m_spModelObserver = new NativeResetHandle(m_pModelProxy);
+			m_spModelObserver = new ContourModificationObserver(m_pModelProxy);
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged;

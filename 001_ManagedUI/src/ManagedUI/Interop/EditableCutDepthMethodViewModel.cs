@@ -68,13 +68,13 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 	}
 }
 
-public sealed partial class ModelObserverHandle2 : IDisposable
+public sealed partial class CutDepthMethodObserverHandle : IDisposable
 {
-	unsafe private Record16_79* pPtr;
+	unsafe private CutDepthMethodObserverRecord* pPtr;
 
-	unsafe public ModelObserverHandle2(IObservableModelProxy* proxy)
+	unsafe public CutDepthMethodObserverHandle(IObservableModelProxy* proxy)
 	{
-		this.pPtr = (Record16_79*)NativeMethods.NewObserverRecord(proxy);
+		this.pPtr = (CutDepthMethodObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -82,7 +82,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
 
 	unsafe public void reset()
 	{
-		BriraTro_PInvokeLoader.ModelObserverHandle2_reset(this.pPtr);
+		BriraTro_PInvokeLoader.CutDepthMethodObserverHandle_reset(this.pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
@@ -104,11 +104,11 @@ public sealed partial class ModelObserverHandle2 : IDisposable
 
 public sealed partial class ValuesObserverHandle : IDisposable
 {
-	unsafe private Record16_34* pPtr;
+	unsafe private ValuesObserverRecord* pPtr;
 
 	unsafe public ValuesObserverHandle(IObservableModelProxy* proxy)
 	{
-		this.pPtr = (Record16_34*)NativeMethods.NewObserverRecord(proxy);
+		this.pPtr = (ValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -160,7 +160,7 @@ namespace ManagedUI.Interop
 		protected readonly global::CutDepthMethodHandle m_spNativeModel;
 		protected unsafe global::IObservableModelProxy* m_pModelProxy;
 		protected bool m_InPropertyDestroyer;
-		private readonly global::ModelObserverHandle2 m_spModelObserver;
+		private readonly global::CutDepthMethodObserverHandle m_spModelObserver;
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
 
@@ -173,7 +173,7 @@ namespace ManagedUI.Interop
 			m_spNativeModel = new global::CutDepthMethodHandle(pNativeModel);
 			// Every host model begins with its observable proxy.
 			m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
-			m_spModelObserver = new global::ModelObserverHandle2(m_pModelProxy);
+			m_spModelObserver = new global::CutDepthMethodObserverHandle(m_pModelProxy);
 		}
 
 		/// <summary>

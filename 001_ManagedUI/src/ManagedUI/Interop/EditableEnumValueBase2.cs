@@ -35,8 +35,8 @@ namespace ManagedUI.Interop
         /// The standard and recent value lists each have their own native observer, and both are
         /// released in Dispose.
         /// </summary>
-        private readonly NativeValueObserver2 m_spStandardValuesObserver;
-        private readonly NativeValueObserver2 m_spRecentValuesObserver;
+        private readonly StartPointValuesObserver m_spStandardValuesObserver;
+        private readonly StartPointValuesObserver m_spRecentValuesObserver;
         #endregion
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace ManagedUI.Interop
         /// </summary>
         protected unsafe EditableEnumValueBase2(IToolpathLatheThreadMultiStart.IEditableStartPoint* pNativeModel) : base(pNativeModel)
         {
-            m_spStandardValuesObserver = new NativeValueObserver2(m_pModelProxy);
-            m_spRecentValuesObserver = new NativeValueObserver2(m_pModelProxy);
+            m_spStandardValuesObserver = new StartPointValuesObserver(m_pModelProxy);
+            m_spRecentValuesObserver = new StartPointValuesObserver(m_pModelProxy);
             StandardValues = new ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint>();
             RecentValues = new ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint>();
             RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
@@ -271,9 +271,9 @@ namespace ManagedUI.Interop
                 return;
             // The target is released first, before reset invalidates the pointer that was used to
             // reach it.
-            Module1.tfv(m_spStandardValuesObserver.op_MemberSelection());
+            Module1.DetachStartPointValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
-            Module1.tfv(m_spRecentValuesObserver.op_MemberSelection());
+            Module1.DetachStartPointValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
             // This flag is set here rather than in Dispose, so it records that the collections

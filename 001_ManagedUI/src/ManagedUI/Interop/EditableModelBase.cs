@@ -20,13 +20,13 @@ namespace ManagedUI.Interop
         /// Owns the native model pointer; RawNativeModel reads from it and Dispose releases it
         /// last.
         /// </summary>
-        protected readonly global::NativeStandardObserver m_spNativeModel;
+        protected readonly global::RetractFeedRateUnitHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy = null;
         /// <summary>
         /// Set by property destroyers while they clear a property.
         /// </summary>
         protected bool m_InPropertyDestroyer = false;
-        private readonly NativeRecentObserver m_spModelObserver;
+        private readonly RetractFeedRateUnitObserver m_spModelObserver;
         private bool m_IsDisposed = false;
         private Action m_PropertyDestroyer;
 
@@ -38,10 +38,10 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe EditableModelBase(IToolpathLatheThreadRetractMotion.IEditableFeedRateUnit* pNativeModel)
         {
-            m_spNativeModel = new global::NativeStandardObserver(pNativeModel);
+            m_spNativeModel = new global::RetractFeedRateUnitHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-            m_spModelObserver = new NativeRecentObserver(m_pModelProxy);
+            m_spModelObserver = new RetractFeedRateUnitObserver(m_pModelProxy);
         }
 
         #region IObservableModel Members

@@ -3,11 +3,11 @@
 public sealed partial class NativeObjectHandle : global::System.IDisposable
 {
     
-    private unsafe global::NativeLayout.Record16_36* pPtr;
+    private unsafe global::NativeLayout.NativeObjectRecord* pPtr;
     
     public unsafe NativeObjectHandle(global::IObservableModelProxy* proxy)
     {
-        pPtr = ((global::NativeLayout.Record16_36*)(global::NativeMethods.NewObserverRecord(proxy)));
+        pPtr = ((global::NativeLayout.NativeObjectRecord*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }

@@ -166,8 +166,8 @@ namespace ManagedUI.Interop
 		/// </summary>
 		abstract protected unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType> collection, NativeLayout.FeedRateValuePointer* spValue);
 		abstract protected unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType> collection, NativeLayout.FeedRateValuePointer* spValue);
-		readonly NativeValueObserver4 m_spStandardValuesObserver;
-		readonly NativeValueObserver4 m_spRecentValuesObserver;
+		readonly FeedRateTypeValuesObserver m_spStandardValuesObserver;
+		readonly FeedRateTypeValuesObserver m_spRecentValuesObserver;
 
 		/// <summary>
 		/// Attaches the standard and recent values observers to the model's proxy; Dispose
@@ -175,8 +175,8 @@ namespace ManagedUI.Interop
 		/// </summary>
 		protected unsafe FeedRateTypeViewModelBase(IToolpathLatheLead.IEditableFeedRateType* pNativeModel) : base(pNativeModel)
 		{
-			m_spStandardValuesObserver = new NativeValueObserver4(m_pModelProxy);
-			m_spRecentValuesObserver = new NativeValueObserver4(m_pModelProxy);
+			m_spStandardValuesObserver = new FeedRateTypeValuesObserver(m_pModelProxy);
+			m_spRecentValuesObserver = new FeedRateTypeValuesObserver(m_pModelProxy);
 			m_StandardValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType>();
 			m_RecentValues = new ObservableCollection<ToolpathLatheLeadViewModel.FeedRateType>();
 			// The enter key command has no callback here; the host's editor answers it.

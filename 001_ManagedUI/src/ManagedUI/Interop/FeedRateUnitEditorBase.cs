@@ -49,16 +49,16 @@ namespace ManagedUI.Interop
         #region IDisposable Members
 
         /// <summary>
-        /// Module1.tby receives each observer's proxy pointer before reset clears it, so that call
+        /// Module1.DetachFeedRateUnitValuesObserver receives each observer's proxy pointer before reset clears it, so that call
         /// sees it while it is still held.
         /// </summary>
         private unsafe void interop_Dispose()
         {
             if (m_IsDisposed)
                 return;
-            Module1.tby(m_spStandardValuesObserver.op_MemberSelection());
+            Module1.DetachFeedRateUnitValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
-            Module1.tby(m_spRecentValuesObserver.op_MemberSelection());
+            Module1.DetachFeedRateUnitValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
             if (!m_IsDisposed)

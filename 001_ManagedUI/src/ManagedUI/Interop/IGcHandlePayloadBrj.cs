@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace ManagedUI.Interop
 {
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class IGcHandlePayloadBrj : IViewModelBase, IDisposable
+    public partial class BAxisManagerNativeViewModelBase : IViewModelBase, IDisposable
     {
         public static string IsInvalidPropertyName;
 
@@ -33,7 +33,7 @@ namespace ManagedUI.Interop
 
         private Action m_PropertyDestroyer;
 
-        public unsafe IGcHandlePayloadBrj(global::IToolpathLatheBAxisManager* pNativeModel)
+        public unsafe BAxisManagerNativeViewModelBase(global::IToolpathLatheBAxisManager* pNativeModel)
         {
             m_spNativeModel = new global::NativeBAxisManagerHandle(pNativeModel);
             // Every host model begins with its observable proxy.

@@ -3,11 +3,11 @@
 public sealed partial class NativeCategoryHandle : global::System.IDisposable
 {
     
-    private unsafe global::NativeLayout.NativeCategoryObserver* pPtr;
+    private unsafe global::NativeLayout.NativeCategoryRecord* pPtr;
     
     public unsafe NativeCategoryHandle(global::IToolpathLatheThreadCustomShapeParametricCategory* category)
     {
-        pPtr = ((global::NativeLayout.NativeCategoryObserver*)(global::NativeMethods.NewModelRecord(((global::IObservableModelProxy*)(category)))));
+        pPtr = ((global::NativeLayout.NativeCategoryRecord*)(global::NativeMethods.NewModelRecord(((global::IObservableModelProxy*)(category)))));
     }
     
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -61,14 +61,14 @@ public sealed partial class NativeCategoryHandle : global::System.IDisposable
     }
 }
 
-public sealed partial class NativeModelObserverHandle : global::System.IDisposable
+public sealed partial class NativeCategoryObserverHandle : global::System.IDisposable
 {
     
-    private unsafe global::NativeLayout.Record16_86* pPtr;
+    private unsafe global::NativeLayout.NativeCategoryObserverRecord* pPtr;
     
-    public unsafe NativeModelObserverHandle(global::IObservableModelProxy* proxy)
+    public unsafe NativeCategoryObserverHandle(global::IObservableModelProxy* proxy)
     {
-        pPtr = ((global::NativeLayout.Record16_86*)(global::NativeMethods.NewObserverRecord(proxy)));
+        pPtr = ((global::NativeLayout.NativeCategoryObserverRecord*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -101,7 +101,7 @@ public sealed partial class NativeModelObserverHandle : global::System.IDisposab
         global::System.GC.KeepAlive(this);
     }
     
-    ~NativeModelObserverHandle()
+    ~NativeCategoryObserverHandle()
     {
         this.Dispose(false);
     }
@@ -134,7 +134,7 @@ namespace ManagedUI.Interop
         
         protected bool m_InPropertyDestroyer;
         
-        private readonly global::NativeModelObserverHandle m_spModelObserver;
+        private readonly global::NativeCategoryObserverHandle m_spModelObserver;
         
         private bool m_IsDisposed;
 
@@ -149,7 +149,7 @@ namespace ManagedUI.Interop
             this.m_spNativeModel = new global::NativeCategoryHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             this.m_pModelProxy = ((global::IObservableModelProxy*)(pNativeModel));
-            this.m_spModelObserver = new global::NativeModelObserverHandle(this.m_pModelProxy);
+            this.m_spModelObserver = new global::NativeCategoryObserverHandle(this.m_pModelProxy);
         }
         
         public virtual event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged

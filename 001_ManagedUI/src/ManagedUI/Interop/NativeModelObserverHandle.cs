@@ -10,11 +10,11 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Native record holding the model observer; reset releases it.
         /// </summary>
-        private unsafe Record16_62* pPtr;
+        private unsafe NativeModelObserverHandleRecord* pPtr;
 
         public unsafe NativeModelObserverHandle(global::IObservableModelProxy* proxy)
         {
-            this.pPtr = (Record16_62*)NativeMethods.NewObserverRecord(proxy);
+            this.pPtr = (NativeModelObserverHandleRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

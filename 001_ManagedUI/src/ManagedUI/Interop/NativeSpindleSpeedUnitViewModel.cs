@@ -25,7 +25,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
   protected readonly SpindleSpeedUnitNativeHandle m_spNativeModel;
   protected unsafe IObservableModelProxy* m_pModelProxy;
   protected bool m_InPropertyDestroyer;
-  private readonly ValueListHandle m_spModelObserver;
+  private readonly SpindleSpeedUnitObserver m_spModelObserver;
   private bool m_IsDisposed;
   private Action m_PropertyDestroyer;
 
@@ -38,7 +38,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
     this.m_spNativeModel = new SpindleSpeedUnitNativeHandle(pNativeModel);
     // Every host model begins with its observable proxy.
     this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
-    this.m_spModelObserver = new ValueListHandle(this.m_pModelProxy);
+    this.m_spModelObserver = new SpindleSpeedUnitObserver(this.m_pModelProxy);
   }
 
   public virtual event PropertyChangedEventHandler PropertyChanged

@@ -11,11 +11,11 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Native record whose first word points to the value observer.
         /// </summary>
-        private unsafe Record16_29* pPtr;
+        private unsafe NativeValueObserverHandleRecord* pPtr;
 
         public unsafe NativeValueObserverHandle(global::IObservableModelProxy* proxy)
         {
-            this.pPtr = (Record16_29*)NativeMethods.NewObserverRecord(proxy);
+            this.pPtr = (NativeValueObserverHandleRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DoDispose() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

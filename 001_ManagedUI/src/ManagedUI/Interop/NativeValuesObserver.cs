@@ -8,11 +8,11 @@ namespace ManagedUI.Interop;
 
 public sealed partial class NativeValuesObserver : IDisposable
 {
-  private unsafe NativeLayout.Record16_26* pPtr;
+  private unsafe NativeLayout.NativeValuesObserverRecord* pPtr;
 
   public unsafe NativeValuesObserver(IObservableModelProxy* proxy)
   {
-    this.pPtr = (NativeLayout.Record16_26*) NativeMethods.NewObserverRecord(proxy);
+    this.pPtr = (NativeLayout.NativeValuesObserverRecord*) NativeMethods.NewObserverRecord(proxy);
   }
 
   private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }

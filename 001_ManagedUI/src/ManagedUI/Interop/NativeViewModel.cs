@@ -22,10 +22,10 @@ public partial class NativeViewModel :
   /// </summary>
   private PropertyChangedEventHandler m_PropertyChangedHandler;
   private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
-  protected readonly NativeModelHandle5 m_spNativeModel;
+  protected readonly FeedRateUnitValueHandle m_spNativeModel;
   protected unsafe IObservableModelProxy* m_pModelProxy;
   protected bool m_InPropertyDestroyer;
-  private readonly NativeModelObserver6 m_spModelObserver;
+  private readonly FeedRateUnitValueObserver m_spModelObserver;
   private bool m_IsDisposed;
   private Action m_PropertyDestroyer;
 
@@ -35,10 +35,10 @@ public partial class NativeViewModel :
   /// </summary>
   public unsafe NativeViewModel(NativeFeedRateUnitValue* pNativeModel)
   {
-    this.m_spNativeModel = new NativeModelHandle5(pNativeModel);
+    this.m_spNativeModel = new FeedRateUnitValueHandle(pNativeModel);
     // Every host model begins with its observable proxy.
     this.m_pModelProxy = (IObservableModelProxy*) pNativeModel;
-    this.m_spModelObserver = new NativeModelObserver6(this.m_pModelProxy);
+    this.m_spModelObserver = new FeedRateUnitValueObserver(this.m_pModelProxy);
   }
 
   public virtual event PropertyChangedEventHandler PropertyChanged

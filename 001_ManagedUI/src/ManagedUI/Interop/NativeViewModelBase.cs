@@ -21,7 +21,7 @@ namespace ManagedUI.Interop
         /// Set by property destroyers during teardown.
         /// </summary>
         protected bool m_InPropertyDestroyer;
-        private readonly NativeModelObserverHandle2 m_spModelObserver;
+        private readonly OvercutUnitObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
@@ -34,7 +34,7 @@ namespace ManagedUI.Interop
             m_spNativeModel = new NativeOvercutUnitHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-            m_spModelObserver = new NativeModelObserverHandle2(m_pModelProxy);
+            m_spModelObserver = new OvercutUnitObserverHandle(m_pModelProxy);
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

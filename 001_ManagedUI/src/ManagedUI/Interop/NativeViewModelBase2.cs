@@ -26,7 +26,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 
 	private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
 
-	protected readonly NativeModelHandle3 m_spNativeModel;
+	protected readonly ToolAngleControlMethodHandle m_spNativeModel;
 
 	private bool m_IsDisposed;
 
@@ -44,7 +44,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 	/// </summary>
 	public unsafe NativeViewModelBase2(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
 	{
-		m_spNativeModel = new NativeModelHandle3(pNativeModel);
+		m_spNativeModel = new ToolAngleControlMethodHandle(pNativeModel);
 		// Every host model begins with its observable proxy.
 		m_pModelProxy = (global::IObservableModelProxy*)pNativeModel;
 		m_spModelObserver = new global::NativeObserverHandle(m_pModelProxy);

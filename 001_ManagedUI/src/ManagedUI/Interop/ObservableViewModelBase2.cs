@@ -41,10 +41,10 @@ namespace ManagedUI.Interop
 
         public unsafe ObservableViewModelBase2(IToolpathLatheThreadCustomManager* pNativeModel)
         {
-            m_spNativeModel = new NativeModelManager(pNativeModel);
+            m_spNativeModel = new CustomManagerHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-            m_spModelObserver = new NativeModelObserver3(m_pModelProxy);
+            m_spModelObserver = new CustomManagerObserver(m_pModelProxy);
         }
 
         public virtual bool HasErrors { get; }
@@ -145,9 +145,9 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Underlying model used to generate this view model
         /// </summary>
-        protected readonly NativeModelManager m_spNativeModel;
+        protected readonly CustomManagerHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
-        private readonly NativeModelObserver3 m_spModelObserver;
+        private readonly CustomManagerObserver m_spModelObserver;
         #endregion
         #endregion
 

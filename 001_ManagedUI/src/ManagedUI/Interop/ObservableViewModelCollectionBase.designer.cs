@@ -3,7 +3,7 @@
 public sealed partial class NativeWrappingHandle : global::System.IDisposable
 {
     
-    private unsafe global::NativeLayout.Record16_113* pPtr;
+    private unsafe global::NativeLayout.NativeWrappingRecord* pPtr;
     
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }
     
@@ -11,9 +11,9 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
     
     public unsafe NativeWrappingHandle(global::NativeLayout.NativeObservableSource* source)
     {
-        global::NativeLayout.Record16_113* memory = ((global::NativeLayout.Record16_113*)(global::Module1.@new(16ul)));
+        global::NativeLayout.NativeWrappingRecord* memory = ((global::NativeLayout.NativeWrappingRecord*)(global::Module1.@new(16ul)));
         bool constructed = false;
-        global::NativeLayout.Record16_113* handle;
+        global::NativeLayout.NativeWrappingRecord* handle;
         try
         {
             if ((memory != null))
@@ -78,11 +78,11 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
 public sealed partial class NativeCollectionHandle : global::System.IDisposable
 {
     
-    private unsafe global::NativeLayout.Record16_18* pPtr;
+    private unsafe global::NativeLayout.NativeCollectionRecord* pPtr;
     
     public unsafe NativeCollectionHandle(global::IObservableModelProxy* proxy)
     {
-        pPtr = ((global::NativeLayout.Record16_18*)(global::NativeMethods.NewObserverRecord(proxy)));
+        pPtr = ((global::NativeLayout.NativeCollectionRecord*)(global::NativeMethods.NewObserverRecord(proxy)));
     }
     
     private unsafe void ReleaseOnDispose() { global::NativeMethods.DeleteRecord(pPtr); pPtr = null; }

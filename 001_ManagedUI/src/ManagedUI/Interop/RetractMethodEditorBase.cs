@@ -24,8 +24,8 @@ namespace ManagedUI.Interop
         private ToolpathLatheThreadRetractMotionViewModel.RetractMethod m_Value;
         private ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> m_StandardValues;
         private ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod> m_RecentValues;
-        private readonly RetractSettingsHandle m_spStandardValuesObserver;
-        private readonly RetractSettingsHandle m_spRecentValuesObserver;
+        private readonly RetractMethodValuesObserver m_spStandardValuesObserver;
+        private readonly RetractMethodValuesObserver m_spRecentValuesObserver;
 
         #endregion
 
@@ -35,8 +35,8 @@ namespace ManagedUI.Interop
         /// </summary>
         protected unsafe RetractMethodEditorBase(IToolpathLatheThreadRetractMotion.IEditableRetractMethod* pNativeModel) : base(pNativeModel)
         {
-            m_spStandardValuesObserver = new RetractSettingsHandle(m_pModelProxy);
-            m_spRecentValuesObserver = new RetractSettingsHandle(m_pModelProxy);
+            m_spStandardValuesObserver = new RetractMethodValuesObserver(m_pModelProxy);
+            m_spRecentValuesObserver = new RetractMethodValuesObserver(m_pModelProxy);
             m_StandardValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod>();
             m_RecentValues = new ObservableCollection<ToolpathLatheThreadRetractMotionViewModel.RetractMethod>();
             RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
@@ -49,16 +49,16 @@ namespace ManagedUI.Interop
         #region IDisposable Members
 
         /// <summary>
-        /// Each observer hands its current pointer to Module1.tbr before reset clears it, so that
+        /// Each observer hands its current pointer to Module1.DetachRetractMethodValuesObserver before reset clears it, so that
         /// call sees the pointer while it is still held.
         /// </summary>
         private unsafe void interop_Dispose()
         {
             if (m_IsDisposed)
                 return;
-            Module1.tbr(m_spStandardValuesObserver.op_MemberSelection());
+            Module1.DetachRetractMethodValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
-            Module1.tbr(m_spRecentValuesObserver.op_MemberSelection());
+            Module1.DetachRetractMethodValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
             if (!m_IsDisposed)

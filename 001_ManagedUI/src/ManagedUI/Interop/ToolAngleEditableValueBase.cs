@@ -31,9 +31,9 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 
 	private ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> m_RecentValues;
 
-	private readonly NativeValueObserver3 m_spStandardValuesObserver;
+	private readonly ToolAngleValuesObserver m_spStandardValuesObserver;
 
-	private readonly NativeValueObserver3 m_spRecentValuesObserver;
+	private readonly ToolAngleValuesObserver m_spRecentValuesObserver;
 
 	/// <summary>
 	/// Attaches an observer for the standard and for the recent values to the host's editable
@@ -42,8 +42,8 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 	protected unsafe ToolAngleEditableValueBase(global::IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* pNativeModel)
 		: base(pNativeModel)
 	{
-		m_spStandardValuesObserver = new NativeValueObserver3(m_pModelProxy);
-		m_spRecentValuesObserver = new NativeValueObserver3(m_pModelProxy);
+		m_spStandardValuesObserver = new ToolAngleValuesObserver(m_pModelProxy);
+		m_spRecentValuesObserver = new ToolAngleValuesObserver(m_pModelProxy);
 		m_StandardValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod>();
 		m_RecentValues = new ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod>();
 		RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
@@ -225,9 +225,9 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 			return;
 		// Each observer's target is passed to native code before the observer pointer is reset, so
 		// reset must not come first.
-		Module1.xuu(m_spStandardValuesObserver.op_MemberSelection());
+		Module1.DetachToolAngleValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 		m_spStandardValuesObserver.reset();
-		Module1.xuu(m_spRecentValuesObserver.op_MemberSelection());
+		Module1.DetachToolAngleValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 		m_spRecentValuesObserver.reset();
 		if (!m_IsDisposed)
 		{

@@ -18,7 +18,7 @@ namespace ManagedUI.Interop
         protected readonly GeometryChainHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer;
-        private readonly NativeBufferHandle m_spModelObserver;
+        private readonly GeometryChainObserver m_spModelObserver;
         private bool m_IsDisposed;
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace ManagedUI.Interop
             m_spNativeModel = new GeometryChainHandle(pNativeModel);
             // Every host model begins with its observable proxy.
             m_pModelProxy = (IObservableModelProxy*)pNativeModel;
-            m_spModelObserver = new NativeBufferHandle(m_pModelProxy);
+            m_spModelObserver = new GeometryChainObserver(m_pModelProxy);
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
@@ -187,11 +187,11 @@ namespace ManagedUI.Interop
     }
 }
 
-public sealed partial class NativeModelHandle4 : IDisposable
+public sealed partial class CompensationDirectionHandle : IDisposable
 {
     private unsafe global::NativeLayout.NativeCompensationDirection* pPtr;
 
-    public unsafe NativeModelHandle4(IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* model)
+    public unsafe CompensationDirectionHandle(IToolpathLatheBAxisGeometryChain.IEditableCompensationDirection* model)
     {
         pPtr = (global::NativeLayout.NativeCompensationDirection*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
@@ -245,13 +245,13 @@ public sealed partial class NativeModelHandle4 : IDisposable
     }
 }
 
-public sealed partial class NativeModelObserver5 : IDisposable
+public sealed partial class CompensationDirectionObserver : IDisposable
 {
-    private unsafe global::NativeLayout.Record16_51* pPtr;
+    private unsafe global::NativeLayout.CompensationDirectionObserverRecord* pPtr;
 
-    public unsafe NativeModelObserver5(IObservableModelProxy* proxy)
+    public unsafe CompensationDirectionObserver(IObservableModelProxy* proxy)
     {
-        pPtr = (global::NativeLayout.Record16_51*)NativeMethods.NewObserverRecord(proxy);
+        pPtr = (global::NativeLayout.CompensationDirectionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
     private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

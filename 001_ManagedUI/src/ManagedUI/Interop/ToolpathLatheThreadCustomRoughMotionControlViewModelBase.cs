@@ -6,11 +6,11 @@ using System.Runtime.ExceptionServices;
 
 public sealed partial class OvercutHandle : IDisposable
 {
-	unsafe private Record16_02* pPtr;
+	unsafe private OvercutRecord* pPtr;
 
 	unsafe public OvercutHandle(IToolpathLatheThreadOvercut* model)
 	{
-		this.pPtr = (Record16_02*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
+		this.pPtr = (OvercutRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
@@ -56,11 +56,11 @@ public sealed partial class OvercutHandle : IDisposable
 
 public sealed partial class OvercutObserverHandle : IDisposable
 {
-	unsafe private Record16_97* pPtr;
+	unsafe private OvercutObserverRecord* pPtr;
 
 	unsafe public OvercutObserverHandle(IObservableModelProxy* proxy)
 	{
-		this.pPtr = (Record16_97*)NativeMethods.NewObserverRecord(proxy);
+		this.pPtr = (OvercutObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
 	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }

@@ -74,11 +74,11 @@ namespace ManagedUI.Interop
         /// Observer registration for the start action. It is disposed before the native handle in
         /// Dispose.
         /// </summary>
-        private unsafe Record16_91* pPtr;
+        private unsafe StartActionObserverRecord* pPtr;
 
         public unsafe StartActionObserver(IObservableModelProxy* proxy)
         {
-            pPtr = (Record16_91*)NativeMethods.NewObserverRecord(proxy);
+            pPtr = (StartActionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -285,11 +285,11 @@ namespace ManagedUI.Interop
         /// Native slot whose first word is the observed value collection returned by
         /// op_MemberSelection().
         /// </summary>
-        private unsafe Record16_37* pPtr;
+        private unsafe StartActionValuesObserverRecord* pPtr;
 
         public unsafe StartActionValuesObserver(IObservableModelProxy* proxy)
         {
-            pPtr = (Record16_37*)NativeMethods.NewObserverRecord(proxy);
+            pPtr = (StartActionValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
@@ -695,11 +695,11 @@ namespace ManagedUI.Interop
         /// Observer registration for the start point. It is disposed before the native start-point
         /// handle.
         /// </summary>
-        private unsafe Record16_92* pPtr;
+        private unsafe StartPointObserverRecord* pPtr;
 
         public unsafe StartPointObserver(IObservableModelProxy* proxy)
         {
-            pPtr = (Record16_92*)NativeMethods.NewObserverRecord(proxy);
+            pPtr = (StartPointObserverRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }

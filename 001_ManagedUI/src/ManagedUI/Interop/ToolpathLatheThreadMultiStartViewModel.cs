@@ -73,11 +73,11 @@ namespace ManagedUI.Interop
 
     public sealed partial class ThreadMultiStartModelObserver : IDisposable
     {
-        private unsafe Record16_93* pPtr;
+        private unsafe ThreadMultiStartModelObserverRecord* pPtr;
 
         public unsafe ThreadMultiStartModelObserver(IObservableModelProxy* proxy)
         {
-            pPtr = (Record16_93*)NativeMethods.NewObserverRecord(proxy);
+            pPtr = (ThreadMultiStartModelObserverRecord*)NativeMethods.NewObserverRecord(proxy);
         }
 
         private unsafe void DestroyPointer() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
