@@ -11,8 +11,8 @@ public sealed partial class GeometryChainHandle : IDisposable
         pPtr = (NativeLayout.NativeChain*)NativeMethods.NewModelRecord((IObservableModelProxy*)chain);
     }
 
-    private unsafe void adbc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-    private void adbb() { adbc(); }
+    private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     public unsafe IToolpathLatheBAxisGeometryChain* GetChainPointer()
     {
@@ -46,11 +46,11 @@ public sealed partial class GeometryChainHandle : IDisposable
         // disposal.
         if (!disposing)
         {
-            adbb();
+            FinalizeHandle();
         }
         else
         {
-            adbc();
+            DestroyHandle();
         }
     }
 

@@ -11,8 +11,8 @@ public sealed partial class GeometryChainObserver : IDisposable
         pPtr = (NativeLayout.GeometryChainObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    private unsafe void adbe() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-    private void adbd() { adbe(); }
+    private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     public unsafe void reset()
     {
@@ -26,11 +26,11 @@ public sealed partial class GeometryChainObserver : IDisposable
         // False means finalizer cleanup; true means explicit disposal.
         if (!disposing)
         {
-            adbd();
+            FinalizeHandle();
         }
         else
         {
-            adbe();
+            DestroyHandle();
         }
     }
 

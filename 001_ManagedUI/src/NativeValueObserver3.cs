@@ -13,8 +13,8 @@ public sealed partial class ToolAngleValuesObserver : IDisposable
 		pPtr = (ToolAngleValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	private unsafe void acxn() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-	private void acxm() { acxn(); }
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	[SpecialName]
 	public unsafe NativeMemberTarget* op_MemberSelection()
@@ -39,11 +39,11 @@ public sealed partial class ToolAngleValuesObserver : IDisposable
 	{
 		if (disposing)
 		{
-			acxn();
+			DestroyHandle();
 		}
 		else
 		{
-			acxm();
+			FinalizeHandle();
 		}
 	}
 

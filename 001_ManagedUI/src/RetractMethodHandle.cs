@@ -13,8 +13,8 @@ public sealed partial class RetractMethodHandle
 		pPtr = (NativeLayout.RetractMethodRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	private unsafe void aapc() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-	private void aapb() { aapc(); }
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* GetNativeMethod()
 	{
@@ -42,15 +42,15 @@ public sealed partial class RetractMethodHandle
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// An explicit dispose and the finalizer path call different release routines.
-		if (A_0)
+		if (disposing)
 		{
-			aapc();
+			DestroyHandle();
 			return;
 		}
-		aapb();
+		FinalizeHandle();
 	}
 
 	public void Dispose()

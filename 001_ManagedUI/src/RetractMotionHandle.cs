@@ -13,8 +13,8 @@ public sealed partial class RetractMotionHandle
 		pPtr = (NativeLayout.RetractMotionRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	private unsafe void aaor() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-	private void aaoq() { aaor(); }
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	public unsafe IToolpathLatheThreadRetractMotion* GetNative()
 	{
@@ -43,15 +43,15 @@ public sealed partial class RetractMotionHandle
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// An explicit dispose and a finalizer call take different release paths.
-		if (A_0)
+		if (disposing)
 		{
-			aaor();
+			DestroyHandle();
 			return;
 		}
-		aaoq();
+		FinalizeHandle();
 	}
 
 	public void Dispose()

@@ -12,8 +12,8 @@ public sealed partial class RetractMotionObserver
 		pPtr = (NativeLayout.RetractMotionObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	private unsafe void aaot() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-	private void aaos() { aaot(); }
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	public unsafe void reset()
 	{
@@ -23,15 +23,15 @@ public sealed partial class RetractMotionObserver
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// Explicit dispose and finalizer call take separate release paths.
-		if (A_0)
+		if (disposing)
 		{
-			aaot();
+			DestroyHandle();
 			return;
 		}
-		aaos();
+		FinalizeHandle();
 	}
 
 	public void Dispose()

@@ -14,8 +14,8 @@ public sealed partial class RetractMethodValuesObserver
 		pPtr = (NativeLayout.RetractMethodValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	private unsafe void aapk() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-	private void aapj() { aapk(); }
+	private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+	private void FinalizeHandle() { DestroyHandle(); }
 
 	[SpecialName]
 	public unsafe RetractSettingsModel* op_MemberSelection()
@@ -34,15 +34,15 @@ public sealed partial class RetractMethodValuesObserver
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// An explicit dispose and the finalizer use different release routines.
-		if (A_0)
+		if (disposing)
 		{
-			aapk();
+			DestroyHandle();
 			return;
 		}
-		aapj();
+		FinalizeHandle();
 	}
 
 	public void Dispose()

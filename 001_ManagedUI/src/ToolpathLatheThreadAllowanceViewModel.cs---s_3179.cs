@@ -45,9 +45,9 @@ public sealed partial class ThreadAllowanceHandle : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DisposeHandle();
 		}
@@ -63,7 +63,7 @@ public sealed partial class ThreadAllowanceHandle : IDisposable
 	/// </summary>
 	public void Dispose()
 	{
-		Dispose(A_0: true);
+		Dispose(disposing: true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}

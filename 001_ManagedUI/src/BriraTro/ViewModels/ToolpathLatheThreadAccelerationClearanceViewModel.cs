@@ -53,11 +53,11 @@ namespace BriraTro.ViewModels
 			private bool m_IsDisposed;
 
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose(bool A_0)
+			protected override void Dispose(bool disposing)
 			{
 				// The disposed flag is set only on the explicit path; the base always runs, even
 				// if setting the flag throws.
-				if (A_0)
+				if (disposing)
 				{
 					try
 					{
@@ -93,9 +93,9 @@ namespace BriraTro.ViewModels
 			private bool m_IsDisposed;
 
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose(bool A_0)
+			protected override void Dispose(bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					try
 					{
@@ -241,9 +241,9 @@ namespace BriraTro.ViewModels
 		/// The outer disposal only flags itself; the base releases the native handles.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -35,9 +35,9 @@ namespace BriraTro.ViewModels
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

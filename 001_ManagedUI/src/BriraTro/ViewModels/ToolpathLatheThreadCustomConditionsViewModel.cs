@@ -345,7 +345,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(A_0: true);
+                base.Dispose(disposing: true);
             }
         }
         else
@@ -357,7 +357,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(A_0: false);
+                base.Dispose(disposing: false);
             }
         }
     }

@@ -125,9 +125,9 @@ public class ToolpathLatheThreadViewModelBase
 	public IEnumerable<CutDirection> CutDirections => m_CutDirections;
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -142,13 +142,13 @@ public class ToolpathLatheThreadViewModelBase
 			{
 				// Always chained, even if the block above throws, so the native objects are still
 				// released.
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
 		{
 			// The finalizer path is passed through unchanged to the base.
-			base.Dispose(A_0: false);
+			base.Dispose(disposing: false);
 		}
 	}
 }
@@ -165,9 +165,9 @@ public class ToolpathLatheThreadCustomFinishMotionControlViewModel
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -179,12 +179,12 @@ public class ToolpathLatheThreadCustomFinishMotionControlViewModel
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(disposing: false);
 		}
 	}
 }

@@ -142,13 +142,13 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Releases the resources used by the <see cref="ManagedUI.Interop.NativeViewModelBase3" /> class.
 		/// </summary>
-		/// <param name="A_0">Whether it was called from Dispose.</param>
+		/// <param name="disposing">Whether it was called from Dispose.</param>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
 			// Only an explicit Dispose releases the observers and the native handle; the finalizer
 			// path does nothing here because those members may already be finalized.
-			if (A_0)
+			if (disposing)
 			{
 				// Observers are reset before the handles are disposed, so no native notification
 				// can reach this object once its handle is gone.
@@ -366,14 +366,14 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Releases the resources used by the <see cref="ManagedUI.Interop.CollectionValueViewModelBase" /> class.
 		/// </summary>
-		/// <param name="A_0">Whether it was called from Dispose.</param>
+		/// <param name="disposing">Whether it was called from Dispose.</param>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// For an explicit Dispose the value observers are released first, then the base class,
 			// and last the observer wrappers themselves; each step runs even if an earlier one
 			// throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -416,7 +416,7 @@ namespace ManagedUI.Interop
 				{
 					// On the finalizer path only the base class is called, and the base does
 					// nothing for false.
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -481,13 +481,13 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Releases the resources used by the <see cref="ManagedUI.Interop.AssignableValueViewModel" /> class.
 		/// </summary>
-		/// <param name="A_0">Whether it was called from Dispose.</param>
+		/// <param name="disposing">Whether it was called from Dispose.</param>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// The disposed flag is set before the base releases observers and handles; the base
 			// still runs if marking fails.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -505,7 +505,7 @@ namespace ManagedUI.Interop
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -537,11 +537,11 @@ namespace ManagedUI.Interop
 		public unsafe void reset() => Module1.ResetStandardObserver(pPtr);
 
 		[HandleProcessCorruptedStateExceptions]
-		protected void Dispose(bool A_0)
+		protected void Dispose(bool disposing)
 		{
 			// Explicit disposal frees the native record directly, while the finalizer path goes
 			// through FinalizeNative.
-			if (A_0)
+			if (disposing)
 			{
 				DisposeNative();
 				return;

@@ -138,13 +138,13 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Releases the resources used by the <see cref="ManagedUI.Interop.LeadViewModelBase" /> class.
 		/// </summary>
-		/// <param name="A_0">Whether it was called from Dispose.</param>
+		/// <param name="disposing">Whether it was called from Dispose.</param>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
 			// Only an explicit Dispose releases the lead observers and the native lead handle; the
 			// finalizer path does nothing at this level.
-			if (A_0)
+			if (disposing)
 			{
 				// Observers are reset before the observer and the handle are disposed, so native
 				// lead changes stop reaching this object first.
@@ -219,11 +219,11 @@ namespace ManagedUI.Interop
 		public unsafe void reset() => Module1.ResetLeadTarget(pPtr);
 
 		[HandleProcessCorruptedStateExceptions]
-		protected void Dispose(bool A_0)
+		protected void Dispose(bool disposing)
 		{
 			// An explicit Dispose frees the native record directly, while the finalizer path uses
 			// FinalizeNative instead.
-			if (A_0)
+			if (disposing)
 			{
 				DisposeNative();
 				return;
@@ -258,11 +258,11 @@ namespace ManagedUI.Interop
 		public unsafe void reset() => Module1.ResetLeadObserver(pPtr);
 
 		[HandleProcessCorruptedStateExceptions]
-		protected void Dispose(bool A_0)
+		protected void Dispose(bool disposing)
 		{
 			// Same split as the handle: explicit disposal frees the native record directly, the
 			// finalizer uses FinalizeNative.
-			if (A_0)
+			if (disposing)
 			{
 				DisposeNative();
 				return;
@@ -308,11 +308,11 @@ public sealed partial class NativeFeedRateTypeHandle
 	public unsafe void reset() => Module1.ResetFeedRateTarget(pPtr);
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
 		// Explicit disposal frees the native record directly; the finalizer goes through
 		// FinalizeNative.
-		if (A_0)
+		if (disposing)
 		{
 			DisposeNative();
 			return;
@@ -348,10 +348,10 @@ public sealed partial class NativeFeedRateTypeObserver
 	public unsafe void reset() => Module1.ResetFeedRateObserver(pPtr);
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
 		// Same disposal split as the other native wrappers.
-		if (A_0)
+		if (disposing)
 		{
 			DisposeNative();
 			return;

@@ -404,7 +404,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 try
                 {
                     // Release unmanaged resources of the base class
-                    base.Dispose(A_0: true);
+                    base.Dispose(disposing: true);
                 }
                 finally
                 {
@@ -436,7 +436,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
             finally
             {
                 // Release unmanaged resources of the base class
-                base.Dispose(A_0: false);
+                base.Dispose(disposing: false);
             }
         }
     }

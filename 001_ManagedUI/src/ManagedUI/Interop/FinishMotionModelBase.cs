@@ -166,7 +166,7 @@ public partial class FinishMotionModelBase
 	/// <summary>
 	/// Runs the registered property destroyers once, while the native model is still held.
 	/// </summary>
-	private void aane()
+	private void ReleaseModel()
 	{
 		if (!m_IsDisposed)
 		{
@@ -181,17 +181,17 @@ public partial class FinishMotionModelBase
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// Managed parts are released only on an explicit dispose. A finalizer call (false)
 		// releases nothing here.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
 				// If this call throws, the nested finally blocks still release the observer and
 				// then the native model.
-				aane();
+				ReleaseModel();
 				return;
 			}
 			finally

@@ -157,7 +157,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 	/// <summary>
 	/// Runs the registered property destroyers once, while the native model is still held.
 	/// </summary>
-	private void acxk()
+	private void ReleaseModel()
 	{
 		if (!m_IsDisposed)
 		{
@@ -179,7 +179,7 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 			{
 				// Nested finally blocks ensure the observer and then the native model are disposed
 				// even if an earlier step throws.
-				acxk();
+				ReleaseModel();
 			}
 			finally
 			{

@@ -157,7 +157,7 @@ public partial class RetractMethodModelBase
 	/// <summary>
 	/// Runs the registered property destroyers once, while the native model is still held.
 	/// </summary>
-	private void aaph()
+	private void ReleaseModel()
 	{
 		if (!m_IsDisposed)
 		{
@@ -171,15 +171,15 @@ public partial class RetractMethodModelBase
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// Nothing is released on the finalizer path (false) at this level.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
 				// The finally blocks release the observer and the model even if this throws.
-				aaph();
+				ReleaseModel();
 				return;
 			}
 			finally

@@ -153,7 +153,7 @@ public partial class RetractMotionModelBase
 	/// <summary>
 	/// Runs the registered property destroyers once, while the native model is still held.
 	/// </summary>
-	private void aaow()
+	private void ReleaseModel()
 	{
 		if (!m_IsDisposed)
 		{
@@ -167,15 +167,15 @@ public partial class RetractMotionModelBase
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// A finalizer call (false) releases nothing at this level.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
 				// If this call throws, the finally blocks below still run.
-				aaow();
+				ReleaseModel();
 				return;
 			}
 			finally

@@ -160,12 +160,12 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The order is managed resources, then the observer, then the model, so the observer
 			// stops before the model it watches is released; each later step runs even if an
 			// earlier one throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -190,7 +190,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Dispose(A_0: true);
+			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}

@@ -164,11 +164,11 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Managed state first, then the observer, then the model; the nested finally blocks
 			// make each step run even when an earlier one fails.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -193,7 +193,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Dispose(A_0: true);
+			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}

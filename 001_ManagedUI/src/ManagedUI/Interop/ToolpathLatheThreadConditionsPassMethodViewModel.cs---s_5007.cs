@@ -177,11 +177,11 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The observer is disposed before the model it observes; the finally blocks make sure
 			// the model is released even if an earlier step throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -206,7 +206,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Dispose(A_0: true);
+			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}

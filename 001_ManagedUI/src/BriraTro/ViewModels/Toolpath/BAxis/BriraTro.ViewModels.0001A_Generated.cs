@@ -179,13 +179,13 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 		/// <summary>
 		/// Releases the resources used by the <see cref="BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel" /> class.
 		/// </summary>
-		/// <param name="A_0">Whether it was called from Dispose.</param>
+		/// <param name="disposing">Whether it was called from Dispose.</param>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Marks this level as disposed, then lets the base release the chain observers and
 			// native handle.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -205,7 +205,7 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 				{
 					// On the finalizer path nothing is done at this level; the base decides what a
 					// finalizer may release.
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -244,14 +244,14 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 			/// <summary>
 			/// Releases the resources used by the <see cref="BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.EditableCompensationDirectionViewModel" /> class.
 			/// </summary>
-			/// <param name="A_0">Whether it was called from Dispose.</param>
+			/// <param name="disposing">Whether it was called from Dispose.</param>
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose(bool A_0)
+			protected override void Dispose(bool disposing)
 			{
 				// Disposal passes down through AssignableValueViewModel and
 				// CollectionValueViewModelBase, so the value observers and native handle are
 				// released.
-				if (A_0)
+				if (disposing)
 				{
 					try
 					{
@@ -269,7 +269,7 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 					}
 					finally
 					{
-						base.Dispose(A_0);
+						base.Dispose(disposing);
 					}
 				}
 			}
