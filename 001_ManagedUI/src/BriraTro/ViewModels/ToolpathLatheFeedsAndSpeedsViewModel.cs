@@ -56,11 +56,11 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
     EditableDoubleViewModel feedRate = this.m_FeedRate;
     // The field is nulled before the notification so that bindings read null and not an instance
     // about to be disposed.
-    this.m_FeedRate = (EditableDoubleViewModel) null;
+    this.m_FeedRate = null;
     this.RaisePropertyChanged("FeedRate");
     // The null-conditional call lets a Destroy method run safely when the property was never set.
     feedRate?.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public ToolpathLatheFeedsAndSpeedsViewModel.EditableFeedRateUnitViewModel DefineFeedRateBy => this.m_DefineFeedRateBy;
@@ -69,10 +69,10 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     this.m_InPropertyDestroyer = true;
     ToolpathLatheFeedsAndSpeedsViewModel.EditableFeedRateUnitViewModel defineFeedRateBy = this.m_DefineFeedRateBy;
-    this.m_DefineFeedRateBy = (ToolpathLatheFeedsAndSpeedsViewModel.EditableFeedRateUnitViewModel) null;
+    this.m_DefineFeedRateBy = null;
     this.RaisePropertyChanged("DefineFeedRateBy");
     defineFeedRateBy?.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -84,10 +84,10 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     this.m_InPropertyDestroyer = true;
     FeedRateUnitValueCollection feedRateUnits = this.m_FeedRateUnits;
-    this.m_FeedRateUnits = (FeedRateUnitValueCollection) null;
+    this.m_FeedRateUnits = null;
     this.RaisePropertyChanged("FeedRateUnits");
     feedRateUnits?.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public EditableIntViewModel SpindleSpeed => this.m_SpindleSpeed;
@@ -96,10 +96,10 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     this.m_InPropertyDestroyer = true;
     EditableIntViewModel spindleSpeed = this.m_SpindleSpeed;
-    this.m_SpindleSpeed = (EditableIntViewModel) null;
+    this.m_SpindleSpeed = null;
     this.RaisePropertyChanged("SpindleSpeed");
     spindleSpeed?.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public ToolpathLatheFeedsAndSpeedsViewModel.EditableSpindleSpeedUnitViewModel DefineSpindleSpeedBy => this.m_DefineSpindleSpeedBy;
@@ -108,10 +108,10 @@ public class ToolpathLatheFeedsAndSpeedsViewModel : ObservableNativeModel
   {
     this.m_InPropertyDestroyer = true;
     ToolpathLatheFeedsAndSpeedsViewModel.EditableSpindleSpeedUnitViewModel defineSpindleSpeedBy = this.m_DefineSpindleSpeedBy;
-    this.m_DefineSpindleSpeedBy = (ToolpathLatheFeedsAndSpeedsViewModel.EditableSpindleSpeedUnitViewModel) null;
+    this.m_DefineSpindleSpeedBy = null;
     this.RaisePropertyChanged("DefineSpindleSpeedBy");
     defineSpindleSpeedBy?.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public bool IsMetric
