@@ -161,7 +161,7 @@ namespace BriraTro.ViewModels
 			// dropped.
 			if (enumCompensateInsertByCommand is IDisposable)
 			{
-				((IDisposable)(object)enumCompensateInsertByCommand).Dispose();
+				((IDisposable)enumCompensateInsertByCommand).Dispose();
 			}
 			// Keeps this object reachable until the teardown has finished.
 			GC.KeepAlive(this);
@@ -352,14 +352,14 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The handler is copied to a local first, so a concurrent remove cannot null it
 			// between the check and the call.
 			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChangedHandler;
 			if (propertyChangedEventHandler != null)
 			{
-				propertyChangedEventHandler(value0, value1);
+				propertyChangedEventHandler(sender, e);
 			}
 		}
 
@@ -385,12 +385,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChangedHandler;
 			if (eventHandler != null)
 			{
-				eventHandler(value0, value1);
+				eventHandler(sender, e);
 			}
 		}
 
@@ -662,12 +662,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChangedHandler;
 			if (propertyChangedEventHandler != null)
 			{
-				propertyChangedEventHandler(value0, value1);
+				propertyChangedEventHandler(sender, e);
 			}
 		}
 
@@ -700,12 +700,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChangedHandler;
 			if (eventHandler != null)
 			{
-				eventHandler(value0, value1);
+				eventHandler(sender, e);
 			}
 		}
 
@@ -1016,9 +1016,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string closing = "}";
-				string valueText = Value.ToString();
-				string result = "{" + valueText + closing;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -1104,7 +1102,7 @@ namespace ManagedUI.Interop
 			RaisePropertyChanged("EnterKeyCommand");
 			if (enterKeyCommand is IDisposable)
 			{
-				((IDisposable)(object)enterKeyCommand).Dispose();
+				((IDisposable)enterKeyCommand).Dispose();
 			}
 			GC.KeepAlive(this);
 		}
@@ -1145,7 +1143,7 @@ namespace ManagedUI.Interop
 			RaisePropertyChanged("AssignValueCommand");
 			if (assignValueCommand is IDisposable)
 			{
-				((IDisposable)(object)assignValueCommand).Dispose();
+				((IDisposable)assignValueCommand).Dispose();
 			}
 			GC.KeepAlive(this);
 		}
