@@ -38,12 +38,12 @@ public class ToolpathLatheToolDataViewModel
     // This flag is set before the change notice, so code that runs during the notice can tell that
     // a destroyer is running.
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_ToolNumber;
+    var oldValue = m_ToolNumber;
     m_ToolNumber = null;
     RaisePropertyChanged ( "ToolNumber" );
-    if (oldValue1 != null)
+    if (oldValue != null)
     {
-      oldValue1.Dispose ();
+      oldValue.Dispose ();
     }
     // Keeps this instance reachable until the old value has been disposed, so a finalizer cannot
     // run partway through the method.
@@ -56,12 +56,12 @@ public class ToolpathLatheToolDataViewModel
   private void DestroyOffsetNumberProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_OffsetNumber;
+    var oldValue = m_OffsetNumber;
     m_OffsetNumber = null;
     RaisePropertyChanged ( "OffsetNumber" );
-    if (oldValue1 != null)
+    if (oldValue != null)
     {
-      oldValue1.Dispose ();
+      oldValue.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -72,12 +72,12 @@ public class ToolpathLatheToolDataViewModel
   private void DestroyStationNumberProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_StationNumber;
+    var oldValue = m_StationNumber;
     m_StationNumber = null;
     RaisePropertyChanged ( "StationNumber" );
-    if (oldValue1 != null)
+    if (oldValue != null)
     {
-      oldValue1.Dispose ();
+      oldValue.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -147,11 +147,11 @@ public sealed partial class ShapeTypeModelHandle
   /// </summary>
   public unsafe IToolpathLatheThreadShapeType* GetModel ()
   {
-    var result1 = (IToolpathLatheThreadShapeType*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadShapeType*) *(System.Int64*)( this.pPtr );
     // Keeps the handle alive until the read is done, so its finalizer cannot release pPtr during
     // the read.
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   /// <summary>
@@ -160,9 +160,9 @@ public sealed partial class ShapeTypeModelHandle
   [System.Runtime.CompilerServices.SpecialName]
   public unsafe IToolpathLatheThreadShapeType* op_MemberSelection ()
   {
-    var result1 = (IToolpathLatheThreadShapeType*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadShapeType*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   /// <summary>
@@ -327,11 +327,11 @@ public partial class ViewModelBase2
   {
     // Copying the handler to a local means a remove on another thread between the null check and
     // the call cannot null it out.
-    var delegate1 = this.m_PropertyChangedHandler;
-    if (delegate1 != null)
+    var handler = this.m_PropertyChangedHandler;
+    if (handler != null)
     {
       // Handlers run on the raising thread, in the order they were added.
-      delegate1 ( sender, args );
+      handler ( sender, args );
     }
   }
 
@@ -375,16 +375,13 @@ public partial class ViewModelBase2
   )
   {
     // The local copy guards against a concurrent remove, as in raise_PropertyChanged.
-    var delegate1 = this.m_ErrorsChangedHandler;
-    if (delegate1 != null)
+    var handler = this.m_ErrorsChangedHandler;
+    if (handler != null)
     {
-      delegate1 ( sender, args );
+      handler ( sender, args );
     }
   }
 
-  /// <summary>
-  /// Hidden from property grids because the value is a raw native pointer.
-  /// </summary>
   /// <summary>
   /// The host model reports no validation errors to this view model.
   /// </summary>
@@ -410,9 +407,9 @@ public partial class ViewModelBase2
   {
     get
     {
-      var result1 = this.m_spNativeModel.GetModel ();
+      var result = this.m_spNativeModel.GetModel ();
       System.GC.KeepAlive ( this );
-      return result1;
+      return result;
     }
   }
 
@@ -542,17 +539,17 @@ public sealed partial class NativeEditableShapeHandle
   /// </summary>
   public unsafe IToolpathLatheThreadShapeType.IEditableShapeType* GetEditableShape ()
   {
-    var result1 = (IToolpathLatheThreadShapeType.IEditableShapeType*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadShapeType.IEditableShapeType*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   [System.Runtime.CompilerServices.SpecialName]
   public unsafe IToolpathLatheThreadShapeType.IEditableShapeType* op_MemberSelection ()
   {
-    var result1 = (IToolpathLatheThreadShapeType.IEditableShapeType*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadShapeType.IEditableShapeType*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   public unsafe void reset ()
@@ -696,10 +693,10 @@ public partial class EditableViewModelBase
     System.ComponentModel.PropertyChangedEventArgs args
   )
   {
-    var delegate1 = this.m_PropertyChangedHandler;
-    if (delegate1 != null)
+    var handler = this.m_PropertyChangedHandler;
+    if (handler != null)
     {
-      delegate1 ( sender, args );
+      handler ( sender, args );
     }
   }
 
@@ -747,10 +744,10 @@ public partial class EditableViewModelBase
     System.ComponentModel.DataErrorsChangedEventArgs args
   )
   {
-    var delegate1 = this.m_ErrorsChangedHandler;
-    if (delegate1 != null)
+    var handler = this.m_ErrorsChangedHandler;
+    if (handler != null)
     {
-      delegate1 ( sender, args );
+      handler ( sender, args );
     }
   }
 
@@ -791,9 +788,9 @@ public partial class EditableViewModelBase
   {
     get
     {
-      var result1 = this.m_spNativeModel.GetEditableShape ();
+      var result = this.m_spNativeModel.GetEditableShape ();
       System.GC.KeepAlive ( this );
-      return result1;
+      return result;
     }
   }
 
@@ -900,9 +897,9 @@ public sealed partial class NativeValueListObserver
   [System.Runtime.CompilerServices.SpecialName]
   public unsafe ManagedUI.Interop.NativeValueListEntry * op_MemberSelection ()
   {
-    var result1 = (ManagedUI.Interop.NativeValueListEntry*) *(System.Int64*)( this.pPtr );
+    var result = (ManagedUI.Interop.NativeValueListEntry*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   public unsafe void reset ()
@@ -1018,13 +1015,13 @@ public abstract class EditableEnumValueBase
   private void DestroyEnterKeyCommandProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_EnterKeyCommand;
+    var oldValue = m_EnterKeyCommand;
     m_EnterKeyCommand = null;
     RaisePropertyChanged ( "EnterKeyCommand" );
-    var disposable1 = oldValue1 as System.IDisposable;
-    if (disposable1 != null)
+    var disposable = oldValue as System.IDisposable;
+    if (disposable != null)
     {
-      disposable1.Dispose ();
+      disposable.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -1157,11 +1154,9 @@ public abstract class EditableEnumValueBase
   {
     get
     {
-      var local2 = "}";
-      var local3 = Value.ToString ();
-      var local1 = System.String.Concat ( System.String.Concat ( "{", local3 ), local2 );
+      var result = "{" + Value.ToString () + "}";
       System.GC.KeepAlive ( this );
-      return local1;
+      return result;
     }
   }
 
@@ -1261,13 +1256,13 @@ public partial class ShapeTypeEnumValue
   private void DestroyAssignValueCommandProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_AssignValueCommand;
+    var oldValue = m_AssignValueCommand;
     m_AssignValueCommand = null;
     RaisePropertyChanged ( "AssignValueCommand" );
-    var disposable1 = oldValue1 as System.IDisposable;
-    if (disposable1 != null)
+    var disposable = oldValue as System.IDisposable;
+    if (disposable != null)
     {
-      disposable1.Dispose ();
+      disposable.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -1288,7 +1283,7 @@ public partial class ShapeTypeEnumValue
   {
     // Enum.Parse is case-sensitive by default. "Chain" gives Chain (1), and "0" gives Parametric.
     // An unknown name throws ArgumentException, and null throws ArgumentNullException.
-    Value = (BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType) System.Enum.Parse ( BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType.Parametric.GetType (), value );
+    Value = (BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType) System.Enum.Parse ( typeof ( BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType ), value );
     System.GC.KeepAlive ( this );
   }
 
@@ -1361,13 +1356,13 @@ public class ToolpathLatheThreadShapeTypeViewModel
   private void DestroyEnumDefineShapeAsCommandProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_EnumDefineShapeAsCommand;
+    var oldValue = m_EnumDefineShapeAsCommand;
     m_EnumDefineShapeAsCommand = null;
     RaisePropertyChanged ( "EnumDefineShapeAsCommand" );
-    var disposable1 = oldValue1 as System.IDisposable;
-    if (disposable1 != null)
+    var disposable = oldValue as System.IDisposable;
+    if (disposable != null)
     {
-      disposable1.Dispose ();
+      disposable.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -1380,12 +1375,12 @@ public class ToolpathLatheThreadShapeTypeViewModel
   private void DestroyDefineShapeAsProperty ()
   {
     m_InPropertyDestroyer = true;
-    var oldValue1 = m_DefineShapeAs;
+    var oldValue = m_DefineShapeAs;
     m_DefineShapeAs = null;
     RaisePropertyChanged ( "DefineShapeAs" );
-    if (oldValue1 != null)
+    if (oldValue != null)
     {
-      oldValue1.Dispose ();
+      oldValue.Dispose ();
     }
     System.GC.KeepAlive ( this );
   }
@@ -1507,17 +1502,17 @@ public sealed partial class NativeOrientationHandle
   /// </summary>
   public unsafe IToolpathLatheThreadOrientation* GetOrientation ()
   {
-    var result1 = (IToolpathLatheThreadOrientation*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadOrientation*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   [System.Runtime.CompilerServices.SpecialName]
   public unsafe IToolpathLatheThreadOrientation* op_MemberSelection ()
   {
-    var result1 = (IToolpathLatheThreadOrientation*) *(System.Int64*)( this.pPtr );
+    var result = (IToolpathLatheThreadOrientation*) *(System.Int64*)( this.pPtr );
     System.GC.KeepAlive ( this );
-    return result1;
+    return result;
   }
 
   public unsafe void reset ()
