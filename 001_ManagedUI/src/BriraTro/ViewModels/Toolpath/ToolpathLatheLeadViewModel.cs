@@ -78,140 +78,100 @@ namespace BriraTro.ViewModels.Toolpath
         private void DestroyVectorIsEnabledProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableBoolViewModel local_0;
-            {
-                ManagedUI.Interop.EditableBoolViewModel local_1 = this.m_VectorIsEnabled;
-                this.m_VectorIsEnabled = null;
-                this.RaisePropertyChanged("VectorIsEnabled");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableBoolViewModel oldValue = this.m_VectorIsEnabled;
+            this.m_VectorIsEnabled = null;
+            this.RaisePropertyChanged("VectorIsEnabled");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyLeadDirectionAngleProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableDoubleViewModel local_0;
-            {
-                ManagedUI.Interop.EditableDoubleViewModel local_1 = this.m_LeadDirectionAngle;
-                this.m_LeadDirectionAngle = null;
-                this.RaisePropertyChanged("LeadDirectionAngle");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_LeadDirectionAngle;
+            this.m_LeadDirectionAngle = null;
+            this.RaisePropertyChanged("LeadDirectionAngle");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyLeadLengthProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableDoubleViewModel local_0;
-            {
-                ManagedUI.Interop.EditableDoubleViewModel local_1 = this.m_LeadLength;
-                this.m_LeadLength = null;
-                this.RaisePropertyChanged("LeadLength");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_LeadLength;
+            this.m_LeadLength = null;
+            this.RaisePropertyChanged("LeadLength");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyLeadAngleResolutionProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableDoubleViewModel local_0;
-            {
-                ManagedUI.Interop.EditableDoubleViewModel local_1 = this.m_LeadAngleResolution;
-                this.m_LeadAngleResolution = null;
-                this.RaisePropertyChanged("LeadAngleResolution");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_LeadAngleResolution;
+            this.m_LeadAngleResolution = null;
+            this.RaisePropertyChanged("LeadAngleResolution");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyLeadFeedRateTypeProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableFeedRateTypeViewModel local_0;
-            {
-                EditableFeedRateTypeViewModel local_1 = this.m_LeadFeedRateType;
-                this.m_LeadFeedRateType = null;
-                this.RaisePropertyChanged("LeadFeedRateType");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            EditableFeedRateTypeViewModel oldValue = this.m_LeadFeedRateType;
+            this.m_LeadFeedRateType = null;
+            this.RaisePropertyChanged("LeadFeedRateType");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyUserDefinedFeedRateProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableDoubleViewModel local_0;
-            {
-                ManagedUI.Interop.EditableDoubleViewModel local_1 = this.m_UserDefinedFeedRate;
-                this.m_UserDefinedFeedRate = null;
-                this.RaisePropertyChanged("UserDefinedFeedRate");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_UserDefinedFeedRate;
+            this.m_UserDefinedFeedRate = null;
+            this.RaisePropertyChanged("UserDefinedFeedRate");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyUserDefinedFeedRateCalculationTypeProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableFeedRateUnitViewModel local_0;
-            {
-                EditableFeedRateUnitViewModel local_1 = this.m_UserDefinedFeedRateCalculationType;
-                this.m_UserDefinedFeedRateCalculationType = null;
-                this.RaisePropertyChanged("UserDefinedFeedRateCalculationType");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            EditableFeedRateUnitViewModel oldValue = this.m_UserDefinedFeedRateCalculationType;
+            this.m_UserDefinedFeedRateCalculationType = null;
+            this.RaisePropertyChanged("UserDefinedFeedRateCalculationType");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyExtendOrShortenContourIsEnabledProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableBoolViewModel local_0;
-            {
-                EditableBoolViewModel local_1 = this.m_ExtendOrShortenContourIsEnabled;
-                this.m_ExtendOrShortenContourIsEnabled = null;
-                this.RaisePropertyChanged("ExtendOrShortenContourIsEnabled");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            EditableBoolViewModel oldValue = this.m_ExtendOrShortenContourIsEnabled;
+            this.m_ExtendOrShortenContourIsEnabled = null;
+            this.RaisePropertyChanged("ExtendOrShortenContourIsEnabled");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyLeadContourModificationTypeProperty()
         {
             this.m_InPropertyDestroyer = true;
-            EditableContourModificationTypeViewModel local_0;
-            {
-                EditableContourModificationTypeViewModel local_1 = this.m_LeadContourModificationType;
-                this.m_LeadContourModificationType = null;
-                this.RaisePropertyChanged("LeadContourModificationType");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            EditableContourModificationTypeViewModel oldValue = this.m_LeadContourModificationType;
+            this.m_LeadContourModificationType = null;
+            this.RaisePropertyChanged("LeadContourModificationType");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
         private void DestroyExtendOrShortenContourDistanceProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ManagedUI.Interop.EditableDoubleViewModel local_0;
-            {
-                ManagedUI.Interop.EditableDoubleViewModel local_1 = this.m_ExtendOrShortenContourDistance;
-                this.m_ExtendOrShortenContourDistance = null;
-                this.RaisePropertyChanged("ExtendOrShortenContourDistance");
-                local_0 = local_1;
-            }
-            (local_0 as IDisposable)?.Dispose();
+            ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_ExtendOrShortenContourDistance;
+            this.m_ExtendOrShortenContourDistance = null;
+            this.RaisePropertyChanged("ExtendOrShortenContourDistance");
+            (oldValue as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
