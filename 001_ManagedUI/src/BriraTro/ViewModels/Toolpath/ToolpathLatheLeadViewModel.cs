@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using ManagedUI.Interop;
-using ZalvoBex.ViewModels;
 
 namespace BriraTro.ViewModels.Toolpath
 {
