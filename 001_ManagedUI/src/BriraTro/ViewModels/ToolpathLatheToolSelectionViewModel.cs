@@ -71,10 +71,10 @@ namespace BriraTro.ViewModels
         private void DestroySelectLibraryToolCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_SelectLibraryToolCommand;
+            ICommand command = m_SelectLibraryToolCommand;
             m_SelectLibraryToolCommand = null;
             RaisePropertyChanged("SelectLibraryToolCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         [DisplayName("CreateNew3DToolCommand")]
@@ -82,10 +82,10 @@ namespace BriraTro.ViewModels
         private void DestroyCreateNew3DToolCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_CreateNew3DToolCommand;
+            ICommand command = m_CreateNew3DToolCommand;
             m_CreateNew3DToolCommand = null;
             RaisePropertyChanged("CreateNew3DToolCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         [DisplayName("CreateNewToolCommand")]
@@ -93,10 +93,10 @@ namespace BriraTro.ViewModels
         private void DestroyCreateNewToolCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_CreateNewToolCommand;
+            ICommand command = m_CreateNewToolCommand;
             m_CreateNewToolCommand = null;
             RaisePropertyChanged("CreateNewToolCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
@@ -105,10 +105,10 @@ namespace BriraTro.ViewModels
         private void DestroyEditToolCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_EditToolCommand;
+            ICommand command = m_EditToolCommand;
             m_EditToolCommand = null;
             RaisePropertyChanged("EditToolCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         [DisplayName("SelectInsertDefinitionCommand")]
@@ -117,10 +117,10 @@ namespace BriraTro.ViewModels
         private void DestroySelectInsertDefinitionCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_SelectInsertDefinitionCommand;
+            ICommand command = m_SelectInsertDefinitionCommand;
             m_SelectInsertDefinitionCommand = null;
             RaisePropertyChanged("SelectInsertDefinitionCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
 
@@ -134,10 +134,10 @@ namespace BriraTro.ViewModels
         private void DestroyToolSlotProperty()
         {
             m_InPropertyDestroyer = true;
-            var __t = m_ToolSlot;
+            var toolSlot = m_ToolSlot;
             m_ToolSlot = null;
             RaisePropertyChanged("ToolSlot");
-            ((IDisposable)__t)?.Dispose();
+            ((IDisposable)toolSlot)?.Dispose();
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -151,10 +151,10 @@ namespace BriraTro.ViewModels
         private void DestroyToolReferencesProperty()
         {
             m_InPropertyDestroyer = true;
-            var __t = m_ToolReferences;
+            var toolReferences = m_ToolReferences;
             m_ToolReferences = null;
             RaisePropertyChanged("ToolReferences");
-            ((IDisposable)__t)?.Dispose();
+            ((IDisposable)toolReferences)?.Dispose();
             GC.KeepAlive(this);
         }
         #endregion //properties

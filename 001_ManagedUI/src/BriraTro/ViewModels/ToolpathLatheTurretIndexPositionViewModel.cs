@@ -136,10 +136,10 @@ namespace BriraTro.ViewModels
         private void DestroyEnumIndexTurretToCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_EnumIndexTurretToCommand;
+            ICommand command = m_EnumIndexTurretToCommand;
             m_EnumIndexTurretToCommand = null;
             RaisePropertyChanged("EnumIndexTurretToCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         #endregion //commands
@@ -154,10 +154,10 @@ namespace BriraTro.ViewModels
         private void DestroyIndexTurretToProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableTurretIndexPositionViewModel __t = m_IndexTurretTo;
+            EditableTurretIndexPositionViewModel indexTurretTo = m_IndexTurretTo;
             m_IndexTurretTo = null;
             RaisePropertyChanged("IndexTurretTo");
-            ((IDisposable)__t)?.Dispose();
+            ((IDisposable)indexTurretTo)?.Dispose();
             GC.KeepAlive(this);
         }
         #endregion
