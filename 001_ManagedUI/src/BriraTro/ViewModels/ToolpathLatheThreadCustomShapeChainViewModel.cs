@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using ClrCoreType_System=System;
 using NativeLayout;
 using ManagedUI.Interop;
 
@@ -86,9 +85,9 @@ namespace BriraTro.ViewModels
             m_SelectChainCommand = null;
             RaisePropertyChanged( "SelectChainCommand" );
             // A command that is not IDisposable is just released.
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }

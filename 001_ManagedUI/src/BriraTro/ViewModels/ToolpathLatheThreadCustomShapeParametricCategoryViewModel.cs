@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using System.Windows.Data;
-using ClrCoreType_System=System;
 using NativeLayout;
 using ManagedUI.Interop;
 
@@ -102,9 +101,9 @@ namespace BriraTro.ViewModels
             // reads a disposed command.
             RaisePropertyChanged( "MovePresetUpCommand" );
             // Only commands that implement IDisposable are disposed; the others are just dropped.
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             // Keeps this object reachable until the notification and the dispose have finished.
             GC.KeepAlive( this );
@@ -130,9 +129,9 @@ namespace BriraTro.ViewModels
             lastValue_ = m_MovePresetDownCommand;
             m_MovePresetDownCommand = null;
             RaisePropertyChanged( "MovePresetDownCommand" );
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -157,9 +156,9 @@ namespace BriraTro.ViewModels
             lastValue_ = m_MovePresetToTopCommand;
             m_MovePresetToTopCommand = null;
             RaisePropertyChanged( "MovePresetToTopCommand" );
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -184,9 +183,9 @@ namespace BriraTro.ViewModels
             lastValue_ = m_MovePresetToBottomCommand;
             m_MovePresetToBottomCommand = null;
             RaisePropertyChanged( "MovePresetToBottomCommand" );
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -211,9 +210,9 @@ namespace BriraTro.ViewModels
             lastValue_ = m_DeletePresetCommand;
             m_DeletePresetCommand = null;
             RaisePropertyChanged( "DeletePresetCommand" );
-            if ( null != lastValue_ as ClrCoreType_System.IDisposable )
+            if ( null != lastValue_ as IDisposable )
             {
-                ( lastValue_ as ClrCoreType_System.IDisposable ).Dispose();
+                ( lastValue_ as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
