@@ -81,13 +81,13 @@ namespace BriraTro.ViewModels
             // Marks that teardown is in progress before the cleared value is announced.
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_SelectChainCommand;
+            oldValue = m_SelectChainCommand;
             m_SelectChainCommand = null;
             RaisePropertyChanged( "SelectChainCommand" );
             // A command that is not IDisposable is just released.
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -104,13 +104,13 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_Pitch;
+            oldValue = m_Pitch;
             m_Pitch = null;
             RaisePropertyChanged( "Pitch" );
             // Casts without a type test, so the pitch editor must implement IDisposable.
-            if ( null != lastValue_ )
+            if ( null != oldValue )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -127,12 +127,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_ChainName;
+            oldValue = m_ChainName;
             m_ChainName = null;
             RaisePropertyChanged( "ChainName" );
-            if ( null != lastValue_ )
+            if ( null != oldValue )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }

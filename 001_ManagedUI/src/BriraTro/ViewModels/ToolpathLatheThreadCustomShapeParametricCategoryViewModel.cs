@@ -95,15 +95,15 @@ namespace BriraTro.ViewModels
             // and not from a user edit.
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_MovePresetUpCommand;
+            oldValue = m_MovePresetUpCommand;
             m_MovePresetUpCommand = null;
             // Listeners are told the command is gone before it is disposed, so a binding never
             // reads a disposed command.
             RaisePropertyChanged( "MovePresetUpCommand" );
             // Only commands that implement IDisposable are disposed; the others are just dropped.
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             // Keeps this object reachable until the notification and the dispose have finished.
             GC.KeepAlive( this );
@@ -126,12 +126,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_MovePresetDownCommand;
+            oldValue = m_MovePresetDownCommand;
             m_MovePresetDownCommand = null;
             RaisePropertyChanged( "MovePresetDownCommand" );
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -153,12 +153,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_MovePresetToTopCommand;
+            oldValue = m_MovePresetToTopCommand;
             m_MovePresetToTopCommand = null;
             RaisePropertyChanged( "MovePresetToTopCommand" );
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -180,12 +180,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_MovePresetToBottomCommand;
+            oldValue = m_MovePresetToBottomCommand;
             m_MovePresetToBottomCommand = null;
             RaisePropertyChanged( "MovePresetToBottomCommand" );
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -207,12 +207,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_DeletePresetCommand;
+            oldValue = m_DeletePresetCommand;
             m_DeletePresetCommand = null;
             RaisePropertyChanged( "DeletePresetCommand" );
-            if ( null != lastValue_ as IDisposable )
+            if ( null != oldValue as IDisposable )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
@@ -234,12 +234,12 @@ namespace BriraTro.ViewModels
         {
             m_InPropertyDestroyer = true;
             var
-            lastValue_ = m_ShapePresets;
+            oldValue = m_ShapePresets;
             m_ShapePresets = null;
             RaisePropertyChanged( "ShapePresets" );
-            if ( null != lastValue_ )
+            if ( null != oldValue )
             {
-                ( lastValue_ as IDisposable ).Dispose();
+                ( oldValue as IDisposable ).Dispose();
             }
             GC.KeepAlive( this );
         }
