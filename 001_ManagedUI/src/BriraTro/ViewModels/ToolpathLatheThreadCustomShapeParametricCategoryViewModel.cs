@@ -312,8 +312,7 @@ namespace BriraTro.ViewModels
                 m_FilteredSelectedPreset = value;
                 // The index is looked up in the unfiltered list, so hiding other rows never
                 // changes it; a preset that is not in the list gives -1.
-                var selectedIndexInPresetModel = ShapePresets.IndexOf( value );
-                SelectedPresetIndex = selectedIndexInPresetModel;
+                SelectedPresetIndex = ShapePresets.IndexOf( value );
                 RaisePropertyChanged( "FilteredSelectedPreset" );
             }
         }
