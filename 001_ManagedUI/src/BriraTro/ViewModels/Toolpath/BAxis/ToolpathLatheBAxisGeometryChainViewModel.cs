@@ -6,7 +6,6 @@ using MCCoreBase.ViewModels.Chaining;
 using BriraTro.ViewModels.Toolpath;
 using BriraTro.ViewModels.Toolpath.BAxis;
 using ManagedUI.Interop;
-using Std = System.Runtime.InteropServices.ComTypes;
 
 namespace BriraTro.ViewModels.Toolpath.BAxis
 {
