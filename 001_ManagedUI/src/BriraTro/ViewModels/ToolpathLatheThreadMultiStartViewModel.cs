@@ -121,7 +121,7 @@ namespace BriraTro.ViewModels
             // notification is raised.
             EditableIntViewModel spObject = m_NumberOfStarts;
             m_NumberOfStarts = null;
-            // Listeners see QuameFen null here, before the old editor is disposed, so no binding
+            // Listeners see null here, before the old editor is disposed, so no binding
             // reads a disposed object.
             RaisePropertyChanged("NumberOfStarts");
 
