@@ -48,14 +48,14 @@ namespace BriraTro.ViewModels
             // Marks the teardown so that the change notification is handled as a destruction, not
             // as an ordinary edit.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_OKCommand as IDisposable;
+            IDisposable disposable = m_OKCommand as IDisposable;
             m_OKCommand = null;
             // Raised before disposing so that bound buttons release the command while it is still
             // alive.
             RaisePropertyChanged("OKCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             // Keeps this instance reachable until the destroyer returns.
             GC.KeepAlive(this);
@@ -78,12 +78,12 @@ namespace BriraTro.ViewModels
         private void DestroyCancelCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_CancelCommand as IDisposable;
+            IDisposable disposable = m_CancelCommand as IDisposable;
             m_CancelCommand = null;
             RaisePropertyChanged("CancelCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyCancelCommandProperty
@@ -105,12 +105,12 @@ namespace BriraTro.ViewModels
         private void DestroyHelpCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_HelpCommand as IDisposable;
+            IDisposable disposable = m_HelpCommand as IDisposable;
             m_HelpCommand = null;
             RaisePropertyChanged("HelpCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyHelpCommandProperty

@@ -112,10 +112,10 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
         this.m_EnumApplyConditionsToCommand = null;
         RaisePropertyChanged("EnumApplyConditionsToCommand");
         {
-            IDisposable spOriginalValue = originalValue as IDisposable;
-            if (spOriginalValue != null)
+            IDisposable disposable = originalValue as IDisposable;
+            if (disposable != null)
             {
-                spOriginalValue.Dispose();
+                disposable.Dispose();
             }
         }
         GC.KeepAlive(this);

@@ -63,14 +63,14 @@ namespace BriraTro.ViewModels
             // Set before the change notification so that listeners can tell a property is being
             // torn down rather than given a new value.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_EnumBeforeNextStartCommand as IDisposable;
+            IDisposable disposable = m_EnumBeforeNextStartCommand as IDisposable;
             m_EnumBeforeNextStartCommand = null;
             // Notify before disposing so that bindings drop the command while it is still usable;
             // after this event the getter returns null.
             RaisePropertyChanged("EnumBeforeNextStartCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             // Keeps this instance reachable until teardown finishes, so a finalizer cannot run in
             // the middle of it.
@@ -97,12 +97,12 @@ namespace BriraTro.ViewModels
             // Same order as the other destroyers: flag the teardown, clear the field, notify, then
             // dispose the old command.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_EnumSetFirstStartAtCommand as IDisposable;
+            IDisposable disposable = m_EnumSetFirstStartAtCommand as IDisposable;
             m_EnumSetFirstStartAtCommand = null;
             RaisePropertyChanged("EnumSetFirstStartAtCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyEnumSetFirstStartAtCommandProperty
@@ -119,15 +119,15 @@ namespace BriraTro.ViewModels
             m_InPropertyDestroyer = true;
             // The old editor is held in a local because the field is cleared before the
             // notification is raised.
-            EditableIntViewModel spObject = m_NumberOfStarts;
+            EditableIntViewModel oldValue = m_NumberOfStarts;
             m_NumberOfStarts = null;
             // Listeners see null here, before the old editor is disposed, so no binding
             // reads a disposed object.
             RaisePropertyChanged("NumberOfStarts");
 
-            if (spObject != null)
+            if (oldValue != null)
             {
-                ((IDisposable)spObject).Dispose();
+                ((IDisposable)oldValue).Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyNumberOfStartsProperty
@@ -144,13 +144,13 @@ namespace BriraTro.ViewModels
             m_InPropertyDestroyer = true;
             // The old editor is held in a local because the field is cleared before the
             // notification is raised.
-            EditableDoubleViewModel spObject = m_Pitch;
+            EditableDoubleViewModel oldValue = m_Pitch;
             m_Pitch = null;
             RaisePropertyChanged("Pitch");
 
-            if (spObject != null)
+            if (oldValue != null)
             {
-                ((IDisposable)spObject).Dispose();
+                ((IDisposable)oldValue).Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyPitchProperty
@@ -167,13 +167,13 @@ namespace BriraTro.ViewModels
             m_InPropertyDestroyer = true;
             // The old editor is held in a local because the field is cleared before the
             // notification is raised.
-            EditableDoubleViewModel spObject = m_Lead;
+            EditableDoubleViewModel oldValue = m_Lead;
             m_Lead = null;
             RaisePropertyChanged("Lead");
 
-            if (spObject != null)
+            if (oldValue != null)
             {
-                ((IDisposable)spObject).Dispose();
+                ((IDisposable)oldValue).Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyLeadProperty
@@ -190,13 +190,13 @@ namespace BriraTro.ViewModels
             m_InPropertyDestroyer = true;
             // The old editor is held in a local because the field is cleared before the
             // notification is raised.
-            EditableStartActionViewModel spObject = m_BeforeNextStart;
+            EditableStartActionViewModel oldValue = m_BeforeNextStart;
             m_BeforeNextStart = null;
             RaisePropertyChanged("BeforeNextStart");
 
-            if (spObject != null)
+            if (oldValue != null)
             {
-                ((IDisposable)spObject).Dispose();
+                ((IDisposable)oldValue).Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyBeforeNextStartProperty
@@ -213,13 +213,13 @@ namespace BriraTro.ViewModels
             m_InPropertyDestroyer = true;
             // The old editor is held in a local because the field is cleared before the
             // notification is raised.
-            EditableStartPointViewModel spObject = m_SetFirstStartAt;
+            EditableStartPointViewModel oldValue = m_SetFirstStartAt;
             m_SetFirstStartAt = null;
             RaisePropertyChanged("SetFirstStartAt");
 
-            if (spObject != null)
+            if (oldValue != null)
             {
-                ((IDisposable)spObject).Dispose();
+                ((IDisposable)oldValue).Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroySetFirstStartAtProperty
