@@ -57,12 +57,12 @@ namespace BriraTro.ViewModels
 			// Set before the notification, so code reacting to it can tell a teardown from a user
 			// edit.
 			m_InPropertyDestroyer = true;
-			ICommand _enumCalculateStepby = m_EnumCalculateStepByCommand;
+			ICommand command = m_EnumCalculateStepByCommand;
 			m_EnumCalculateStepByCommand = null;
 			RaisePropertyChanged("EnumCalculateStepByCommand");
-			var _enumCalculateStepbyAsDisposable = _enumCalculateStepby as IDisposable;
-			if (_enumCalculateStepbyAsDisposable != null)
-				_enumCalculateStepbyAsDisposable.Dispose();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		[DisplayName("EnumCalculateCutDepthByCommand")]
@@ -76,12 +76,12 @@ namespace BriraTro.ViewModels
 		private void DestroyEnumCalculateCutDepthByCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			ICommand _enumCalculateCutDepthby = m_EnumCalculateCutDepthByCommand;
+			ICommand command = m_EnumCalculateCutDepthByCommand;
 			m_EnumCalculateCutDepthByCommand = null;
 			RaisePropertyChanged("EnumCalculateCutDepthByCommand");
-			var _enumCalculateCutDepthbyAsDisposable = _enumCalculateCutDepthby as IDisposable;
-			if (_enumCalculateCutDepthbyAsDisposable != null)
-				_enumCalculateCutDepthbyAsDisposable.Dispose ();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose ();
 		}
 
 		public EditableStepMethodViewModel CalculateStepBy => m_CalculateStepBy;
@@ -98,48 +98,48 @@ namespace BriraTro.ViewModels
 		private void DestroyCalculateStepByProperty()
 		{
 			m_InPropertyDestroyer = true;
-			EditableStepMethodViewModel _calculateStepby = m_CalculateStepBy;
+			EditableStepMethodViewModel calculateStepBy = m_CalculateStepBy;
 			m_CalculateStepBy = null;
 			RaisePropertyChanged("CalculateStepBy");
-			if (_calculateStepby != null)
-				_calculateStepby.Dispose();
+			if (calculateStepBy != null)
+				calculateStepBy.Dispose();
 		}
 		private void DestroyNumberOfStepsProperty()
 		{
 			m_InPropertyDestroyer = true;
-			EditableIntViewModel _numberOfSteps = m_NumberOfSteps;
+			EditableIntViewModel numberOfSteps = m_NumberOfSteps;
 			m_NumberOfSteps = null;
 			RaisePropertyChanged("NumberOfSteps");
-			if (_numberOfSteps != null)
-				_numberOfSteps.Dispose();
+			if (numberOfSteps != null)
+				numberOfSteps.Dispose();
 		}
 		private void DestroyPercentOfToolWidthProperty()
 		{
 			m_InPropertyDestroyer = true;
-			EditableDoubleViewModel _percentOfToolWidth = m_PercentOfToolWidth;
+			EditableDoubleViewModel percentOfToolWidth = m_PercentOfToolWidth;
 			m_PercentOfToolWidth = null;
 			RaisePropertyChanged("PercentOfToolWidth");
-			if (_percentOfToolWidth != null)
-				_percentOfToolWidth.Dispose();
+			if (percentOfToolWidth != null)
+				percentOfToolWidth.Dispose();
 		}
 
 		private void DestroyCalculateCutDepthByProperty()
 		{
 			m_InPropertyDestroyer = true;
-			EditableCutDepthMethodViewModel _calculateCutDepthby = m_CalculateCutDepthBy;
+			EditableCutDepthMethodViewModel calculateCutDepthBy = m_CalculateCutDepthBy;
 			m_CalculateCutDepthBy = null;
 			RaisePropertyChanged("CalculateCutDepthBy");
-			if (_calculateCutDepthby != null)
-				_calculateCutDepthby.Dispose();
+			if (calculateCutDepthBy != null)
+				calculateCutDepthBy.Dispose();
 		}
 		private void DestroyMaxFirstPassStepdownProperty()
 		{
 			m_InPropertyDestroyer = true;
-			EditableDoubleViewModel _maxFirstPassStepdown = m_MaxFirstPassStepdown;
+			EditableDoubleViewModel maxFirstPassStepdown = m_MaxFirstPassStepdown;
 			m_MaxFirstPassStepdown = null;
 			RaisePropertyChanged("MaxFirstPassStepdown");
-			if (_maxFirstPassStepdown != null)
-				_maxFirstPassStepdown.Dispose();
+			if (maxFirstPassStepdown != null)
+				maxFirstPassStepdown.Dispose();
 		}
 
 		/// <summary>
