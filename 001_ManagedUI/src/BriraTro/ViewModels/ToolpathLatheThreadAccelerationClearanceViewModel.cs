@@ -238,7 +238,7 @@ namespace BriraTro.ViewModels
 		}
 
 		/// <summary>
-		/// The outer disposal only flags itself; the base releases the native handles.
+		/// The outer disposal only flags itself; the base runs the property destroyers.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)

@@ -178,7 +178,7 @@ namespace BriraTro.ViewModels
 
 		/// <summary>
 		/// Wraps the choice of step method; the disposal pattern matches the parent so the chain
-		/// down to the native handles runs in order.
+		/// down to the base runs in order.
 		/// </summary>
 		public class EditableStepMethodViewModel : EditableEnumViewModel
 		{
