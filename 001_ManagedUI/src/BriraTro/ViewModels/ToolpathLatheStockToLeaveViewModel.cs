@@ -165,8 +165,7 @@ public partial class ToolpathLatheStockToLeaveViewModel : ManagedUI.Interop.Obse
     public void CalcDefineDisplayModeAxisAs()
     {
         // Pick the display axis from the Y axis label setting
-        DisplayModeAxis isYAxisMode = (DisplayModeAxis)(IsStockToLeaveLabelYAxis ? DisplayModeAxis.Y : DisplayModeAxis.X);
-        DefineDisplayModeAxisAs = isYAxisMode;
+        DefineDisplayModeAxisAs = IsStockToLeaveLabelYAxis ? DisplayModeAxis.Y : DisplayModeAxis.X;
     }
     #endregion Methods
     #region Private Fields
