@@ -408,8 +408,8 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
     public ModalContentBaseViewModelStack ModalContentStack => m_ModalContentStack;
 
     /// <summary>
-    /// The stack is the last command-like member. From here on the members are typed view models
-    /// that are disposed directly.
+    /// The stack is the first member after the commands. From here on the members are typed view
+    /// models that are disposed directly.
     /// </summary>
     private void DestroyModalContentStackProperty()
     {
@@ -427,8 +427,7 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
     }
 
     /// <summary>
-    /// The HomePosition notification is raised even though no HomePosition property is declared in
-    /// this file. The string has to match whatever member the view binds to.
+    /// The string has to match the HomePosition property that the view binds to.
     /// </summary>
     private void DestroyHomePositionProperty()
     {
