@@ -1164,7 +1164,7 @@ public partial class ToolpathLatheThreadCustomManagerViewModel : DialogViewModel
     {
         // The command is enabled only when at least one category exists, so a preset always has a
         // category to go into. Zero categories disables it.
-        var result = (ShapeCategories.Count == 0) ? false : true;
+        var result = ShapeCategories.Count != 0;
 
         // This keeps the view model reachable until the result is computed from its collection.
         GC.KeepAlive(this);
