@@ -431,7 +431,7 @@ namespace BriraTro.ViewModels
       /// </summary>
       private void OnSetEnterDisplayDataByCommand(string value)
       {
-         EnterDisplayDataBy = (DisplayMode)Enum.Parse((DisplayMode.Diametric).GetType(), value);
+         EnterDisplayDataBy = (DisplayMode)Enum.Parse(typeof(DisplayMode), value);
       }
 
 
