@@ -96,7 +96,7 @@ namespace BriraTro.ViewModels
          }
       }
 
-      #region Properties (representing raw office model properties)
+      #region Properties (representing raw native model properties)
       [DisplayName("AddPlaneCommand")]
       public ICommand AddPlaneCommand
       { // accessor
@@ -357,7 +357,7 @@ namespace BriraTro.ViewModels
             ((IDisposable) t_Original).Dispose();
          }
       }
-      #endregion  // Properties (representing raw office model properties)
+      #endregion  // Properties (representing raw native model properties)
 
       #region Properties (view specific)
       public DisplayModeAxis DefineDisplayModeAxisAs /* accessor */

@@ -55,7 +55,7 @@ namespace BriraTro.ViewModels
 
       #endregion
 
-      #region Properties (representing raw office model properties)
+      #region Properties (representing raw native model properties)
       [DisplayName("PlungeDirectionCommand")]
       public ICommand PlungeDirectionCommand
       { // accessor
@@ -130,6 +130,6 @@ namespace BriraTro.ViewModels
             ((IDisposable) t_Original).Dispose();
          }
       }
-      #endregion  // Properties (representing raw office model properties)
+      #endregion  // Properties (representing raw native model properties)
    }  // class ToolpathLatheToolAngleViewModel
 }
