@@ -76,7 +76,7 @@ public partial class ToolpathLatheStockToLeaveViewModel : ManagedUI.Interop.Obse
     [HandleProcessCorruptedStateExceptions]
     unsafe private void Dispose()
     {
-        // Free unmanaged resources of this object
+        // Nothing unmanaged is held at this level; only the disposed flag is set.
         try
         {
         }

@@ -60,7 +60,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
     [HandleProcessCorruptedStateExceptions]
     unsafe private void Dispose()
     {
-        // Free unmanaged resources of this object
+        // Nothing unmanaged is held at this level; only the disposed flag is set.
         try
         {
         }
@@ -381,7 +381,7 @@ public partial class ToolpathLatheThreadCustomConditionsViewModel : ManagedUI.In
         [HandleProcessCorruptedStateExceptions]
         unsafe private void Dispose()
         {
-            // Free unmanaged resources of this object
+            // Nothing unmanaged is held at this level; only the disposed flag is set.
             try
             {
             }
