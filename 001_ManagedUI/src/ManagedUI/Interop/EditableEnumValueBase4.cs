@@ -55,11 +55,11 @@ public partial class EditableEnumValueBase4 : EditableValueBase3
     // The flag is set before the change notification, so listeners can tell this is a teardown.
     this.m_InPropertyDestroyer = true;
     ICommand assignValueCommand = this.m_AssignValueCommand;
-    this.m_AssignValueCommand = (ICommand) null;
+    this.m_AssignValueCommand = null;
     this.RaisePropertyChanged("AssignValueCommand");
     if (assignValueCommand is IDisposable disposable)
       disposable.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public override ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit Value { get; set; }
@@ -69,7 +69,7 @@ public partial class EditableEnumValueBase4 : EditableValueBase3
     // Enum.Parse throws on a name that is not a SpindleSpeedUnit member, and matching is
     // case-sensitive.
     this.Value = (ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit) Enum.Parse(ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit.RevolutionsPerMinute.GetType(), value);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]

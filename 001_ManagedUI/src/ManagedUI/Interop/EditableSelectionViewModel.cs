@@ -203,11 +203,11 @@ namespace ManagedUI.Interop
                {
                   try
                   {
-                     ((IDisposable)m_spRecentValuesObserver).Dispose();
+                     m_spRecentValuesObserver.Dispose();
                   }
                   finally
                   {
-                     ((IDisposable)m_spStandardValuesObserver).Dispose();
+                     m_spStandardValuesObserver.Dispose();
                   }
                }
             }

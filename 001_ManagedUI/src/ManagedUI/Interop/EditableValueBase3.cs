@@ -80,13 +80,13 @@ public abstract class EditableValueBase3 : NativeSpindleSpeedUnitViewModel, IDis
     ICommand enterKeyCommand = this.m_EnterKeyCommand;
     // The field is cleared before the notification so that bindings reading the property get null
     // and not a command about to be disposed.
-    this.m_EnterKeyCommand = (ICommand) null;
+    this.m_EnterKeyCommand = null;
     this.RaisePropertyChanged("EnterKeyCommand");
     // The command is disposed only if it implements IDisposable and only after listeners have
     // dropped it.
     if (enterKeyCommand is IDisposable disposable)
       disposable.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [Category("EditableValue")]
@@ -143,7 +143,7 @@ public abstract class EditableValueBase3 : NativeSpindleSpeedUnitViewModel, IDis
     get
     {
       string display = "{" + this.Value.ToString() + "}";
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return display;
     }
   }

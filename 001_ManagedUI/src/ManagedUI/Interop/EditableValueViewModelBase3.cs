@@ -320,7 +320,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     /// <summary>
     /// Starts as Rough, the enum's zero member, until a value is assigned.
     /// </summary>
-    private BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod m_Value = ((BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod)(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod.Rough));
+    private BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod m_Value = BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod.Rough;
 
 #pragma warning restore HAA0303
 
@@ -410,13 +410,13 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 {
                     try
                     {
-                        ((IDisposable)m_spRecentValuesObserver).Dispose();
+                        m_spRecentValuesObserver.Dispose();
                     }
                     finally
                     {
                         try
                         {
-                            ((IDisposable)m_spStandardValuesObserver).Dispose();
+                            m_spStandardValuesObserver.Dispose();
                         }
                         finally
                         {
