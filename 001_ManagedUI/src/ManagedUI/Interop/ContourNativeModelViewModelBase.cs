@@ -35,13 +35,13 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged;
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Taking a local copy keeps a handler that unsubscribes concurrently from causing a
 			// null call.
 			var handler = this.PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(String propertyName)
@@ -56,11 +56,11 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			var handler = this.ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(String propertyName)

@@ -65,12 +65,12 @@ namespace ManagedUI.Interop
         /// Copies the delegate first so an unsubscribe on another thread between the check and the
         /// call cannot leave a null handler.
         /// </summary>
-        protected virtual void raise_PropertyChanged(object obj, PropertyChangedEventArgs e)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             var handler = m_PropertyChanged;
             if (handler != null)
             {
-                handler(obj, e);
+                handler(sender, e);
             }
         }
         /// <summary>
@@ -84,12 +84,12 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(m_ErrorsChanged, value); }
         }
-        protected virtual void raise_ErrorsChanged(object obj, DataErrorsChangedEventArgs e)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             var handler = m_ErrorsChanged;
             if (handler != null)
             {
-                handler(obj, e);
+                handler(sender, e);
             }
         }
         public virtual void RaisePropertyChanged(String propertyName)

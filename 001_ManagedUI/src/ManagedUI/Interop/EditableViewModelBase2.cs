@@ -66,12 +66,12 @@ namespace ManagedUI.Interop
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copies the delegate first so a handler removed during the call cannot make it null
             // between check and invoke.
-            PropertyChangedEventHandler local_0 = this.PropertyChanged;
-            local_0?.Invoke(value0, value1);
+            PropertyChangedEventHandler handler = this.PropertyChanged;
+            handler?.Invoke(sender, e);
         }
 
         public virtual void RaisePropertyChanged(string propertyName)
@@ -82,10 +82,10 @@ namespace ManagedUI.Interop
         public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            EventHandler<DataErrorsChangedEventArgs> local_0 = this.ErrorsChanged;
-            local_0?.Invoke(value0, value1);
+            EventHandler<DataErrorsChangedEventArgs> handler = this.ErrorsChanged;
+            handler?.Invoke(sender, e);
         }
 
         public void RaiseErrorsChanged(string propertyName)

@@ -77,12 +77,12 @@ public partial class FinishMotionModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// Copies the handler to a local first, so a concurrent unsubscribe cannot leave it null
 		// between the check and the call.
 		PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-		propertyChangedEventHandler?.Invoke(value0, value1);
+		propertyChangedEventHandler?.Invoke(sender, e);
 	}
 
 	public virtual void RaisePropertyChanged(string propertyName)
@@ -107,11 +107,11 @@ public partial class FinishMotionModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 	{
 		// Same local-copy pattern as raise_PropertyChanged.
 		EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-		eventHandler?.Invoke(value0, value1);
+		eventHandler?.Invoke(sender, e);
 	}
 
 	public void RaiseErrorsChanged(string propertyName)

@@ -49,13 +49,13 @@ namespace ManagedUI.Interop
 		public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			// Copying the event into a local keeps the null check and the call on the same handler
 			// list.
 			var handler = PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -69,12 +69,12 @@ namespace ManagedUI.Interop
 		public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
 		{
 			// Same local copy as for PropertyChanged.
 			var handler = ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)
