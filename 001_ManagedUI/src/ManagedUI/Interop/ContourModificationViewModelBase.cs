@@ -31,13 +31,13 @@ namespace ManagedUI.Interop
 			// The flag is set before the notification so handlers can see the teardown in
 			// progress.
 			m_InPropertyDestroyer = true;
-			var value = m_EnterKeyCommand;
+			var command = m_EnterKeyCommand;
 			m_EnterKeyCommand = null;
 			// Raising the change before disposal clears bindings before the command is torn down.
 			RaisePropertyChanged("EnterKeyCommand");
-			if (value as IDisposable != null)
+			if (command as IDisposable != null)
 			{
-				((IDisposable)value).Dispose();
+				((IDisposable)command).Dispose();
 			}
 			GC.KeepAlive(this);
 		}

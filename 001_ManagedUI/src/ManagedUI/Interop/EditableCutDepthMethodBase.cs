@@ -389,12 +389,12 @@ namespace ManagedUI.Interop
 		private void DestroyEnterKeyCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			ICommand _enterKeyCommand = m_EnterKeyCommand;
+			ICommand command = m_EnterKeyCommand;
 			m_EnterKeyCommand = null;
 			RaisePropertyChanged("EnterKeyCommand");
-			var _enterKeyCommandAsDisposable = _enterKeyCommand as IDisposable;
-			if (_enterKeyCommandAsDisposable != null)
-				_enterKeyCommandAsDisposable.Dispose();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		[DisplayName("DeleteCommand")]
@@ -540,12 +540,12 @@ namespace ManagedUI.Interop
 		private void DestroyAssignValueCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			ICommand _assignValueCommand = m_AssignValueCommand;
+			ICommand command = m_AssignValueCommand;
 			m_AssignValueCommand = null;
 			RaisePropertyChanged("AssignValueCommand");
-			var _assignValueCommandAsDisposable = _assignValueCommand as IDisposable;
-			if (_assignValueCommandAsDisposable != null)
-				_assignValueCommandAsDisposable.Dispose();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		public override ToolpathLatheThreadCustomRoughMotionControlViewModel.CutDepthMethod Value { get; set; }

@@ -83,10 +83,10 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_AssignValueCommand;
+            ICommand command = m_AssignValueCommand;
             m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         /// <summary>

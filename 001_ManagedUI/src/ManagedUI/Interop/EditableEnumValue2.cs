@@ -48,12 +48,12 @@ namespace ManagedUI.Interop
         {
             // Same teardown order as the other destroyers: flag, clear, notify, dispose.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_AssignValueCommand as IDisposable;
+            IDisposable disposable = m_AssignValueCommand as IDisposable;
             m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyAssignValueCommandProperty

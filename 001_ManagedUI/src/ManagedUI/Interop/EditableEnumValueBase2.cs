@@ -70,13 +70,13 @@ namespace ManagedUI.Interop
         {
             // Marks the teardown so that the change notification is handled as a destruction.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_EnterKeyCommand as IDisposable;
+            IDisposable disposable = m_EnterKeyCommand as IDisposable;
             m_EnterKeyCommand = null;
             // Raised before disposing so that the key binding drops the command first.
             RaisePropertyChanged("EnterKeyCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyEnterKeyCommandProperty

@@ -62,17 +62,13 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ICommand local_0;
+            ICommand command = this.m_EnterKeyCommand;
+            this.m_EnterKeyCommand = null;
+            this.RaisePropertyChanged("EnterKeyCommand");
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                ICommand local_1 = this.m_EnterKeyCommand;
-                this.m_EnterKeyCommand = null;
-                this.RaisePropertyChanged("EnterKeyCommand");
-                local_0 = local_1;
-            }
-            IDisposable local_2 = local_0 as IDisposable;
-            if (local_2 != null)
-            {
-                local_2.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -199,17 +195,13 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            ICommand local_0;
+            ICommand command = this.m_AssignValueCommand;
+            this.m_AssignValueCommand = null;
+            this.RaisePropertyChanged("AssignValueCommand");
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                ICommand local_1 = this.m_AssignValueCommand;
-                this.m_AssignValueCommand = null;
-                this.RaisePropertyChanged("AssignValueCommand");
-                local_0 = local_1;
-            }
-            IDisposable local_2 = local_0 as IDisposable;
-            if (local_2 != null)
-            {
-                local_2.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }

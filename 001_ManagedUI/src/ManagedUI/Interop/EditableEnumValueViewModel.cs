@@ -31,15 +31,15 @@ namespace ManagedUI.Interop
         {
             m_InPropertyDestroyer = true;
 
-            ICommand spOldValue = m_AssignValueCommand;
+            ICommand command = m_AssignValueCommand;
             m_AssignValueCommand = null;
 
             RaisePropertyChanged("AssignValueCommand");
 
-            IDisposable spDispOldValue = spOldValue as IDisposable;
+            IDisposable disposable = command as IDisposable;
 
-            if (spDispOldValue != null)
-                spDispOldValue.Dispose();
+            if (disposable != null)
+                disposable.Dispose();
         }
 
         /// <summary>

@@ -65,14 +65,14 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
     private void DestroyAssignValueCommandProperty()
     {
         m_InPropertyDestroyer = true;
-        ICommand originalValue = this.m_AssignValueCommand;
+        ICommand command = this.m_AssignValueCommand;
         this.m_AssignValueCommand = null;
         RaisePropertyChanged("AssignValueCommand");
         {
-            IDisposable spOriginalValue = originalValue as IDisposable;
-            if (spOriginalValue != null)
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                spOriginalValue.Dispose();
+                disposable.Dispose();
             }
         }
         GC.KeepAlive(this);

@@ -84,16 +84,16 @@ namespace ManagedUI.Interop
          // Marks that a property is being torn down; the flag is set here and never cleared in
          // this method.
          m_InPropertyDestroyer = true;
-         ICommand t_Original = m_EnterKeyCommand;
+         ICommand command = m_EnterKeyCommand;
          m_EnterKeyCommand = null;
          RaisePropertyChanged("EnterKeyCommand");
          // The command is disposed only when it implements IDisposable; any other command is just
          // dropped.
-         IDisposable t_Disposable = t_Original as IDisposable;
+         IDisposable disposable = command as IDisposable;
 
-         if (t_Disposable != null)
+         if (disposable != null)
          {
-            t_Disposable.Dispose();
+            disposable.Dispose();
          }
       }
 
@@ -256,14 +256,14 @@ namespace ManagedUI.Interop
       private void DestroyAssignValueCommandProperty()
       {
          m_InPropertyDestroyer = true;
-         ICommand t_Original = m_AssignValueCommand;
+         ICommand command = m_AssignValueCommand;
          m_AssignValueCommand = null;
          RaisePropertyChanged("AssignValueCommand");
-         IDisposable t_Disposable = t_Original as IDisposable;
+         IDisposable disposable = command as IDisposable;
 
-         if (t_Disposable != null)
+         if (disposable != null)
          {
-            t_Disposable.Dispose();
+            disposable.Dispose();
          }
       }
 

@@ -92,10 +92,10 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_EnterKeyCommand;
+            ICommand command = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             // Keeps this object reachable until the teardown above has finished.
             GC.KeepAlive(this);
         }

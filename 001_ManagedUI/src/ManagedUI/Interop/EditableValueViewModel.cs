@@ -69,15 +69,15 @@ namespace ManagedUI.Interop
         {
             m_InPropertyDestroyer = true;
 
-            ICommand spOldValue = m_EnterKeyCommand;
+            ICommand command = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
 
             RaisePropertyChanged("EnterKeyCommand");
 
-            IDisposable spDispOldValue = spOldValue as IDisposable;
+            IDisposable disposable = command as IDisposable;
 
-            if (spDispOldValue != null)
-                spDispOldValue.Dispose();
+            if (disposable != null)
+                disposable.Dispose();
         }
 
         [DisplayName("DeleteCommand")]

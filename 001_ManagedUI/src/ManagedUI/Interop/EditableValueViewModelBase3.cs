@@ -92,14 +92,14 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     {
         // The flag stays set after this method returns.
         m_InPropertyDestroyer = true;
-        ICommand originalValue = this.m_EnterKeyCommand;
+        ICommand command = this.m_EnterKeyCommand;
         this.m_EnterKeyCommand = null;
         RaisePropertyChanged("EnterKeyCommand");
         {
-            IDisposable spOriginalValue = originalValue as IDisposable;
-            if (spOriginalValue != null)
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                spOriginalValue.Dispose();
+                disposable.Dispose();
             }
         }
         // Keeps this object alive until teardown finishes, so it cannot be collected partway

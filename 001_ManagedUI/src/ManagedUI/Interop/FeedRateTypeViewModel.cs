@@ -37,12 +37,12 @@ namespace ManagedUI.Interop
 			// Raising the change while this flag is set lets handlers tell a teardown apart from a
 			// normal update.
 			m_InPropertyDestroyer = true;
-			var value = m_AssignValueCommand;
+			var command = m_AssignValueCommand;
 			m_AssignValueCommand = null;
 			RaisePropertyChanged("AssignValueCommand");
-			if (value as IDisposable != null)
+			if (command as IDisposable != null)
 			{
-				((IDisposable)value).Dispose();
+				((IDisposable)command).Dispose();
 			}
 			GC.KeepAlive(this);
 		}

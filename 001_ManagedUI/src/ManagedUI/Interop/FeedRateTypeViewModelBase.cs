@@ -33,13 +33,13 @@ namespace ManagedUI.Interop
 		void DestroyEnterKeyCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			var value = m_EnterKeyCommand;
+			var command = m_EnterKeyCommand;
 			m_EnterKeyCommand = null;
 			RaisePropertyChanged("EnterKeyCommand");
 			// Commands that do not implement IDisposable are only dropped.
-			if (value as IDisposable != null)
+			if (command as IDisposable != null)
 			{
-				((IDisposable)value).Dispose();
+				((IDisposable)command).Dispose();
 			}
 			GC.KeepAlive(this);
 		}

@@ -63,12 +63,12 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            var oldModel = m_AssignValueCommand;
+            var command = m_AssignValueCommand;
             m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            if (oldModel as IDisposable != null)
+            if (command as IDisposable != null)
             {
-                (oldModel as IDisposable).Dispose();
+                (command as IDisposable).Dispose();
             }
         }
 

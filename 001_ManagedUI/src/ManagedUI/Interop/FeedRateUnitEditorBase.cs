@@ -93,13 +93,13 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            var oldModel = m_EnterKeyCommand;
+            var command = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Only commands that implement IDisposable are disposed.
-            if (oldModel as IDisposable != null)
+            if (command as IDisposable != null)
             {
-                (oldModel as IDisposable).Dispose();
+                (command as IDisposable).Dispose();
             }
         }
 
