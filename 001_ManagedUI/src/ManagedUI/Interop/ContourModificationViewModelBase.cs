@@ -149,10 +149,8 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string ToolpathLatheLeadViewModel_ContourModificationType;
-				// The cast to Enum gives the member name, or the number when no name matches.
-				ToolpathLatheLeadViewModel_ContourModificationType = ((Enum)((ToolpathLatheLeadViewModel.ContourModificationType)Value)).ToString();
-				string ret = "{" + ToolpathLatheLeadViewModel_ContourModificationType + "}";
+				// ToString gives the member name, or the number when no name matches.
+				string ret = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return ret;
 			}

@@ -119,7 +119,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Shown in the debugger as the current value inside braces, for example {UnitsPerMinute}.
         /// </summary>
-        protected virtual string DebuggerDisplay => "{" + ((ToolpathLatheLeadViewModel.FeedRateUnit)this.Value).ToString() + "}";
+        protected virtual string DebuggerDisplay => "{" + this.Value.ToString() + "}";
 
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)

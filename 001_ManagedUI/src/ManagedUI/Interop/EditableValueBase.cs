@@ -163,11 +163,9 @@ namespace ManagedUI.Interop
             {
                 // Used only by the debugger display attribute; the result looks like "{Left}" for
                 // the Left position.
-                string __debuggerDisplayValueStringPart = ((ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition) Value).ToString();
-                String __debuggerDisplayFormatStringSuffix = "}";
-                string __sDebuggerDisplay = $"{{{__debuggerDisplayValueStringPart}{__debuggerDisplayFormatStringSuffix}";
+                string display = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return __sDebuggerDisplay;
+                return display;
             }
         }
         #endregion //debugger    display

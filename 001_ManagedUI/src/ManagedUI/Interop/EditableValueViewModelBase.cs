@@ -253,7 +253,7 @@ namespace ManagedUI.Interop
             get
             {
                 return ("{" 
-                            + (global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(this.Value) + ("}" + ""));
+                            + this.Value + "}");
             }
         }
         

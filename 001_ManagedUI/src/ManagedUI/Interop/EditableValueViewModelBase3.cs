@@ -367,12 +367,9 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     {
         get
         {
-            // Boxing and casting to Enum gives the member name, or the number for an undefined
-            // value.
-            string passMethod = ((System.Enum)((BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod)((object)Value))).ToString();
-            string _ = "}";
-            // Wraps the name in braces, for example Both becomes {Both}.
-            string ret = "{" + passMethod + _;
+            // ToString gives the member name, or the number for an undefined value. Wraps the name
+            // in braces, for example Both becomes {Both}.
+            string ret = "{" + Value.ToString() + "}";
             GC.KeepAlive(this);
             return ret;
         }

@@ -151,11 +151,8 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string ToolpathLatheLeadViewModel_FeedRateType;
-				// The value is boxed to Enum, so a number with no matching name shows as its
-				// digits, for example "{7}".
-				ToolpathLatheLeadViewModel_FeedRateType = ((Enum)((ToolpathLatheLeadViewModel.FeedRateType)Value)).ToString();
-				string ret = "{" + ToolpathLatheLeadViewModel_FeedRateType + "}";
+				// A number with no matching name shows as its digits, for example "{7}".
+				string ret = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return ret;
 			}
