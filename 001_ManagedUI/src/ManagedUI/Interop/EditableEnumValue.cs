@@ -96,7 +96,7 @@ namespace ManagedUI.Interop
         private void OnAssignValueCommand(string value)
         {
             Value = (ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition)Enum.Parse(
-                ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition.Left.GetType(),
+                typeof(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition),
                 value);
             GC.KeepAlive(this);
         }

@@ -68,7 +68,7 @@ public partial class EditableEnumValueBase4 : EditableValueBase3
   {
     // Enum.Parse throws on a name that is not a SpindleSpeedUnit member, and matching is
     // case-sensitive.
-    this.Value = (ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit) Enum.Parse(ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit.RevolutionsPerMinute.GetType(), value);
+    this.Value = (ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit) Enum.Parse(typeof(ToolpathLatheFeedsAndSpeedsViewModel.SpindleSpeedUnit), value);
     GC.KeepAlive(this);
   }
 

@@ -280,7 +280,7 @@ namespace ManagedUI.Interop
       /// </summary>
       private void OnAssignValueCommand(string value)
       {
-         Value = (WorkOffsetMethod)Enum.Parse((WorkOffsetMethod.Automatic).GetType(), value);
+         Value = (WorkOffsetMethod)Enum.Parse(typeof(WorkOffsetMethod), value);
       }
 
       /// <summary>

@@ -50,7 +50,7 @@ namespace ManagedUI.Interop
         private void OnAssignValueCommand(
                     string value)
         {
-            this.Value = ((global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(global::System.Enum.Parse(((global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(this.Value)).GetType(), value)));
+            this.Value = ((global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle)(global::System.Enum.Parse(this.Value.GetType(), value)));
         }
         
         // The native value holds the enum's number.

@@ -279,7 +279,7 @@ namespace ManagedUI.Interop
 		{
 			// The text must exactly name a MaxInsertDepthType member or a number. Null, empty or
 			// unknown text throws, and Value stays as it was.
-			Value = (BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType)Enum.Parse(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType.UseDepth.GetType(), value);
+			Value = (BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType)Enum.Parse(typeof(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType), value);
 			GC.KeepAlive(this);
 		}
 
