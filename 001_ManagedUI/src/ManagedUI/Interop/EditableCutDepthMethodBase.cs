@@ -17,8 +17,8 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 		this.pPtr = (CutDepthMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	/// <summary>
 	/// Dereferences the stored pointer-to-pointer, giving the interface pointer the handle holds
@@ -46,16 +46,16 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 		GC.KeepAlive(this);
 	}
 	/// <summary>
-	/// With disposing set, members are released in order; from the finalizer only the destroyer
-	/// runs, because managed objects may already be gone.
+	/// With disposing set, DestroyHandle deletes the record; from the finalizer, FinalizeHandle
+	/// does the same.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -77,8 +77,8 @@ public sealed partial class CutDepthMethodObserverHandle : IDisposable
 		this.pPtr = (CutDepthMethodObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	unsafe public void reset()
 	{
@@ -89,9 +89,9 @@ public sealed partial class CutDepthMethodObserverHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -111,8 +111,8 @@ public sealed partial class ValuesObserverHandle : IDisposable
 		this.pPtr = (ValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	/// <summary>
 	/// Gives the values collection being observed. It is passed to ReleaseValuesObserver before
@@ -133,9 +133,9 @@ public sealed partial class ValuesObserverHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -277,7 +277,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Runs the registered property destroyers once, while the native model is still held.
 		/// </summary>
-		private void UnmanagedMemberPacker()
+		private void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -302,8 +302,8 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// Unmanaged members go first, while both handles are still valid.
-					UnmanagedMemberPacker();
+					// The property destroyers run first, while both handles are still valid.
+					ReleaseModel();
 				}
 				finally
 				{
@@ -363,7 +363,7 @@ namespace ManagedUI.Interop
 		/// Each observer is unregistered through the native collection before its handle is reset.
 		/// The other order would pass a pointer that has already been released.
 		/// </summary>
-		private unsafe void UnmanagedMemberPacker()
+		private unsafe void ReleaseValueObservers()
 		{
 			if (m_IsDisposed)
 				return;
@@ -489,7 +489,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					UnmanagedMemberPacker();
+					ReleaseValueObservers();
 				}
 				finally
 				{
