@@ -222,7 +222,7 @@ namespace ManagedUI.Interop
                 {
                     // The native observers are released before the base disposes the native model
                     // they observe.
-                    DestroyStandardValuesCollection();
+                    ReleaseValueObservers();
                 }
                 finally
                 {
@@ -265,7 +265,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Releases the native observers of the standard and recent values.
         /// </summary>
-        private unsafe void DestroyStandardValuesCollection()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -283,7 +283,7 @@ namespace ManagedUI.Interop
                 m_IsDisposed = true;
                 // Dispose of Managed resources
             }   // if
-        }   // method DestroyStandardValuesCollection
+        }   // method ReleaseValueObservers
         #endregion
     }   // class EditableEnumValueBase2
 }   // namespace

@@ -54,7 +54,7 @@ namespace ManagedUI.Interop
         /// Detaches both native observers before the base dispose runs, so no collection callback
         /// can reach this object while its state is being torn down.
         /// </summary>
-        private unsafe void ___OnDisposing()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -74,7 +74,7 @@ namespace ManagedUI.Interop
 
         //This is required because the fast dispose path does not generate a call
         //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 
@@ -183,7 +183,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    ___OnDisposing();
+                    ReleaseValueObservers();
                 }
                 finally //continue destructor chain
                 {

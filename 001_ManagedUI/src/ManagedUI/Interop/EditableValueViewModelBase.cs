@@ -89,8 +89,7 @@ namespace ManagedUI.Interop
             this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
         }
         
-        private unsafe void __DesignerDispose(
-                    )
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -268,8 +267,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    __DesignerDispose(
-                                );
+                    ReleaseValueObservers();
                 }
                 finally
                 {

@@ -36,7 +36,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     /// Releases the two observers; the finally marks the object disposed even if a release throws.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    unsafe private void Dispose()
+    unsafe private void ReleaseValueObservers()
     {
         if (m_IsDisposed)
             return;
@@ -394,7 +394,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 // Own cleanup runs first, then the base class, then the recent observer and then
                 // the standard observer; the nested finally blocks run every later step even when
                 // an earlier one throws.
-                Dispose();
+                ReleaseValueObservers();
             }
             finally
             {

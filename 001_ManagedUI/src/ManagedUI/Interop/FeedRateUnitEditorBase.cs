@@ -52,7 +52,7 @@ namespace ManagedUI.Interop
         /// Module1.DetachFeedRateUnitValuesObserver receives each observer's proxy pointer before reset clears it, so that call
         /// sees it while it is still held.
         /// </summary>
-        private unsafe void interop_Dispose()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -203,7 +203,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    interop_Dispose();
+                    ReleaseValueObservers();
                 }
                 finally
                 {
