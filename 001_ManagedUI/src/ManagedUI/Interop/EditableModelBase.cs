@@ -152,7 +152,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Runs the registered property destroyers once, while the native model is still held.
         /// </summary>
-        private void interop_Dispose()
+        private void ReleaseModel()
         {
             if (!m_IsDisposed)
             {
@@ -174,7 +174,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    interop_Dispose();
+                    ReleaseModel();
                 }
                 finally
                 {

@@ -122,7 +122,7 @@ namespace ManagedUI.Interop
 		/// Runs the registered property destroyers once, while the lead observer and the native
 		/// lead are still held.
 		/// </summary>
-		void ResetLeadObservers()
+		void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -146,11 +146,11 @@ namespace ManagedUI.Interop
 			// finalizer path does nothing at this level.
 			if (disposing)
 			{
-				// Observers are reset before the observer and the handle are disposed, so native
-				// lead changes stop reaching this object first.
+				// The property destroyers run before the observer and the handle are disposed,
+				// while the native lead is still held.
 				try
 				{
-					ResetLeadObservers();
+					ReleaseModel();
 				}
 				finally
 				{
