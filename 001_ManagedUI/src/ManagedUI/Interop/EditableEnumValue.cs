@@ -34,7 +34,7 @@ namespace ManagedUI.Interop
 
         #region destruction
 
-        private void ___OnDisposing()
+        private void MarkDisposed()
         {
             if (!m_IsDisposed)
             {
@@ -44,7 +44,7 @@ namespace ManagedUI.Interop
 
         //This is required because the fast dispose path does not generate a call
         //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 

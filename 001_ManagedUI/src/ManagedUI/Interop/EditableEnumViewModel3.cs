@@ -26,7 +26,7 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     [HandleProcessCorruptedStateExceptions]
-    unsafe private void Dispose()
+    unsafe private void MarkDisposed()
     {
         // Free unmanaged resources of this object
         try
@@ -137,7 +137,7 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
             {
                 // Own cleanup runs before the base class, and the finally ensures the base still
                 // runs if it throws.
-                Dispose();
+                MarkDisposed();
             }
             finally
             {

@@ -30,7 +30,7 @@ namespace ManagedUI.Interop
 
         #region IDisposable Members
 
-        private void interop_Dispose()
+        private void MarkDisposed()
         {
             if (!m_IsDisposed)
             {
