@@ -143,8 +143,8 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// The proxy is released first, then the observer, then the model; nested
-					// finally blocks make sure each later step still runs.
+					// The property destroyers run first, then the observer and the model are
+					// released; nested finally blocks make sure each later step still runs.
 					ReleaseModel();
 				}
 				finally

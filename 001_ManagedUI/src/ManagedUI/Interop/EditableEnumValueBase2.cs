@@ -276,8 +276,8 @@ namespace ManagedUI.Interop
             Module1.DetachStartPointValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
-            // This flag is set here rather than in Dispose, so it records that the collections
-            // have been destroyed.
+            // This flag is set here rather than in Dispose, so it records that the value
+            // observers have been released.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;

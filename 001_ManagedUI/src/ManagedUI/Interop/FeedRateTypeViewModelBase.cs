@@ -205,8 +205,8 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// Order: the value observers, then the base (the proxy, the model observer and
-					// the model), then the recent and standard observer wrappers. Each step sits
+					// Order: the value observers, then the base (its property destroyers, the model
+					// observer and the model), then the recent and standard observer wrappers. Each step sits
 					// in a finally block so a throw does not skip the rest.
 					ReleaseValueObservers();
 				}

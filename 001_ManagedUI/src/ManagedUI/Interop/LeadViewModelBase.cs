@@ -9,7 +9,8 @@ using Std = System.Runtime.InteropServices.ComTypes;
 namespace ManagedUI.Interop
 {
 	/// <remarks>
-	/// A base class with default implementation for <see cref="ManagedUI.Interop.NativeLeadHandle"/>.
+	/// A base class with default implementation for the native lead model, held through
+	/// <see cref="ManagedUI.Interop.NativeLeadHandle"/>.
 	/// </remarks>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class LeadViewModelBase : IViewModelBase, IDisposable
@@ -205,7 +206,7 @@ namespace ManagedUI.Interop
 		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 		private void FinalizeNative() { DisposeNative(); }
 
-		/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeLeadTarget.</summary>
+		/// <summary>Accesses the direct pointer to the IToolpathLatheLead instance that the NativeLayout.NativeLeadTarget record holds.</summary>
 		/// <returns>Pointer to the interface instance.</returns>
 		public unsafe global::IToolpathLatheLead* @get() => *(global::IToolpathLatheLead**)pPtr;
 
@@ -297,8 +298,8 @@ public sealed partial class NativeFeedRateTypeHandle
 	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeNative() { DisposeNative(); }
 
-	/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeFeedRateTarget.</summary>
-	/// <returns>Pointer to the thread interface instance.</returns>
+	/// <summary>Accesses the direct pointer to the IEditableFeedRateType instance that the NativeLayout.NativeFeedRateTarget record holds.</summary>
+	/// <returns>Pointer to the interface instance.</returns>
 	/// <remarks>The returned value serves for additional operations on the instance connected to the interface this class is pointing to.</remarks>
 	public unsafe IToolpathLatheLead.IEditableFeedRateType* @get() => *(global::IToolpathLatheLead.IEditableFeedRateType**)pPtr;
 
