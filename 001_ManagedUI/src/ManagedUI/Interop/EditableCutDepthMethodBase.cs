@@ -26,15 +26,15 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 	/// </summary>
 	unsafe public IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* GetPointer()
 	{
-		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
+		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	unsafe public IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* op_MemberSelection()
 	{
-		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
+		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	/// <summary>
 	/// Releases the native object held by the handle. After this call, GetPointer returns whatever
@@ -120,9 +120,9 @@ public sealed partial class ValuesObserverHandle : IDisposable
 	/// </summary>
 	unsafe public ManagedUI.Interop.ValuesCollectionNative* op_MemberSelection()
 	{
-		ManagedUI.Interop.ValuesCollectionNative* _result = *(ManagedUI.Interop.ValuesCollectionNative**)pPtr;
+		ManagedUI.Interop.ValuesCollectionNative* result = *(ManagedUI.Interop.ValuesCollectionNative**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	unsafe public void reset()
 	{
@@ -257,9 +257,9 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = m_spNativeModel.GetPointer();
+				global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = m_spNativeModel.GetPointer();
 				GC.KeepAlive(this);
-				return _result;
+				return result;
 			}
 		}
 
