@@ -17,8 +17,8 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 		this.pPtr = (CutDepthMethodNative*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	/// <summary>
 	/// Dereferences the stored pointer-to-pointer, giving the interface pointer the handle holds
@@ -26,15 +26,15 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 	/// </summary>
 	unsafe public IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* GetPointer()
 	{
-		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
+		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	unsafe public IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* op_MemberSelection()
 	{
-		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
+		IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = *(IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	/// <summary>
 	/// Releases the native object held by the handle. After this call, GetPointer returns whatever
@@ -46,16 +46,16 @@ public sealed partial class CutDepthMethodHandle : IDisposable
 		GC.KeepAlive(this);
 	}
 	/// <summary>
-	/// With disposing set, members are released in order; from the finalizer only the destroyer
-	/// runs, because managed objects may already be gone.
+	/// With disposing set, DestroyHandle deletes the record; from the finalizer, FinalizeHandle
+	/// does the same.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -77,8 +77,8 @@ public sealed partial class CutDepthMethodObserverHandle : IDisposable
 		this.pPtr = (CutDepthMethodObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	unsafe public void reset()
 	{
@@ -89,9 +89,9 @@ public sealed partial class CutDepthMethodObserverHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -111,8 +111,8 @@ public sealed partial class ValuesObserverHandle : IDisposable
 		this.pPtr = (ValuesObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	/// <summary>
 	/// Gives the values collection being observed. It is passed to ReleaseValuesObserver before
@@ -120,9 +120,9 @@ public sealed partial class ValuesObserverHandle : IDisposable
 	/// </summary>
 	unsafe public ManagedUI.Interop.ValuesCollectionNative* op_MemberSelection()
 	{
-		ManagedUI.Interop.ValuesCollectionNative* _result = *(ManagedUI.Interop.ValuesCollectionNative**)pPtr;
+		ManagedUI.Interop.ValuesCollectionNative* result = *(ManagedUI.Interop.ValuesCollectionNative**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	unsafe public void reset()
 	{
@@ -133,9 +133,9 @@ public sealed partial class ValuesObserverHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -257,9 +257,9 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* _result = m_spNativeModel.GetPointer();
+				global::IToolpathLatheThreadCustomRoughMotionControl.IEditableCutDepthMethod* result = m_spNativeModel.GetPointer();
 				GC.KeepAlive(this);
-				return _result;
+				return result;
 			}
 		}
 
@@ -277,7 +277,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Runs the registered property destroyers once, while the native model is still held.
 		/// </summary>
-		private void UnmanagedMemberPacker()
+		private void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -302,8 +302,8 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// Unmanaged members go first, while both handles are still valid.
-					UnmanagedMemberPacker();
+					// The property destroyers run first, while both handles are still valid.
+					ReleaseModel();
 				}
 				finally
 				{
@@ -363,7 +363,7 @@ namespace ManagedUI.Interop
 		/// Each observer is unregistered through the native collection before its handle is reset.
 		/// The other order would pass a pointer that has already been released.
 		/// </summary>
-		private unsafe void UnmanagedMemberPacker()
+		private unsafe void ReleaseValueObservers()
 		{
 			if (m_IsDisposed)
 				return;
@@ -389,12 +389,12 @@ namespace ManagedUI.Interop
 		private void DestroyEnterKeyCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			ICommand _enterKeyCommand = m_EnterKeyCommand;
+			ICommand command = m_EnterKeyCommand;
 			m_EnterKeyCommand = null;
 			RaisePropertyChanged("EnterKeyCommand");
-			var _enterKeyCommandAsDisposable = _enterKeyCommand as IDisposable;
-			if (_enterKeyCommandAsDisposable != null)
-				_enterKeyCommandAsDisposable.Dispose();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		[DisplayName("DeleteCommand")]
@@ -489,7 +489,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					UnmanagedMemberPacker();
+					ReleaseValueObservers();
 				}
 				finally
 				{
@@ -540,12 +540,12 @@ namespace ManagedUI.Interop
 		private void DestroyAssignValueCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			ICommand _assignValueCommand = m_AssignValueCommand;
+			ICommand command = m_AssignValueCommand;
 			m_AssignValueCommand = null;
 			RaisePropertyChanged("AssignValueCommand");
-			var _assignValueCommandAsDisposable = _assignValueCommand as IDisposable;
-			if (_assignValueCommandAsDisposable != null)
-				_assignValueCommandAsDisposable.Dispose();
+			var disposable = command as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		public override ToolpathLatheThreadCustomRoughMotionControlViewModel.CutDepthMethod Value { get; set; }

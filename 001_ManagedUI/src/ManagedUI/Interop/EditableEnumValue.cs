@@ -34,7 +34,7 @@ namespace ManagedUI.Interop
 
         #region destruction
 
-        private void ___OnDisposing()
+        private void MarkDisposed()
         {
             if (!m_IsDisposed)
             {
@@ -44,7 +44,7 @@ namespace ManagedUI.Interop
 
         //This is required because the fast dispose path does not generate a call
         //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 
@@ -83,10 +83,10 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_AssignValueCommand;
+            ICommand command = m_AssignValueCommand;
             m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -96,7 +96,7 @@ namespace ManagedUI.Interop
         private void OnAssignValueCommand(string value)
         {
             Value = (ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition)Enum.Parse(
-                ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition.Left.GetType(),
+                typeof(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition),
                 value);
             GC.KeepAlive(this);
         }

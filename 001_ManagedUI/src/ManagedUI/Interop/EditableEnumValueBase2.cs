@@ -70,13 +70,13 @@ namespace ManagedUI.Interop
         {
             // Marks the teardown so that the change notification is handled as a destruction.
             m_InPropertyDestroyer = true;
-            IDisposable spUnknown = m_EnterKeyCommand as IDisposable;
+            IDisposable disposable = m_EnterKeyCommand as IDisposable;
             m_EnterKeyCommand = null;
             // Raised before disposing so that the key binding drops the command first.
             RaisePropertyChanged("EnterKeyCommand");
-            if (spUnknown != null)
+            if (disposable != null)
             {
-                spUnknown.Dispose();
+                disposable.Dispose();
             }
             GC.KeepAlive(this);
         }   // method DestroyEnterKeyCommandProperty
@@ -222,7 +222,7 @@ namespace ManagedUI.Interop
                 {
                     // The native observers are released before the base disposes the native model
                     // they observe.
-                    DestroyStandardValuesCollection();
+                    ReleaseValueObservers();
                 }
                 finally
                 {
@@ -265,7 +265,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Releases the native observers of the standard and recent values.
         /// </summary>
-        private unsafe void DestroyStandardValuesCollection()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -276,14 +276,14 @@ namespace ManagedUI.Interop
             Module1.DetachStartPointValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
-            // This flag is set here rather than in Dispose, so it records that the collections
-            // have been destroyed.
+            // This flag is set here rather than in Dispose, so it records that the value
+            // observers have been released.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;
                 // Dispose of Managed resources
             }   // if
-        }   // method DestroyStandardValuesCollection
+        }   // method ReleaseValueObservers
         #endregion
     }   // class EditableEnumValueBase2
 }   // namespace

@@ -26,7 +26,7 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603
     [HandleProcessCorruptedStateExceptions]
-    unsafe private void Dispose()
+    unsafe private void MarkDisposed()
     {
         // Free unmanaged resources of this object
         try
@@ -65,14 +65,14 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
     private void DestroyAssignValueCommandProperty()
     {
         m_InPropertyDestroyer = true;
-        ICommand originalValue = this.m_AssignValueCommand;
+        ICommand command = this.m_AssignValueCommand;
         this.m_AssignValueCommand = null;
         RaisePropertyChanged("AssignValueCommand");
         {
-            IDisposable spOriginalValue = originalValue as IDisposable;
-            if (spOriginalValue != null)
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                spOriginalValue.Dispose();
+                disposable.Dispose();
             }
         }
         GC.KeepAlive(this);
@@ -137,7 +137,7 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
             {
                 // Own cleanup runs before the base class, and the finally ensures the base still
                 // runs if it throws.
-                Dispose();
+                MarkDisposed();
             }
             finally
             {

@@ -54,7 +54,7 @@ namespace ManagedUI.Interop
         /// Detaches both native observers before the base dispose runs, so no collection callback
         /// can reach this object while its state is being torn down.
         /// </summary>
-        private unsafe void ___OnDisposing()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -74,7 +74,7 @@ namespace ManagedUI.Interop
 
         //This is required because the fast dispose path does not generate a call
         //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 
@@ -92,10 +92,10 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand __t = m_EnterKeyCommand;
+            ICommand command = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
-            (__t as IDisposable)?.Dispose();
+            (command as IDisposable)?.Dispose();
             // Keeps this object reachable until the teardown above has finished.
             GC.KeepAlive(this);
         }
@@ -163,11 +163,9 @@ namespace ManagedUI.Interop
             {
                 // Used only by the debugger display attribute; the result looks like "{Left}" for
                 // the Left position.
-                string __debuggerDisplayValueStringPart = ((ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition) Value).ToString();
-                String __debuggerDisplayFormatStringSuffix = "}";
-                string __sDebuggerDisplay = $"{{{__debuggerDisplayValueStringPart}{__debuggerDisplayFormatStringSuffix}";
+                string display = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return __sDebuggerDisplay;
+                return display;
             }
         }
         #endregion //debugger    display
@@ -185,7 +183,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    ___OnDisposing();
+                    ReleaseValueObservers();
                 }
                 finally //continue destructor chain
                 {

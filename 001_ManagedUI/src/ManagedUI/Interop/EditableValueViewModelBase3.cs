@@ -36,7 +36,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     /// Releases the two observers; the finally marks the object disposed even if a release throws.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    unsafe private void Dispose()
+    unsafe private void ReleaseValueObservers()
     {
         if (m_IsDisposed)
             return;
@@ -92,14 +92,14 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     {
         // The flag stays set after this method returns.
         m_InPropertyDestroyer = true;
-        ICommand originalValue = this.m_EnterKeyCommand;
+        ICommand command = this.m_EnterKeyCommand;
         this.m_EnterKeyCommand = null;
         RaisePropertyChanged("EnterKeyCommand");
         {
-            IDisposable spOriginalValue = originalValue as IDisposable;
-            if (spOriginalValue != null)
+            IDisposable disposable = command as IDisposable;
+            if (disposable != null)
             {
-                spOriginalValue.Dispose();
+                disposable.Dispose();
             }
         }
         // Keeps this object alive until teardown finishes, so it cannot be collected partway
@@ -320,7 +320,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     /// <summary>
     /// Starts as Rough, the enum's zero member, until a value is assigned.
     /// </summary>
-    private BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod m_Value = ((BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod)(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod.Rough));
+    private BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod m_Value = BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod.Rough;
 
 #pragma warning restore HAA0303
 
@@ -367,12 +367,9 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     {
         get
         {
-            // Boxing and casting to Enum gives the member name, or the number for an undefined
-            // value.
-            string passMethod = ((System.Enum)((BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod)((object)Value))).ToString();
-            string _ = "}";
-            // Wraps the name in braces, for example Both becomes {Both}.
-            string ret = "{" + passMethod + _;
+            // ToString gives the member name, or the number for an undefined value. Wraps the name
+            // in braces, for example Both becomes {Both}.
+            string ret = "{" + Value.ToString() + "}";
             GC.KeepAlive(this);
             return ret;
         }
@@ -397,7 +394,7 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 // Own cleanup runs first, then the base class, then the recent observer and then
                 // the standard observer; the nested finally blocks run every later step even when
                 // an earlier one throws.
-                Dispose();
+                ReleaseValueObservers();
             }
             finally
             {
@@ -410,13 +407,13 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
                 {
                     try
                     {
-                        ((IDisposable)m_spRecentValuesObserver).Dispose();
+                        m_spRecentValuesObserver.Dispose();
                     }
                     finally
                     {
                         try
                         {
-                            ((IDisposable)m_spStandardValuesObserver).Dispose();
+                            m_spStandardValuesObserver.Dispose();
                         }
                         finally
                         {

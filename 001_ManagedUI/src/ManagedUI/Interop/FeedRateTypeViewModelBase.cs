@@ -33,13 +33,13 @@ namespace ManagedUI.Interop
 		void DestroyEnterKeyCommandProperty()
 		{
 			m_InPropertyDestroyer = true;
-			var value = m_EnterKeyCommand;
+			var command = m_EnterKeyCommand;
 			m_EnterKeyCommand = null;
 			RaisePropertyChanged("EnterKeyCommand");
 			// Commands that do not implement IDisposable are only dropped.
-			if (value as IDisposable != null)
+			if (command as IDisposable != null)
 			{
-				((IDisposable)value).Dispose();
+				((IDisposable)command).Dispose();
 			}
 			GC.KeepAlive(this);
 		}
@@ -151,11 +151,8 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string ToolpathLatheLeadViewModel_FeedRateType;
-				// The value is boxed to Enum, so a number with no matching name shows as its
-				// digits, for example "{7}".
-				ToolpathLatheLeadViewModel_FeedRateType = ((Enum)((ToolpathLatheLeadViewModel.FeedRateType)Value)).ToString();
-				string ret = "{" + ToolpathLatheLeadViewModel_FeedRateType + "}";
+				// A number with no matching name shows as its digits, for example "{7}".
+				string ret = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return ret;
 			}
@@ -208,8 +205,8 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// Order: the value observers, then the base (the proxy, the model observer and
-					// the model), then the recent and standard observer wrappers. Each step sits
+					// Order: the value observers, then the base (its property destroyers, the model
+					// observer and the model), then the recent and standard observer wrappers. Each step sits
 					// in a finally block so a throw does not skip the rest.
 					ReleaseValueObservers();
 				}

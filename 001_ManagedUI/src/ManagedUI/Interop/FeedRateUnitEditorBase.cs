@@ -52,7 +52,7 @@ namespace ManagedUI.Interop
         /// Module1.DetachFeedRateUnitValuesObserver receives each observer's proxy pointer before reset clears it, so that call
         /// sees it while it is still held.
         /// </summary>
-        private unsafe void interop_Dispose()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -93,13 +93,13 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            var oldModel = m_EnterKeyCommand;
+            var command = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Only commands that implement IDisposable are disposed.
-            if (oldModel as IDisposable != null)
+            if (command as IDisposable != null)
             {
-                (oldModel as IDisposable).Dispose();
+                (command as IDisposable).Dispose();
             }
         }
 
@@ -203,7 +203,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    interop_Dispose();
+                    ReleaseValueObservers();
                 }
                 finally
                 {

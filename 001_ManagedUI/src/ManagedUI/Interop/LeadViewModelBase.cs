@@ -9,7 +9,8 @@ using Std = System.Runtime.InteropServices.ComTypes;
 namespace ManagedUI.Interop
 {
 	/// <remarks>
-	/// A base class with default implementation for <see cref="ManagedUI.Interop.NativeLeadHandle"/>.
+	/// A base class with default implementation for the native lead model, held through
+	/// <see cref="ManagedUI.Interop.NativeLeadHandle"/>.
 	/// </remarks>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class LeadViewModelBase : IViewModelBase, IDisposable
@@ -49,13 +50,13 @@ namespace ManagedUI.Interop
 		public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			// Copying the event into a local keeps the null check and the call on the same handler
 			// list.
 			var handler = PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -69,12 +70,12 @@ namespace ManagedUI.Interop
 		public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
 		{
 			// Same local copy as for PropertyChanged.
 			var handler = ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)
@@ -122,7 +123,7 @@ namespace ManagedUI.Interop
 		/// Runs the registered property destroyers once, while the lead observer and the native
 		/// lead are still held.
 		/// </summary>
-		void ResetLeadObservers()
+		void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -146,11 +147,11 @@ namespace ManagedUI.Interop
 			// finalizer path does nothing at this level.
 			if (disposing)
 			{
-				// Observers are reset before the observer and the handle are disposed, so native
-				// lead changes stop reaching this object first.
+				// The property destroyers run before the observer and the handle are disposed,
+				// while the native lead is still held.
 				try
 				{
-					ResetLeadObservers();
+					ReleaseModel();
 				}
 				finally
 				{
@@ -205,7 +206,7 @@ namespace ManagedUI.Interop
 		private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 		private void FinalizeNative() { DisposeNative(); }
 
-		/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeLeadTarget.</summary>
+		/// <summary>Accesses the direct pointer to the IToolpathLatheLead instance that the NativeLayout.NativeLeadTarget record holds.</summary>
 		/// <returns>Pointer to the interface instance.</returns>
 		public unsafe global::IToolpathLatheLead* @get() => *(global::IToolpathLatheLead**)pPtr;
 
@@ -297,8 +298,8 @@ public sealed partial class NativeFeedRateTypeHandle
 	private unsafe void DisposeNative() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
 	private void FinalizeNative() { DisposeNative(); }
 
-	/// <summary>Accesses the direct pointer to the instance of interface class NativeLayout.NativeFeedRateTarget.</summary>
-	/// <returns>Pointer to the thread interface instance.</returns>
+	/// <summary>Accesses the direct pointer to the IEditableFeedRateType instance that the NativeLayout.NativeFeedRateTarget record holds.</summary>
+	/// <returns>Pointer to the interface instance.</returns>
 	/// <remarks>The returned value serves for additional operations on the instance connected to the interface this class is pointing to.</remarks>
 	public unsafe IToolpathLatheLead.IEditableFeedRateType* @get() => *(global::IToolpathLatheLead.IEditableFeedRateType**)pPtr;
 
