@@ -105,12 +105,12 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copies the delegate into a local first, so an unsubscribe on another thread cannot
             // null it between the check and the call.
-            var __t = m_resvPropertyChanged;
-            __t?.Invoke(value0, value1);
+            var handler = m_resvPropertyChanged;
+            handler?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -135,11 +135,11 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // Same local copy as for PropertyChanged, to guard against a concurrent unsubscribe.
-            var __t = m_resvErrorsChanged;
-            __t?.Invoke(value0, value1);
+            var handler = m_resvErrorsChanged;
+            handler?.Invoke(sender, e);
         }
         #endregion //notifications
 

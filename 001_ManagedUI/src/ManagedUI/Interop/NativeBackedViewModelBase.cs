@@ -167,12 +167,12 @@ namespace ManagedUI.Interop
         }
         
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             global::System.ComponentModel.PropertyChangedEventHandler eventDelegate = this.__PropertyChanged;
             if ((eventDelegate != null))
             {
-                eventDelegate(value0, value1);
+                eventDelegate(sender, e);
             }
         }
         
@@ -197,12 +197,12 @@ namespace ManagedUI.Interop
         }
         
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             global::System.EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> eventDelegate = this.__ErrorsChanged;
             if ((eventDelegate != null))
             {
-                eventDelegate(value0, value1);
+                eventDelegate(sender, e);
             }
         }
         

@@ -40,11 +40,11 @@ namespace ManagedUI.Interop
 		/// Copying the delegate to a local first means a handler removed on another thread between
 		/// the null check and the call does not cause a null dereference.
 		/// </summary>
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			var handler = this.PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(String propertyName)
@@ -59,11 +59,11 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			var handler = this.ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(String propertyName)

@@ -58,14 +58,14 @@ public partial class NativeSpindleSpeedUnitViewModel :
   }
 
   [SpecialName]
-  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
   {
     // The handler is copied to a local first so a concurrent remove cannot make it null between
     // the check and the call.
     PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
     if (propertyChanged == null)
       return;
-    propertyChanged(value0, value1);
+    propertyChanged(sender, e);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
@@ -90,12 +90,12 @@ public partial class NativeSpindleSpeedUnitViewModel :
   }
 
   [SpecialName]
-  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
   {
     EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
     if (errorsChanged == null)
       return;
-    errorsChanged(value0, value1);
+    errorsChanged(sender, e);
   }
 
   public void RaiseErrorsChanged(string propertyName)

@@ -104,11 +104,11 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // The null-conditional reads the field once, so a concurrent unsubscribe cannot cause
             // a null call.
-            m_resvPropertyChanged?.Invoke(value0, value1);
+            m_resvPropertyChanged?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -133,9 +133,9 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            m_resvErrorsChanged?.Invoke(value0, value1);
+            m_resvErrorsChanged?.Invoke(sender, e);
         }
         #endregion //notifications
 

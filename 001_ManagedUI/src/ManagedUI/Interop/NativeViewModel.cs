@@ -56,13 +56,13 @@ public partial class NativeViewModel :
   }
 
   [SpecialName]
-  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
   {
     // Copying the handler to a local protects the call from a concurrent unsubscribe.
     PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
     if (propertyChanged == null)
       return;
-    propertyChanged(value0, value1);
+    propertyChanged(sender, e);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
@@ -87,13 +87,13 @@ public partial class NativeViewModel :
   }
 
   [SpecialName]
-  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
   {
     // The same local-copy rule as for PropertyChanged applies here.
     EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
     if (errorsChanged == null)
       return;
-    errorsChanged(value0, value1);
+    errorsChanged(sender, e);
   }
 
   public void RaiseErrorsChanged(string propertyName)

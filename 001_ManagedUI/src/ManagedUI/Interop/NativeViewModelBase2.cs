@@ -71,10 +71,10 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 	}
 
 	[SpecialName]
-	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// The null check means raising with no subscribers does nothing.
-		this.m_PropertyChanged?.Invoke(value0, value1);
+		this.m_PropertyChanged?.Invoke(sender, e);
 	}
 
 	public virtual void RaisePropertyChanged(string propertyName)
@@ -105,9 +105,9 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 	}
 
 	[SpecialName]
-	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 	{
-		this.m_ErrorsChanged?.Invoke(value0, value1);
+		this.m_ErrorsChanged?.Invoke(sender, e);
 	}
 
 	public void RaiseErrorsChanged(string propertyName)

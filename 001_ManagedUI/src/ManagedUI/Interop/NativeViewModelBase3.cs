@@ -53,13 +53,13 @@ namespace ManagedUI.Interop
 		public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			// Copying the event into a local first means a handler that unsubscribes on another
 			// thread between the null check and the call cannot cause a null reference.
 			var handler = PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		/// <summary>
@@ -82,13 +82,13 @@ namespace ManagedUI.Interop
 		public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
 		{
 			// Same local copy as for PropertyChanged, so the null check and the invocation see the
 			// same delegate list.
 			var handler = ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)

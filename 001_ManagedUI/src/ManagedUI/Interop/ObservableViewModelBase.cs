@@ -46,14 +46,14 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     }
 
     [SpecialName]
-    protected virtual void raise_PropertyChanged(System.Object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+    protected virtual void raise_PropertyChanged(System.Object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // Reads the field once, so a handler removed on another thread cannot null it between the
         // test and the call; a handler removed after the read can still run once.
         System.ComponentModel.PropertyChangedEventHandler handler = m_PropertyChanged;
         if (handler != null)
         {
-            handler(value0, value1);
+            handler(sender, e);
         }
     }
     
@@ -94,12 +94,12 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     }
 
     [SpecialName]
-    protected virtual void raise_ErrorsChanged(System.Object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+    protected virtual void raise_ErrorsChanged(System.Object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
     {
         System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = m_ErrorsChanged;
         if (handler != null)
         {
-            handler(value0, value1);
+            handler(sender, e);
         }
     }
     #endregion

@@ -190,14 +190,14 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Raises the PropertyChanged event.
         /// </summary>
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copied to a local so that a handler removed on another thread between the check and
             // the call cannot cause a null call.
             PropertyChangedEventHandler handler = PrivatePropertyChangedEvent;
             if (null != handler)
             {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -231,13 +231,13 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Raises the ErrorsChanged event.
         /// </summary>
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // Copied to a local for the same reason as in raise_PropertyChanged.
             EventHandler<DataErrorsChangedEventArgs> handler = PrivateErrorsChangedEvent;
             if (null != handler)
             {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
 

@@ -54,12 +54,12 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName()]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // Single read of the field guards against a concurrent remove nulling it.
             System.ComponentModel.PropertyChangedEventHandler handler = this.m_PropertyChangedHandlers;
             if ((handler != null)) {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
         public virtual void RaisePropertyChanged(string propertyName)
@@ -82,11 +82,11 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName()]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandlers;
             if ((handler != null)) {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
         /// <summary>

@@ -71,11 +71,11 @@ public partial class RetractMethodModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// Reads the handler once, so a concurrent unsubscribe cannot null it mid-call.
 		PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-		propertyChangedEventHandler?.Invoke(value0, value1);
+		propertyChangedEventHandler?.Invoke(sender, e);
 	}
 
 	public virtual void RaisePropertyChanged(string propertyName)
@@ -100,10 +100,10 @@ public partial class RetractMethodModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 	{
 		EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-		eventHandler?.Invoke(value0, value1);
+		eventHandler?.Invoke(sender, e);
 	}
 
 	public void RaiseErrorsChanged(string propertyName)

@@ -71,12 +71,12 @@ public partial class RetractMotionModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// The local copy guards against a concurrent unsubscribe between the null check and the
 		// call.
 		PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-		propertyChangedEventHandler?.Invoke(value0, value1);
+		propertyChangedEventHandler?.Invoke(sender, e);
 	}
 
 	public virtual void RaisePropertyChanged(string propertyName)
@@ -101,10 +101,10 @@ public partial class RetractMotionModelBase
 	}
 
 	[SpecialName]
-	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 	{
 		EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-		eventHandler?.Invoke(value0, value1);
+		eventHandler?.Invoke(sender, e);
 	}
 
 	/// <summary>

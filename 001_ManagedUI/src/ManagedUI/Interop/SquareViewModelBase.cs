@@ -56,13 +56,13 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName()]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // Copies the field first, so a handler removed on another thread cannot null it
             // between the check and the call.
             System.ComponentModel.PropertyChangedEventHandler handler = this.m_PropertyChangedHandlers;
             if ((handler != null)) {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
         public virtual void RaisePropertyChanged(string propertyName)
@@ -85,11 +85,11 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName()]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.m_ErrorsChangedHandlers;
             if ((handler != null)) {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
         /// <summary>

@@ -175,12 +175,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The handler is copied to a local first, so a concurrent unsubscribe between the null
 			// check and the call cannot leave it null.
 			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-			propertyChangedEventHandler?.Invoke(value0, value1);
+			propertyChangedEventHandler?.Invoke(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -205,12 +205,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			// The handler is copied to a local for the same reason as PropertyChanged: a
 			// concurrent remove cannot null it mid-call.
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-			eventHandler?.Invoke(value0, value1);
+			eventHandler?.Invoke(sender, e);
 		}
 
 		/// <summary>
@@ -594,10 +594,10 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-			propertyChangedEventHandler?.Invoke(value0, value1);
+			propertyChangedEventHandler?.Invoke(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -622,10 +622,10 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-			eventHandler?.Invoke(value0, value1);
+			eventHandler?.Invoke(sender, e);
 		}
 
 		/// <summary>
@@ -865,10 +865,10 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
-			propertyChangedEventHandler?.Invoke(value0, value1);
+			propertyChangedEventHandler?.Invoke(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -898,10 +898,10 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
-			eventHandler?.Invoke(value0, value1);
+			eventHandler?.Invoke(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)

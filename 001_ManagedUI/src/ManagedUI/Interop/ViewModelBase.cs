@@ -66,16 +66,16 @@ namespace ManagedUI.Interop
       /// <summary>
       /// This method should be called by derived classes when needed.
       /// </summary>
-      protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
+      protected virtual void raise_PropertyChanged(Object sender, PropertyChangedEventArgs e)
       {
       // Make a temporary copy of the event to avoid possibility of
       // a race condition if the last subscriber unsubscribes
       // immediately after the null check and before the event is raised.
-         PropertyChangedEventHandler func = m_PropertyChanged;
+         PropertyChangedEventHandler handler = m_PropertyChanged;
 
-         if ((func != null))
+         if ((handler != null))
          {
-            func(value0, value1);
+            handler(sender, e);
          }
       }
 
@@ -102,16 +102,16 @@ namespace ManagedUI.Interop
          }
       }
 
-      protected virtual void raise_ErrorsChanged(Object value0, DataErrorsChangedEventArgs value1)
+      protected virtual void raise_ErrorsChanged(Object sender, DataErrorsChangedEventArgs e)
       {
       // Make a temporary copy of the event to avoid possibility of
       // a race condition if the last subscriber unsubscribes
       // immediately after the null check and before the event is raised.
-         EventHandler<DataErrorsChangedEventArgs> func = m_ErrorsChanged;
+         EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChanged;
 
-         if ((func != null))
+         if ((handler != null))
          {
-            func(value0, value1);
+            handler(sender, e);
          }
       }
 
