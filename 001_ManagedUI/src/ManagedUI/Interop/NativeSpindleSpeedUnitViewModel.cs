@@ -47,13 +47,13 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // Delegate.Combine builds a new delegate, so a raise already running keeps the list it
       // copied.
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
@@ -70,7 +70,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
@@ -79,13 +79,13 @@ public partial class NativeSpindleSpeedUnitViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
@@ -100,14 +100,14 @@ public partial class NativeSpindleSpeedUnitViewModel :
 
   public void RaiseErrorsChanged(string propertyName)
   {
-    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   string IDataErrorInfo.Error => string.Empty;
 
   string IDataErrorInfo.this[string propertyName] => string.Empty;
 
-  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
 
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
@@ -121,7 +121,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
       IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* originalPtr = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
       // Keeps this object, and with it the handle, reachable until the native pointer has been
       // read.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return originalPtr;
     }
   }
@@ -131,8 +131,8 @@ public partial class NativeSpindleSpeedUnitViewModel :
     // A destroyer already present in the invocation list is not added again, so each runs at most
     // once per registration.
     if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
-      this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
-    GC.KeepAlive((object) this);
+      this.m_PropertyDestroyer = (Action) Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -145,7 +145,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
     this.m_IsDisposed = true;
     if (this.m_PropertyDestroyer != null)
       this.m_PropertyDestroyer();
-    this.m_PropertyDestroyer = (Action) null;
+    this.m_PropertyDestroyer = null;
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -178,7 +178,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -15,7 +15,7 @@ public sealed partial class NativeValuesObserver : IDisposable
     this.pPtr = (NativeLayout.NativeValuesObserverRecord*) NativeMethods.NewObserverRecord(proxy);
   }
 
-  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 
   [SpecialName]
@@ -24,14 +24,14 @@ public sealed partial class NativeValuesObserver : IDisposable
     // pPtr points at a block whose first field holds the observer proxy pointer; that pointer is
     // read and returned without being taken over.
     ValuesObserverProxy* observer = *(ValuesObserverProxy**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return observer;
   }
 
   public unsafe void reset()
   {
-    NativeMethods.ResetValuesObserver((void*) this.pPtr);
-    GC.KeepAlive((object) this);
+    NativeMethods.ResetValuesObserver(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -51,7 +51,7 @@ public sealed partial class NativeValuesObserver : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -45,13 +45,13 @@ public partial class NativeViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
@@ -67,7 +67,7 @@ public partial class NativeViewModel :
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
@@ -76,13 +76,13 @@ public partial class NativeViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
@@ -98,14 +98,14 @@ public partial class NativeViewModel :
 
   public void RaiseErrorsChanged(string propertyName)
   {
-    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   string IDataErrorInfo.Error => string.Empty;
 
   string IDataErrorInfo.this[string propertyName] => string.Empty;
 
-  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
 
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
@@ -118,7 +118,7 @@ public partial class NativeViewModel :
       NativeFeedRateUnitValue* originalPtr = this.m_spNativeModel.GetNativePointer();
       // Keeps this object alive until the pointer has been read, so the handle cannot be finalized
       // in the middle of the read.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return originalPtr;
     }
   }
@@ -133,7 +133,7 @@ public partial class NativeViewModel :
     this.m_IsDisposed = true;
     if (this.m_PropertyDestroyer != null)
       this.m_PropertyDestroyer();
-    this.m_PropertyDestroyer = (Action) null;
+    this.m_PropertyDestroyer = null;
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -165,7 +165,7 @@ public partial class NativeViewModel :
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

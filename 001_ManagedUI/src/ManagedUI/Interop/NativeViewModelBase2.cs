@@ -185,11 +185,11 @@ public partial class NativeViewModelBase2 : IViewModelBase, IDisposable
 			{
 				try
 				{
-					((IDisposable)m_spModelObserver).Dispose();
+					m_spModelObserver.Dispose();
 				}
 				finally
 				{
-					((IDisposable)m_spNativeModel).Dispose();
+					m_spNativeModel.Dispose();
 				}
 			}
 		}

@@ -219,13 +219,13 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
             {
                 try
                 {
-                    ((IDisposable)m_spModelObserver).Dispose();
+                    m_spModelObserver.Dispose();
                 }
                 finally
                 {
                     try
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                     finally
                     {

@@ -11,7 +11,7 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
     
     public unsafe NativeWrappingHandle(global::NativeLayout.NativeObservableSource* source)
     {
-        global::NativeLayout.NativeWrappingRecord* memory = ((global::NativeLayout.NativeWrappingRecord*)(global::Module1.@new(16ul)));
+        global::NativeLayout.NativeWrappingRecord* memory = global::Module1.@new(16ul);
         bool constructed = false;
         global::NativeLayout.NativeWrappingRecord* handle;
         try
@@ -30,7 +30,7 @@ public sealed partial class NativeWrappingHandle : global::System.IDisposable
         {
             if (!constructed)
             {
-                global::Module1.delete(((void*)(memory)), 16ul);
+                global::Module1.delete(memory, 16ul);
             }
         }
         pPtr = handle;
@@ -200,7 +200,7 @@ namespace ManagedUI.Interop
                 )
                 {
                     global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel arrayItem = arrayEnumerator.Current;
-                    global::System.IDisposable disposable = ((global::System.IDisposable)(arrayItem));
+                    global::System.IDisposable disposable = arrayItem;
                     if ((disposable != null))
                     {
                         disposable.Dispose();

@@ -120,7 +120,7 @@ namespace ManagedUI.Interop
         {
             // A null list means no destroyers yet; the check also avoids calling GetInvocationList
             // on null.
-            if (((object)(this.m_PropertyDestroyer) == null)
+            if ((this.m_PropertyDestroyer == null)
                         || (Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)) {
                 this.m_PropertyDestroyer = ((System.Action)(System.Delegate.Combine(this.m_PropertyDestroyer, destroyer)));
             }

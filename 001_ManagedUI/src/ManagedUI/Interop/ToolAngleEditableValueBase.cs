@@ -203,11 +203,11 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 				{
 					try
 					{
-						((IDisposable)m_spRecentValuesObserver).Dispose();
+						m_spRecentValuesObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spStandardValuesObserver).Dispose();
+						m_spStandardValuesObserver.Dispose();
 					}
 				}
 			}

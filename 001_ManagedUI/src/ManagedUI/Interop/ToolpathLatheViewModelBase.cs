@@ -146,11 +146,11 @@ namespace ManagedUI
 						// disposing the observer throws.
 						try
 						{
-							((System.IDisposable)this.m_spModelObserver).Dispose();
+							this.m_spModelObserver.Dispose();
 						}
 						finally
 						{
-							((System.IDisposable)this.m_spNativeModel).Dispose();
+							this.m_spNativeModel.Dispose();
 						}
 					}
 				}

@@ -114,7 +114,7 @@ namespace ManagedUI.Interop
         protected void RegisterPropertyDestroyer(System.Action destroyer)
         {
             // A null list is checked first so GetInvocationList is never called on null.
-            if (((object)(this.m_PropertyDestroyer) == null)
+            if ((this.m_PropertyDestroyer == null)
                         || (Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)) {
                 this.m_PropertyDestroyer = ((System.Action)(System.Delegate.Combine(this.m_PropertyDestroyer, destroyer)));
             }

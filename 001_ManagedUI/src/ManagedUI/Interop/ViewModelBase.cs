@@ -174,11 +174,11 @@ namespace ManagedUI.Interop
             {
                try
                {
-                  ((IDisposable)m_spModelObserver).Dispose();
+                  m_spModelObserver.Dispose();
                }
                finally
                {
-                  ((IDisposable)m_spNativeModel).Dispose();
+                  m_spNativeModel.Dispose();
                }
             }
          }
