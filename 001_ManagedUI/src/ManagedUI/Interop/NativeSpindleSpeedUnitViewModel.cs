@@ -118,11 +118,11 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // The pointer is owned by m_spNativeModel; callers must not use it after this view model is
       // disposed.
-      IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* originalPtr = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
+      IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* model = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
       // Keeps this object, and with it the handle, reachable until the native pointer has been
       // read.
       GC.KeepAlive(this);
-      return originalPtr;
+      return model;
     }
   }
 

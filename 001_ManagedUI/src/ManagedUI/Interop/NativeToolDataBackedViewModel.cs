@@ -163,9 +163,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-                IToolpathLatheToolData* __pModel = m_spNativeModel.GetModelPointer();
+                IToolpathLatheToolData* model = m_spNativeModel.GetModelPointer();
                 GC.KeepAlive(this);
-                return __pModel;
+                return model;
             }
         }
         #endregion //user api impl

@@ -115,11 +115,11 @@ public partial class NativeViewModel :
     get
     {
       // This is a non-owning pointer into m_spNativeModel, so it must not be used after Dispose.
-      NativeFeedRateUnitValue* originalPtr = this.m_spNativeModel.GetNativePointer();
+      NativeFeedRateUnitValue* model = this.m_spNativeModel.GetNativePointer();
       // Keeps this object alive until the pointer has been read, so the handle cannot be finalized
       // in the middle of the read.
       GC.KeepAlive(this);
-      return originalPtr;
+      return model;
     }
   }
 

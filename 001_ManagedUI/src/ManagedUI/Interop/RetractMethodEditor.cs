@@ -65,12 +65,12 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            var oldModel = m_AssignValueCommand;
+            var oldValue = m_AssignValueCommand;
             m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            if (oldModel as IDisposable != null)
+            if (oldValue as IDisposable != null)
             {
-                (oldModel as IDisposable).Dispose();
+                (oldValue as IDisposable).Dispose();
             }
         }
 

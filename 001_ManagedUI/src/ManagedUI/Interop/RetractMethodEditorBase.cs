@@ -93,13 +93,13 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            var oldModel = m_EnterKeyCommand;
+            var oldValue = m_EnterKeyCommand;
             m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Only commands that implement IDisposable are disposed; others are just dropped.
-            if (oldModel as IDisposable != null)
+            if (oldValue as IDisposable != null)
             {
-                (oldModel as IDisposable).Dispose();
+                (oldValue as IDisposable).Dispose();
             }
         }
 

@@ -369,10 +369,10 @@ namespace BriraTro.ViewModels
 			m_EnumOrientToolByCommand = null;
 			RaisePropertyChanged("EnumOrientToolByCommand");
 			// Commands that do not implement IDisposable are simply dropped.
-			IDisposable obj = command as IDisposable;
-			if (obj != null)
+			IDisposable disposable = command as IDisposable;
+			if (disposable != null)
 			{
-				obj.Dispose();
+				disposable.Dispose();
 			}
 			GC.KeepAlive(this);
 		}
