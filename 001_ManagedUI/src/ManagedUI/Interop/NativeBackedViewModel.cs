@@ -24,10 +24,10 @@ namespace ManagedUI.Interop
         #region fields
 
         private                                        PropertyChangedEventHandler
-                                                       m_resvPropertyChanged;
+                                                       m_PropertyChanged;
 
         private                                        EventHandler<DataErrorsChangedEventArgs>
-                                                       m_resvErrorsChanged;
+                                                       m_ErrorsChanged;
 
         protected readonly NativeToolSelectionModel    m_spNativeModel;
 
@@ -92,14 +92,14 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
         }
@@ -109,7 +109,7 @@ namespace ManagedUI.Interop
         {
             // Copies the delegate into a local first, so an unsubscribe on another thread cannot
             // null it between the check and the call.
-            var handler = m_resvPropertyChanged;
+            var handler = m_PropertyChanged;
             handler?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
@@ -122,14 +122,14 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
         }
@@ -138,7 +138,7 @@ namespace ManagedUI.Interop
         protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // Same local copy as for PropertyChanged, to guard against a concurrent unsubscribe.
-            var handler = m_resvErrorsChanged;
+            var handler = m_ErrorsChanged;
             handler?.Invoke(sender, e);
         }
         #endregion //notifications

@@ -24,10 +24,10 @@ namespace ManagedUI.Interop
         #region fields
 
         private                                        PropertyChangedEventHandler
-                                                       m_resvPropertyChanged;
+                                                       m_PropertyChanged;
 
         private                                        EventHandler<DataErrorsChangedEventArgs>
-                                                       m_resvErrorsChanged;
+                                                       m_ErrorsChanged;
 
         protected readonly NativeToolDataModel         m_spNativeModel;
 
@@ -91,14 +91,14 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
         }
@@ -108,7 +108,7 @@ namespace ManagedUI.Interop
         {
             // The null-conditional reads the field once, so a concurrent unsubscribe cannot cause
             // a null call.
-            m_resvPropertyChanged?.Invoke(sender, e);
+            m_PropertyChanged?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -120,14 +120,14 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
         }
@@ -135,7 +135,7 @@ namespace ManagedUI.Interop
         [SpecialName]
         protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            m_resvErrorsChanged?.Invoke(sender, e);
+            m_ErrorsChanged?.Invoke(sender, e);
         }
         #endregion //notifications
 

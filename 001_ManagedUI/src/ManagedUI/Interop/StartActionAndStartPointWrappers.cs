@@ -339,8 +339,8 @@ namespace ManagedUI.Interop
         private ICommand m_EnterKeyCommand;
         private ICommand m_DeleteCommand;
         private StartAction m_Value;
-        private ObservableCollection<StartAction> m_spStandardValues;
-        private ObservableCollection<StartAction> m_spRecentValues;
+        private ObservableCollection<StartAction> m_StandardValues;
+        private ObservableCollection<StartAction> m_RecentValues;
         private readonly StartActionValuesObserver m_spStandardValuesObserver;
         private readonly StartActionValuesObserver m_spRecentValuesObserver;
 
@@ -352,8 +352,8 @@ namespace ManagedUI.Interop
         {
             m_spStandardValuesObserver = new StartActionValuesObserver(m_pModelProxy);
             m_spRecentValuesObserver = new StartActionValuesObserver(m_pModelProxy);
-            m_spStandardValues = new ObservableCollection<StartAction>();
-            m_spRecentValues = new ObservableCollection<StartAction>();
+            m_StandardValues = new ObservableCollection<StartAction>();
+            m_RecentValues = new ObservableCollection<StartAction>();
             RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
         }
 
@@ -475,8 +475,8 @@ namespace ManagedUI.Interop
         [Category("EditableValue")]
         public ObservableCollection<StartAction> StandardValues
         {
-            get { return m_spStandardValues; }
-            set { m_spStandardValues = value; }
+            get { return m_StandardValues; }
+            set { m_StandardValues = value; }
         }
 
         [Category("EditableValue")]
@@ -496,8 +496,8 @@ namespace ManagedUI.Interop
         [Category("EditableValue")]
         public ObservableCollection<StartAction> RecentValues
         {
-            get { return m_spRecentValues; }
-            set { m_spRecentValues = value; }
+            get { return m_RecentValues; }
+            set { m_RecentValues = value; }
         }
 
         protected virtual string DebuggerDisplay
