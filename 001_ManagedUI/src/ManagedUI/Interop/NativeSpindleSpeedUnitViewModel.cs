@@ -138,7 +138,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
   /// <summary>
   /// Runs the registered property destroyers once, while the native model is still held.
   /// </summary>
-  private void ReleaseNativeModel()
+  private void ReleaseModel()
   {
     if (this.m_IsDisposed)
       return;
@@ -159,7 +159,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // The nested finally blocks make sure the observer and then the native handle are disposed
       // even if an earlier step throws.
-      this.ReleaseNativeModel();
+      this.ReleaseModel();
     }
     finally
     {

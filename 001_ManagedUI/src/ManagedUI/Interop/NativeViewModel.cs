@@ -126,7 +126,7 @@ public partial class NativeViewModel :
   /// <summary>
   /// Runs the registered property destroyers once, while the native model is still held.
   /// </summary>
-  private void ReleaseNativeModel()
+  private void ReleaseModel()
   {
     if (this.m_IsDisposed)
       return;
@@ -147,7 +147,7 @@ public partial class NativeViewModel :
     {
       // Release order is the model first, then the observer, then the native handle, and each
       // later step runs even if an earlier one throws.
-      this.ReleaseNativeModel();
+      this.ReleaseModel();
     }
     finally
     {

@@ -129,7 +129,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Runs the registered property destroyers once, while the native model is still held.
 		/// </summary>
-		void ResetModelObservers()
+		void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -154,7 +154,7 @@ namespace ManagedUI.Interop
 				// can reach this object once its handle is gone.
 				try
 				{
-					ResetModelObservers();
+					ReleaseModel();
 				}
 				finally
 				{

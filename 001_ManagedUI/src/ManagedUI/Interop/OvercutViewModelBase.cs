@@ -13,8 +13,8 @@ public sealed partial class OvercutHandle : IDisposable
 		this.pPtr = (OvercutRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	unsafe public IToolpathLatheThreadOvercut* GetPointer()
 	{
@@ -41,9 +41,9 @@ public sealed partial class OvercutHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -63,8 +63,8 @@ public sealed partial class OvercutObserverHandle : IDisposable
 		this.pPtr = (OvercutObserverRecord*)NativeMethods.NewObserverRecord(proxy);
 	}
 
-	unsafe private void UnmanagedMemberPacker() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
-	private void MemberDestroyer() { this.UnmanagedMemberPacker(); }
+	unsafe private void DestroyHandle() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
+	private void FinalizeHandle() { this.DestroyHandle(); }
 
 	unsafe public void reset()
 	{
@@ -75,9 +75,9 @@ public sealed partial class OvercutObserverHandle : IDisposable
 	protected void Dispose (bool disposing)
 	{
 		if (disposing) {
-			this.UnmanagedMemberPacker ();
+			this.DestroyHandle ();
 		} else {
-			this.MemberDestroyer ();
+			this.FinalizeHandle ();
 		}
 	}
 	public void Dispose ()
@@ -206,7 +206,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Runs the registered property destroyers once, while the native model is still held.
 		/// </summary>
-		private void UnmanagedMemberPacker()
+		private void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -230,7 +230,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					UnmanagedMemberPacker();
+					ReleaseModel();
 				}
 				finally
 				{

@@ -191,7 +191,7 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 			try
 			{
 				// Native notifications are detached before the model they watch is released.
-				DisposeManagedResources();
+				ReleaseObservers();
 			}
 			finally
 			{
@@ -219,7 +219,7 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 		}
 	}
 
-	private unsafe void DisposeManagedResources()
+	private unsafe void ReleaseObservers()
 	{
 		if (m_IsDisposed)
 			return;
