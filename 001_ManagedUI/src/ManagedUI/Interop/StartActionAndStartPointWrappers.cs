@@ -604,9 +604,7 @@ namespace ManagedUI.Interop
         /// </summary>
         void OnAssignValueCommand(String value)
         {
-            // StartAction.Rough.GetType() is simply typeof(StartAction); the member used does not
-            // affect the result.
-            Value = (StartAction)Enum.Parse(StartAction.Rough.GetType(), value);
+            Value = (StartAction)Enum.Parse(typeof(StartAction), value);
         }
 
         /// <summary>

@@ -86,8 +86,7 @@ public class ToolAngleAssignableValue : ToolAngleEditableValueBase
 	/// </summary>
 	private void OnAssignValueCommand(string value)
 	{
-		// The member is used only to obtain the enum type.
-		Value = (BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod)Enum.Parse(((Enum)BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod.LeadingEdge).GetType(), value);
+		Value = (BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod)Enum.Parse(typeof(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod), value);
 		GC.KeepAlive(this);
 	}
 }
