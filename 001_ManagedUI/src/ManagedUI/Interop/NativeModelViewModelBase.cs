@@ -13,8 +13,8 @@ namespace ManagedUI.Interop
 	public partial class NativeModelViewModelBase : IViewModelBase, IDisposable
 	{
 		/// <summary>
-		/// The wrapped native feed-rate model; disposed last in Dispose, after the proxy and the
-		/// observer are released.
+		/// The wrapped native feed-rate model; disposed last in Dispose, after the property
+		/// destroyers have run and the observer is released.
 		/// </summary>
 		protected readonly NativeFeedRateTypeHandle m_spNativeModel;
 		protected unsafe IObservableModelProxy* m_pModelProxy;
@@ -147,9 +147,9 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// The model proxy is released before the observer and the native model, and
-					// the nested finally blocks still run the later steps if an earlier one
-					// throws.
+					// The property destroyers run before the observer and the native model are
+					// released, and the nested finally blocks still run the later steps if an
+					// earlier one throws.
 					ReleaseModel();
 				}
 				finally

@@ -145,8 +145,8 @@ public partial class NativeViewModel :
       return;
     try
     {
-      // Release order is the model first, then the observer, then the native handle, and each
-      // later step runs even if an earlier one throws.
+      // The property destroyers run first, then the observer and the native handle are released,
+      // and each later step runs even if an earlier one throws.
       this.ReleaseModel();
     }
     finally

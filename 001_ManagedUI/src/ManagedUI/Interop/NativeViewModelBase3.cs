@@ -150,8 +150,8 @@ namespace ManagedUI.Interop
 			// path does nothing here because those members may already be finalized.
 			if (disposing)
 			{
-				// Observers are reset before the handles are disposed, so no native notification
-				// can reach this object once its handle is gone.
+				// The property destroyers run before the observer and the native handle are
+				// disposed, while the model they read is still held.
 				try
 				{
 					ReleaseModel();

@@ -151,7 +151,7 @@ public partial class ObservableViewModelBase : ManagedUI.Interop.IViewModelBase,
     
 #pragma warning disable HAA0303
     /// <summary>
-    /// Stays null unless it is set somewhere other than this class's shown members.
+    /// The host model's observable proxy; the constructor sets it.
     /// </summary>
     protected unsafe IObservableModelProxy* m_pModelProxy = null;
     

@@ -136,7 +136,7 @@ namespace ManagedUI.Interop
         #region Members
 
         /// <summary>
-        /// Set by each Destroy...Property method and never cleared in the code shown here.
+        /// Set by each Destroy...Property method and never cleared in this class.
         /// </summary>
         protected bool m_InPropertyDestroyer = false;		// Indicates that a property is being destroyed, cause's property change notification to be processed differently
 

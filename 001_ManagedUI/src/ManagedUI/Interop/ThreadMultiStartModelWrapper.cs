@@ -236,7 +236,7 @@ namespace ManagedUI.Interop
         }
 
         /// <summary>
-        /// The order is model release, then observer, then native model. Each nested finally makes
+        /// The order is ReleaseModel, then observer, then native model. Each nested finally makes
         /// the later steps run even if an earlier one throws. The observer goes before the model it
         /// watches.
         /// </summary>

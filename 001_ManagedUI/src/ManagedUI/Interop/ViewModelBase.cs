@@ -161,8 +161,8 @@ namespace ManagedUI.Interop
       /// </summary>
       protected virtual void Dispose(bool disposing)
       {
-         // The model is released first, then the observer is disposed, then the native handle is
-         // disposed last, so neither the model nor the observer outlives the handle it uses. Each
+         // The property destroyers run first, then the observer is disposed, then the native
+         // handle is disposed last, so the observer never outlives the handle it watches. Each
          // step runs even if the previous one throws.
          if (disposing)
          {
