@@ -24,10 +24,10 @@ namespace ManagedUI.Interop
         #region fields
 
         private                                        PropertyChangedEventHandler
-                                                       m_resvPropertyChanged;
+                                                       m_PropertyChanged;
 
         private                                        EventHandler<DataErrorsChangedEventArgs>
-                                                       m_resvErrorsChanged;
+                                                       m_ErrorsChanged;
 
         protected readonly NativeToolSelectionModel    m_spNativeModel;
 
@@ -92,25 +92,25 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copies the delegate into a local first, so an unsubscribe on another thread cannot
             // null it between the check and the call.
-            var __t = m_resvPropertyChanged;
-            __t?.Invoke(value0, value1);
+            var handler = m_PropertyChanged;
+            handler?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -122,24 +122,24 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // Same local copy as for PropertyChanged, to guard against a concurrent unsubscribe.
-            var __t = m_resvErrorsChanged;
-            __t?.Invoke(value0, value1);
+            var handler = m_ErrorsChanged;
+            handler?.Invoke(sender, e);
         }
         #endregion //notifications
 

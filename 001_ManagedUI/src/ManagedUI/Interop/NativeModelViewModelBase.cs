@@ -13,8 +13,8 @@ namespace ManagedUI.Interop
 	public partial class NativeModelViewModelBase : IViewModelBase, IDisposable
 	{
 		/// <summary>
-		/// The wrapped native feed-rate model; disposed last in Dispose, after the proxy and the
-		/// observer are released.
+		/// The wrapped native feed-rate model; disposed last in Dispose, after the property
+		/// destroyers have run and the observer is released.
 		/// </summary>
 		protected readonly NativeFeedRateTypeHandle m_spNativeModel;
 		protected unsafe IObservableModelProxy* m_pModelProxy;
@@ -40,11 +40,11 @@ namespace ManagedUI.Interop
 		/// Copying the delegate to a local first means a handler removed on another thread between
 		/// the null check and the call does not cause a null dereference.
 		/// </summary>
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			var handler = this.PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(String propertyName)
@@ -59,11 +59,11 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			var handler = this.ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(String propertyName)
@@ -147,9 +147,9 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					// The model proxy is released before the observer and the native model, and
-					// the nested finally blocks still run the later steps if an earlier one
-					// throws.
+					// The property destroyers run before the observer and the native model are
+					// released, and the nested finally blocks still run the later steps if an
+					// earlier one throws.
 					ReleaseModel();
 				}
 				finally

@@ -47,30 +47,30 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // Delegate.Combine builds a new delegate, so a raise already running keeps the list it
       // copied.
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
   [SpecialName]
-  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
   {
     // The handler is copied to a local first so a concurrent remove cannot make it null between
     // the check and the call.
     PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
     if (propertyChanged == null)
       return;
-    propertyChanged(value0, value1);
+    propertyChanged(sender, e);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
@@ -79,35 +79,35 @@ public partial class NativeSpindleSpeedUnitViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
   [SpecialName]
-  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
   {
     EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
     if (errorsChanged == null)
       return;
-    errorsChanged(value0, value1);
+    errorsChanged(sender, e);
   }
 
   public void RaiseErrorsChanged(string propertyName)
   {
-    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   string IDataErrorInfo.Error => string.Empty;
 
   string IDataErrorInfo.this[string propertyName] => string.Empty;
 
-  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
 
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
@@ -118,11 +118,11 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // The pointer is owned by m_spNativeModel; callers must not use it after this view model is
       // disposed.
-      IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* originalPtr = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
+      IToolpathLatheFeedsAndSpeeds.IEditableSpindleSpeedUnit* model = this.m_spNativeModel.GetEditableSpindleSpeedUnit();
       // Keeps this object, and with it the handle, reachable until the native pointer has been
       // read.
-      GC.KeepAlive((object) this);
-      return originalPtr;
+      GC.KeepAlive(this);
+      return model;
     }
   }
 
@@ -131,21 +131,21 @@ public partial class NativeSpindleSpeedUnitViewModel :
     // A destroyer already present in the invocation list is not added again, so each runs at most
     // once per registration.
     if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
-      this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
-    GC.KeepAlive((object) this);
+      this.m_PropertyDestroyer = (Action) Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
   /// Runs the registered property destroyers once, while the native model is still held.
   /// </summary>
-  private void ReleaseNativeModel()
+  private void ReleaseModel()
   {
     if (this.m_IsDisposed)
       return;
     this.m_IsDisposed = true;
     if (this.m_PropertyDestroyer != null)
       this.m_PropertyDestroyer();
-    this.m_PropertyDestroyer = (Action) null;
+    this.m_PropertyDestroyer = null;
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -159,7 +159,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
     {
       // The nested finally blocks make sure the observer and then the native handle are disposed
       // even if an earlier step throws.
-      this.ReleaseNativeModel();
+      this.ReleaseModel();
     }
     finally
     {
@@ -178,7 +178,7 @@ public partial class NativeSpindleSpeedUnitViewModel :
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

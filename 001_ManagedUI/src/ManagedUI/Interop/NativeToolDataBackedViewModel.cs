@@ -24,10 +24,10 @@ namespace ManagedUI.Interop
         #region fields
 
         private                                        PropertyChangedEventHandler
-                                                       m_resvPropertyChanged;
+                                                       m_PropertyChanged;
 
         private                                        EventHandler<DataErrorsChangedEventArgs>
-                                                       m_resvErrorsChanged;
+                                                       m_ErrorsChanged;
 
         protected readonly NativeToolDataModel         m_spNativeModel;
 
@@ -91,24 +91,24 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvPropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_resvPropertyChanged, value);
+                m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_PropertyChanged, value);
                 GC.KeepAlive(this);
             }
         }
 
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // The null-conditional reads the field once, so a concurrent unsubscribe cannot cause
             // a null call.
-            m_resvPropertyChanged?.Invoke(value0, value1);
+            m_PropertyChanged?.Invoke(sender, e);
         }
         public virtual void RaisePropertyChanged(string propertyName)
         {
@@ -120,22 +120,22 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m_resvErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_resvErrorsChanged, value);
+                m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChanged, value);
                 GC.KeepAlive(this);
             }
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            m_resvErrorsChanged?.Invoke(value0, value1);
+            m_ErrorsChanged?.Invoke(sender, e);
         }
         #endregion //notifications
 
@@ -163,9 +163,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-                IToolpathLatheToolData* __pModel = m_spNativeModel.GetModelPointer();
+                IToolpathLatheToolData* model = m_spNativeModel.GetModelPointer();
                 GC.KeepAlive(this);
-                return __pModel;
+                return model;
             }
         }
         #endregion //user api impl

@@ -45,29 +45,29 @@ public partial class NativeViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_PropertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
   [SpecialName]
-  protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+  protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
   {
     // Copying the handler to a local protects the call from a concurrent unsubscribe.
     PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
     if (propertyChanged == null)
       return;
-    propertyChanged(value0, value1);
+    propertyChanged(sender, e);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-    this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors { [return: MarshalAs(UnmanagedType.U1)] get; }
@@ -76,36 +76,36 @@ public partial class NativeViewModel :
   {
     [MethodImpl(MethodImplOptions.Synchronized)] add
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
     [MethodImpl(MethodImplOptions.Synchronized)] remove
     {
-      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChangedHandler, (Delegate) value);
-      GC.KeepAlive((object) this);
+      this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChangedHandler, value);
+      GC.KeepAlive(this);
     }
   }
 
   [SpecialName]
-  protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+  protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
   {
     // The same local-copy rule as for PropertyChanged applies here.
     EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
     if (errorsChanged == null)
       return;
-    errorsChanged(value0, value1);
+    errorsChanged(sender, e);
   }
 
   public void RaiseErrorsChanged(string propertyName)
   {
-    this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   string IDataErrorInfo.Error => string.Empty;
 
   string IDataErrorInfo.this[string propertyName] => string.Empty;
 
-  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => (System.Collections.IEnumerable) null;
+  System.Collections.IEnumerable INotifyDataErrorInfo.GetErrors(string propertyName) => null;
 
   public bool IsInvalid { [return: MarshalAs(UnmanagedType.U1)] get; }
 
@@ -115,25 +115,25 @@ public partial class NativeViewModel :
     get
     {
       // This is a non-owning pointer into m_spNativeModel, so it must not be used after Dispose.
-      NativeFeedRateUnitValue* originalPtr = this.m_spNativeModel.GetNativePointer();
+      NativeFeedRateUnitValue* model = this.m_spNativeModel.GetNativePointer();
       // Keeps this object alive until the pointer has been read, so the handle cannot be finalized
       // in the middle of the read.
-      GC.KeepAlive((object) this);
-      return originalPtr;
+      GC.KeepAlive(this);
+      return model;
     }
   }
 
   /// <summary>
   /// Runs the registered property destroyers once, while the native model is still held.
   /// </summary>
-  private void ReleaseNativeModel()
+  private void ReleaseModel()
   {
     if (this.m_IsDisposed)
       return;
     this.m_IsDisposed = true;
     if (this.m_PropertyDestroyer != null)
       this.m_PropertyDestroyer();
-    this.m_PropertyDestroyer = (Action) null;
+    this.m_PropertyDestroyer = null;
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -145,9 +145,9 @@ public partial class NativeViewModel :
       return;
     try
     {
-      // Release order is the model first, then the observer, then the native handle, and each
-      // later step runs even if an earlier one throws.
-      this.ReleaseNativeModel();
+      // The property destroyers run first, then the observer and the native handle are released,
+      // and each later step runs even if an earlier one throws.
+      this.ReleaseModel();
     }
     finally
     {
@@ -165,7 +165,7 @@ public partial class NativeViewModel :
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

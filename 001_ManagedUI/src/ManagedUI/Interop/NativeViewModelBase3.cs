@@ -53,13 +53,13 @@ namespace ManagedUI.Interop
 		public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			// Copying the event into a local first means a handler that unsubscribes on another
 			// thread between the null check and the call cannot cause a null reference.
 			var handler = PropertyChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		/// <summary>
@@ -82,13 +82,13 @@ namespace ManagedUI.Interop
 		public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
 		{
 			// Same local copy as for PropertyChanged, so the null check and the invocation see the
 			// same delegate list.
 			var handler = ErrorsChanged;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)
@@ -129,7 +129,7 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Runs the registered property destroyers once, while the native model is still held.
 		/// </summary>
-		void ResetModelObservers()
+		void ReleaseModel()
 		{
 			if (!m_IsDisposed)
 			{
@@ -150,11 +150,11 @@ namespace ManagedUI.Interop
 			// path does nothing here because those members may already be finalized.
 			if (disposing)
 			{
-				// Observers are reset before the handles are disposed, so no native notification
-				// can reach this object once its handle is gone.
+				// The property destroyers run before the observer and the native handle are
+				// disposed, while the model they read is still held.
 				try
 				{
-					ResetModelObservers();
+					ReleaseModel();
 				}
 				finally
 				{

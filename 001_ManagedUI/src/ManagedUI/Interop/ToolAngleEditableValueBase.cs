@@ -191,7 +191,7 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 			try
 			{
 				// Native notifications are detached before the model they watch is released.
-				DisposeManagedResources();
+				ReleaseObservers();
 			}
 			finally
 			{
@@ -203,11 +203,11 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 				{
 					try
 					{
-						((IDisposable)m_spRecentValuesObserver).Dispose();
+						m_spRecentValuesObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spStandardValuesObserver).Dispose();
+						m_spStandardValuesObserver.Dispose();
 					}
 				}
 			}
@@ -219,7 +219,7 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 		}
 	}
 
-	private unsafe void DisposeManagedResources()
+	private unsafe void ReleaseObservers()
 	{
 		if (m_IsDisposed)
 			return;
