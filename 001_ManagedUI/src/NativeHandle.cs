@@ -20,38 +20,38 @@ public sealed partial class NativeHandle : IDisposable
     {
         // This receives whatever CreateRecord returns. It is null when the native allocation
         // failed.
-        NativeLayout.NativeRecord* __pResult0;
+        NativeLayout.NativeRecord* record;
 
         // The native object is 16 bytes, allocated through the native module's operator new and
         // then constructed in place by CreateRecord.
-        var __pAllocation0 = (NativeLayout.NativeRecord*)NativeModule.@new(16ul);
-        var __fail = false;
+        var memory = (NativeLayout.NativeRecord*)NativeModule.@new(16ul);
+        var constructed = false;
 
         try
         {
             // A null allocation skips construction, and pPtr ends up null, so get and reset must
             // not be called on such an instance.
-            if (__pAllocation0 != null)
+            if (memory != null)
             {
-                __pResult0 = NativeModule.CreateRecord(__pAllocation0, target);
-                __fail = true;
+                record = NativeModule.CreateRecord(memory, target);
+                constructed = true;
             }
             else
             {
-                __pResult0 = null;
-                __fail = true;
+                record = null;
+                constructed = true;
             }
         }
         finally
         {
-            if (!__fail)
+            if (!constructed)
             {
                 // The size passed here must match the 16 bytes given to operator new above.
-                NativeModule.delete((void*)__pAllocation0, 16ul);
+                NativeModule.delete(memory, 16ul);
             }
         }
 
-        pPtr = __pResult0;
+        pPtr = record;
     }
 
     /// <summary>

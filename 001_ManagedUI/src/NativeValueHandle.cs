@@ -9,34 +9,34 @@ public sealed partial class NativeValueHandle : IDisposable
 {
   private unsafe NativeLayout.NativeValueRecord* pPtr;
 
-  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 
   public unsafe NativeValueHandle(NativeBlock* block)
   {
     // Allocates 16 bytes of native storage for the handle record before it is constructed.
-    NativeValueRecord* pPtr1 = (NativeValueRecord*) NativeMethods.@new(16UL);
-    bool flag = false;
+    NativeValueRecord* memory = (NativeValueRecord*) NativeMethods.@new(16UL);
+    bool constructed = false;
     try
     {
       // When the allocation returns null, pPtr is left null, so the other members would
       // dereference null.
-      if (pPtr1 != null)
+      if (memory != null)
       {
-        this.pPtr = NativeMethods.ConstructValueHandle((void*) pPtr1, (void*) block);
-        flag = true;
+        this.pPtr = NativeMethods.ConstructValueHandle(memory, block);
+        constructed = true;
       }
       else
       {
-        this.pPtr = (NativeValueRecord*) null;
-        flag = true;
+        this.pPtr = null;
+        constructed = true;
       }
     }
     finally
     {
       // If construction throws, the raw 16-byte block is freed here so that it does not leak.
-      if (!flag)
-        NativeMethods.delete((void*) pPtr1, 16UL);
+      if (!constructed)
+        NativeMethods.delete(memory, 16UL);
     }
   }
 
@@ -45,14 +45,14 @@ public sealed partial class NativeValueHandle : IDisposable
     // The first field of the record is the target block pointer, which is returned without taking
     // ownership.
     NativeBlock* target = *(NativeBlock**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return target;
   }
 
   public unsafe void reset()
   {
-    NativeMethods.ResetValueHandle((void*) this.pPtr);
-    GC.KeepAlive((object) this);
+    NativeMethods.ResetValueHandle(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -72,7 +72,7 @@ public sealed partial class NativeValueHandle : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }
