@@ -14,14 +14,14 @@ public sealed partial class FeedRateUnitValueHandle : IDisposable
     this.pPtr = (NativeLayout.NativeValue*) NativeMethods.NewModelRecord((IObservableModelProxy*) model);
   }
 
-  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 
   public unsafe NativeFeedRateUnitValue* GetNativePointer()
   {
     // The first field at pPtr holds the model pointer; the handle keeps ownership of it.
     NativeFeedRateUnitValue* model = *(NativeFeedRateUnitValue**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return model;
   }
 
@@ -30,14 +30,14 @@ public sealed partial class FeedRateUnitValueHandle : IDisposable
   {
     // Reads the same pointer as GetNativePointer.
     NativeFeedRateUnitValue* model = *(NativeFeedRateUnitValue**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return model;
   }
 
   public unsafe void reset()
   {
-    NativeMethods.ResetNativeModel((void*) this.pPtr);
-    GC.KeepAlive((object) this);
+    NativeMethods.ResetNativeModel(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -57,7 +57,7 @@ public sealed partial class FeedRateUnitValueHandle : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -13,15 +13,15 @@ public sealed partial class FeedRateUnitValueObserver : IDisposable
     this.pPtr = (NativeLayout.FeedRateUnitValueObserverRecord*) NativeMethods.NewObserverRecord(proxy);
   }
 
-  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord((void*) this.pPtr); this.pPtr = null; }
+  private unsafe void ReleasePointer() { NativeMethods.DeleteRecord(this.pPtr); this.pPtr = null; }
   private void FinalizePointer() { this.ReleasePointer(); }
 
   public unsafe void reset()
   {
     // Resets the native observer through the raw pointer; the call does not check whether the
     // handle was disposed.
-    NativeMethods.ResetModelObserver((void*) this.pPtr);
-    GC.KeepAlive((object) this);
+    NativeMethods.ResetModelObserver(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -42,7 +42,7 @@ public sealed partial class FeedRateUnitValueObserver : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

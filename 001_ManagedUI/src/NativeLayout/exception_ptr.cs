@@ -10,7 +10,7 @@ namespace NativeLayout
 
 		public static unsafe void DestroyException(exception_ptr* exception)
 		{
-			NativeMethods.__ExceptionPtrDestroy((void*)exception);
+			NativeMethods.__ExceptionPtrDestroy(exception);
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace msclr
 			{
 				// There is no null check or reset after freeing, so a second Dispose call passes
 				// the same pointer to Free again.
-				NativeMethods.Free((void*)this._ptr);
+				NativeMethods.Free(this._ptr);
 				// Keeps this object reachable until the native free returns, so the finalizer
 				// cannot run during the call.
 				System.GC.KeepAlive(this);
