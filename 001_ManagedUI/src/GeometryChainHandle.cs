@@ -16,21 +16,20 @@ public sealed partial class GeometryChainHandle : IDisposable
 
     public unsafe IToolpathLatheBAxisGeometryChain* GetChainPointer()
     {
-        // The first eight bytes of the native chain hold the interface pointer, so it is read as a
-        // 64-bit value.
-        long result = *(long*)pPtr;
+        // The first field of the native chain holds the interface pointer.
+        IToolpathLatheBAxisGeometryChain* result = *(IToolpathLatheBAxisGeometryChain**)pPtr;
         // Keeps this wrapper reachable until the read is done, so the finalizer cannot free the
         // chain mid-read.
         GC.KeepAlive(this);
-        return (IToolpathLatheBAxisGeometryChain*)result;
+        return result;
     }
 
     [SpecialName]
     public unsafe IToolpathLatheBAxisGeometryChain* op_MemberSelection()
     {
-        long result = *(long*)pPtr;
+        IToolpathLatheBAxisGeometryChain* result = *(IToolpathLatheBAxisGeometryChain**)pPtr;
         GC.KeepAlive(this);
-        return (IToolpathLatheBAxisGeometryChain*)result;
+        return result;
     }
 
     public unsafe void reset()

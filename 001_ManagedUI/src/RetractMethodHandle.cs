@@ -18,9 +18,8 @@ public sealed partial class RetractMethodHandle
 
 	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* GetNativeMethod()
 	{
-		// Dereferences the record's first 8 bytes as the method pointer. This assumes a 64-bit
-		// process.
-		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = (IToolpathLatheThreadRetractMotion.IEditableRetractMethod*)(nint)(*(long*)pPtr);
+		// Dereferences the record's first field as the method pointer.
+		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = *(IToolpathLatheThreadRetractMotion.IEditableRetractMethod**)pPtr;
 		// Prevents the handle from being finalized while the pointer is being read.
 		GC.KeepAlive(this);
 		return ptr;
@@ -30,7 +29,7 @@ public sealed partial class RetractMethodHandle
 	public unsafe IToolpathLatheThreadRetractMotion.IEditableRetractMethod* op_MemberSelection()
 	{
 		// Identical to GetNativeMethod.
-		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = (IToolpathLatheThreadRetractMotion.IEditableRetractMethod*)(nint)(*(long*)pPtr);
+		IToolpathLatheThreadRetractMotion.IEditableRetractMethod* ptr = *(IToolpathLatheThreadRetractMotion.IEditableRetractMethod**)pPtr;
 		GC.KeepAlive(this);
 		return ptr;
 	}

@@ -20,8 +20,8 @@ public sealed partial class RetractMethodValuesObserver
 	[SpecialName]
 	public unsafe RetractSettingsModel* op_MemberSelection()
 	{
-		// Treats the record's first 8 bytes as the model pointer, which requires 64-bit pointers.
-		RetractSettingsModel* ptr = (RetractSettingsModel*)(nint)(*(long*)pPtr);
+		// Treats the record's first field as the model pointer.
+		RetractSettingsModel* ptr = *(RetractSettingsModel**)pPtr;
 		// Stops the handle from being finalized before the read completes.
 		GC.KeepAlive(this);
 		return ptr;

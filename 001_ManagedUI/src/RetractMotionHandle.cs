@@ -18,9 +18,8 @@ public sealed partial class RetractMotionHandle
 
 	public unsafe IToolpathLatheThreadRetractMotion* GetNative()
 	{
-		// Reads the first 8 bytes of the record as the interface pointer. This relies on 64-bit
-		// pointers.
-		IToolpathLatheThreadRetractMotion* ptr = (IToolpathLatheThreadRetractMotion*)(nint)(*(long*)pPtr);
+		// Reads the first field of the record as the interface pointer.
+		IToolpathLatheThreadRetractMotion* ptr = *(IToolpathLatheThreadRetractMotion**)pPtr;
 		// Keeps the handle alive until the read is done, so finalization cannot free the record
 		// mid-read.
 		GC.KeepAlive(this);
@@ -31,7 +30,7 @@ public sealed partial class RetractMotionHandle
 	public unsafe IToolpathLatheThreadRetractMotion* op_MemberSelection()
 	{
 		// Same read as GetNative.
-		IToolpathLatheThreadRetractMotion* ptr = (IToolpathLatheThreadRetractMotion*)(nint)(*(long*)pPtr);
+		IToolpathLatheThreadRetractMotion* ptr = *(IToolpathLatheThreadRetractMotion**)pPtr;
 		GC.KeepAlive(this);
 		return ptr;
 	}

@@ -21,10 +21,10 @@ public sealed partial class ToolAngleControlMethodHandle : IDisposable
 
     public unsafe IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* get()
     {
-        // The first 8 bytes at pPtr hold the interface pointer.
-        long res = *(long*)pPtr;
+        // The first field at pPtr holds the interface pointer.
+        IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod* result = *(IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod**)pPtr;
         GC.KeepAlive(this);
-        return (IToolpathLatheBAxisBasicMotionControl.IEditableToolAngleControlMethod*)res;
+        return result;
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -19,8 +19,8 @@ public sealed partial class ToolAngleValuesObserver : IDisposable
 	[SpecialName]
 	public unsafe NativeMemberTarget* op_MemberSelection()
 	{
-		// The first eight bytes at pPtr hold the target address, so this assumes a 64-bit process.
-		NativeMemberTarget* result = (NativeMemberTarget*)(*(long*)pPtr);
+		// The first field at pPtr holds the target address.
+		NativeMemberTarget* result = *(NativeMemberTarget**)pPtr;
 		GC.KeepAlive(this);
 		return result;
 	}

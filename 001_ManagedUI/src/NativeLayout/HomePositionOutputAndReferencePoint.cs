@@ -40,9 +40,8 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     {
         try
         {
-            // The first eight bytes of the storage are read as the object pointer, so this assumes
-            // a 64-bit process; a 32-bit build would read past the pointer field.
-            return (ManagedUI.Interop.CollectionObserver*)*(long*)this.pPtr;
+            // The first field of the storage is read as the object pointer.
+            return *(ManagedUI.Interop.CollectionObserver**)this.pPtr;
         }
         finally
         {
@@ -57,7 +56,7 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     {
         try
         {
-            return (ManagedUI.Interop.CollectionObserver*)*(long*)this.pPtr;
+            return *(ManagedUI.Interop.CollectionObserver**)this.pPtr;
         }
         finally
         {
@@ -122,9 +121,9 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
     {
         try
         {
-            // Same 64-bit layout rule as the other handles: the first long of the storage is taken
-            // as the home-position interface pointer.
-            return (IToolpathLatheHomePosition*)*(long*)this.pPtr;
+            // Same layout rule as the other handles: the first field of the storage is taken as
+            // the home-position interface pointer.
+            return *(IToolpathLatheHomePosition**)this.pPtr;
         }
         finally
         {
@@ -137,7 +136,7 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
     {
         try
         {
-            return (IToolpathLatheHomePosition*)*(long*)this.pPtr;
+            return *(IToolpathLatheHomePosition**)this.pPtr;
         }
         finally
         {
@@ -242,9 +241,8 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
     {
         try
         {
-            // Reads the output interface pointer from the first long of the storage; it is only
-            // valid in a 64-bit process.
-            return (IToolpathLatheOutput*)*(long*)this.pPtr;
+            // Reads the output interface pointer from the first field of the storage.
+            return *(IToolpathLatheOutput**)this.pPtr;
         }
         finally
         {
@@ -257,7 +255,7 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
     {
         try
         {
-            return (IToolpathLatheOutput*)*(long*)this.pPtr;
+            return *(IToolpathLatheOutput**)this.pPtr;
         }
         finally
         {
@@ -358,9 +356,9 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
     {
         try
         {
-            // Reads the reference-point interface pointer from the first long of the storage,
-            // under the same 64-bit assumption as the other handles.
-            return (IToolpathLatheReferencePoint*)*(long*)this.pPtr;
+            // Reads the reference-point interface pointer from the first field of the storage,
+            // under the same layout rule as the other handles.
+            return *(IToolpathLatheReferencePoint**)this.pPtr;
         }
         finally
         {
@@ -373,7 +371,7 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
     {
         try
         {
-            return (IToolpathLatheReferencePoint*)*(long*)this.pPtr;
+            return *(IToolpathLatheReferencePoint**)this.pPtr;
         }
         finally
         {
