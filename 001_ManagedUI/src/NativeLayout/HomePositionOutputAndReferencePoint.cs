@@ -496,9 +496,9 @@ namespace ManagedUI.Interop
         /// raising a no-op when there are no subscribers.
         /// </summary>
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            this.m_PropertyChangedHandler?.Invoke(value0, value1);
+            this.m_PropertyChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
@@ -528,9 +528,9 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
-            this.m_ErrorsChangedHandler?.Invoke(value0, value1);
+            this.m_ErrorsChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
@@ -591,9 +591,9 @@ namespace ManagedUI.Interop
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChangedHandler;
         private System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            this.m_PropertyChangedHandler?.Invoke(value0, value1);
+            this.m_PropertyChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
@@ -619,9 +619,9 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
-            this.m_ErrorsChangedHandler?.Invoke(value0, value1);
+            this.m_ErrorsChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
@@ -717,9 +717,9 @@ namespace ManagedUI.Interop
             this.m_spCollectionObserver.reset();
             // Every item is disposed here; the as-cast lets items that are not IDisposable pass
             // through, and a null in the using statement is skipped.
-            foreach (BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel onDisposeIterator in this.ObservableItems)
+            foreach (BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel item in this.ObservableItems)
             {
-                using (onDisposeIterator as IDisposable) { }
+                using (item as IDisposable) { }
             }
             // The flag makes ReleaseNative run at most once even if Release is reached again.
             if (!this.m_IsDisposed)
@@ -749,7 +749,7 @@ namespace ManagedUI.Interop
             {
                 // The base Items list is the ObservableCollection passed to the constructor, so
                 // this cast holds for every instance built through that constructor.
-                return (ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel>)(object)base.Items;
+                return (ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel>)base.Items;
             }
         }
 
