@@ -28,7 +28,7 @@ public sealed partial class ContourModificationObserver : IDisposable
 	{
 		if (disposing)
 		{
-			// Only an explicit Dispose destroys; the finalizer only finalizes.
+			// An explicit Dispose destroys; the finalizer path finalizes, which destroys in turn.
 			DestroyPointer();
 		}
 		else

@@ -33,7 +33,7 @@ public sealed partial class CustomManagerObserver : IDisposable
     [HandleProcessCorruptedStateExceptions()]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        // Only a disposing call runs OnDestroy; the finalizer runs OnFinalize instead.
+        // A disposing call runs OnDestroy; the finalizer runs OnFinalize, which calls it.
         if (disposing)
         {
             OnDestroy();

@@ -38,7 +38,8 @@ public sealed partial class FeedRateTypeValuesObserver : IDisposable
 	{
 		if (disposing)
 		{
-			// An explicit Dispose destroys the pointer; the finalizer path only finalizes it.
+			// An explicit Dispose destroys the pointer; the finalizer path finalizes it, which destroys it
+			// too.
 			DestroyPointer();
 		}
 		else

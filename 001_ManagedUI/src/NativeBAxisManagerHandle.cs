@@ -35,7 +35,7 @@ public sealed partial class NativeBAxisManagerHandle : IDisposable
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
     {
-        // Only an explicit dispose runs DoDispose; finalization runs DoFinalize.
+        // An explicit dispose runs DoDispose; finalization runs DoFinalize, which calls it.
         if (isDisposing)
         {
             this.DoDispose();

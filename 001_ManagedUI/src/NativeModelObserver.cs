@@ -18,7 +18,7 @@ public sealed partial class NativeModelObserver : IDisposable
    }
 
    /// <summary>
-   /// DestroyNative runs only on explicit disposal; the finalizer uses FinalizeNative instead.
+   /// Explicit disposal runs DestroyNative; the finalizer uses FinalizeNative, which calls it.
    /// </summary>
    protected void Dispose(bool disposing)
    {

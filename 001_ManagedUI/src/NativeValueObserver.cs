@@ -24,7 +24,8 @@ public sealed partial class NativeValueObserver : IDisposable
    }
 
    /// <summary>
-   /// Explicit disposal destroys the native object, while the finalizer path only finalizes it.
+   /// Explicit disposal destroys the native object; the finalizer path finalizes it, which destroys it
+   /// too.
    /// </summary>
    protected void Dispose(bool disposing)
    {

@@ -51,8 +51,8 @@ public sealed partial class BasicMotionControlHandle : IDisposable
 	{
 		if (disposing)
 		{
-			// Destroy runs only on explicit disposal. The finalizer takes the separate
-			// FinalizeHandle path.
+			// Explicit disposal runs Destroy. The finalizer takes the FinalizeHandle path, which
+			// calls it.
 			Destroy();
 			return;
 		}

@@ -45,7 +45,8 @@ public sealed partial class TrapezoidalModelHandle : IDisposable
         GC.KeepAlive(this);
     }
     /// <summary>
-    /// The explicit path and the finalizer path release the native data differently.
+    /// The explicit path and the finalizer path both release the native data through
+    /// ReleaseOnDispose.
     /// </summary>
     [HandleProcessCorruptedStateExceptions()]
     protected void Dispose(bool disposing)
