@@ -470,7 +470,7 @@ namespace NativeLayout
         public static void DestroyNative(NativeBlock* block)
         {
             // The block is reinterpreted as NativeBlockStorage for the native destroy call, so
-            // both layouts must keep the same start address and size.
+            // both layouts must keep the same start address.
             NativeMethods.DestroyNativeBlock((NativeBlockStorage*)block);
         }
     };
