@@ -23,9 +23,9 @@ public sealed partial class FeedRateTypeValuesObserver : IDisposable
 	{
 		// pPtr points at a record whose first field is the observer pointer, so the read returns
 		// that field and does not take ownership.
-		var __ret = *(ManagedUI.Interop.FeedRateValueObserverNative**)pPtr;
+		var result = *(ManagedUI.Interop.FeedRateValueObserverNative**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
 	}
 
 	unsafe public void reset()

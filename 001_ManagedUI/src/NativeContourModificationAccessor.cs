@@ -22,17 +22,17 @@ public sealed partial class NativeContourModificationAccessor : IDisposable
 	{
 		// The first field of the record is the model pointer. The accessor returns it and keeps
 		// ownership, so the caller must not free it.
-		var __ret = *(IToolpathLatheLead.IEditableContourModificationType**)pPtr;
+		var result = *(IToolpathLatheLead.IEditableContourModificationType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
 	}
 	[SpecialName]
 	unsafe public IToolpathLatheLead.IEditableContourModificationType* op_MemberSelection()
 	{
 		// Same read as GetModel; this form serves member-selection call sites.
-		var __ret = *(IToolpathLatheLead.IEditableContourModificationType**)pPtr;
+		var result = *(IToolpathLatheLead.IEditableContourModificationType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
 	}
 
 	unsafe public void reset()

@@ -23,9 +23,9 @@ public sealed partial class NativeContourValueObserver : IDisposable
 	{
 		// Reads the observer pointer stored in the record's first field; ownership stays with this
 		// wrapper.
-		var __ret = *(ManagedUI.Interop.ContourValueObserverNative**)pPtr;
+		var result = *(ManagedUI.Interop.ContourValueObserverNative**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
 	}
 
 	unsafe public void reset()
