@@ -23,9 +23,9 @@ public sealed partial class NativeContourValueObserver : IDisposable
 	{
 		// Reads the observer pointer stored in the record's first field; ownership stays with this
 		// wrapper.
-		var __ret = *(ManagedUI.Interop.ContourValueObserverNative**)pPtr;
+		var result = *(ManagedUI.Interop.ContourValueObserverNative**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
 	}
 
 	unsafe public void reset()
@@ -38,7 +38,8 @@ public sealed partial class NativeContourValueObserver : IDisposable
 	{
 		if (disposing)
 		{
-			// An explicit Dispose destroys the pointer; the finalizer path only finalizes it.
+			// An explicit Dispose destroys the pointer; the finalizer path finalizes it, which destroys it
+			// too.
 			DestroyPointer();
 		}
 		else

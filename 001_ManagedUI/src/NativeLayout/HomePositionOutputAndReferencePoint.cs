@@ -40,9 +40,8 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     {
         try
         {
-            // The first eight bytes of the storage are read as the object pointer, so this assumes
-            // a 64-bit process; a 32-bit build would read past the pointer field.
-            return (ManagedUI.Interop.CollectionObserver*)*(long*)this.pPtr;
+            // The first field of the storage is read as the object pointer.
+            return *(ManagedUI.Interop.CollectionObserver**)this.pPtr;
         }
         finally
         {
@@ -57,7 +56,7 @@ public sealed unsafe partial class NativeCollectionObserver : IDisposable
     {
         try
         {
-            return (ManagedUI.Interop.CollectionObserver*)*(long*)this.pPtr;
+            return *(ManagedUI.Interop.CollectionObserver**)this.pPtr;
         }
         finally
         {
@@ -122,9 +121,9 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
     {
         try
         {
-            // Same 64-bit layout rule as the other handles: the first long of the storage is taken
-            // as the home-position interface pointer.
-            return (IToolpathLatheHomePosition*)*(long*)this.pPtr;
+            // Same layout rule as the other handles: the first field of the storage is taken as
+            // the home-position interface pointer.
+            return *(IToolpathLatheHomePosition**)this.pPtr;
         }
         finally
         {
@@ -137,7 +136,7 @@ public sealed unsafe partial class HomePositionNativeHandle : IDisposable
     {
         try
         {
-            return (IToolpathLatheHomePosition*)*(long*)this.pPtr;
+            return *(IToolpathLatheHomePosition**)this.pPtr;
         }
         finally
         {
@@ -242,9 +241,8 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
     {
         try
         {
-            // Reads the output interface pointer from the first long of the storage; it is only
-            // valid in a 64-bit process.
-            return (IToolpathLatheOutput*)*(long*)this.pPtr;
+            // Reads the output interface pointer from the first field of the storage.
+            return *(IToolpathLatheOutput**)this.pPtr;
         }
         finally
         {
@@ -257,7 +255,7 @@ public sealed unsafe partial class LatheOutputNativeHandle : IDisposable
     {
         try
         {
-            return (IToolpathLatheOutput*)*(long*)this.pPtr;
+            return *(IToolpathLatheOutput**)this.pPtr;
         }
         finally
         {
@@ -358,9 +356,9 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
     {
         try
         {
-            // Reads the reference-point interface pointer from the first long of the storage,
-            // under the same 64-bit assumption as the other handles.
-            return (IToolpathLatheReferencePoint*)*(long*)this.pPtr;
+            // Reads the reference-point interface pointer from the first field of the storage,
+            // under the same layout rule as the other handles.
+            return *(IToolpathLatheReferencePoint**)this.pPtr;
         }
         finally
         {
@@ -373,7 +371,7 @@ public sealed unsafe partial class ReferencePointNativeHandle : System.IDisposab
     {
         try
         {
-            return (IToolpathLatheReferencePoint*)*(long*)this.pPtr;
+            return *(IToolpathLatheReferencePoint**)this.pPtr;
         }
         finally
         {
@@ -472,7 +470,7 @@ namespace NativeLayout
         public static void DestroyNative(NativeBlock* block)
         {
             // The block is reinterpreted as NativeBlockStorage for the native destroy call, so
-            // both layouts must keep the same start address and size.
+            // both layouts must keep the same start address.
             NativeMethods.DestroyNativeBlock((NativeBlockStorage*)block);
         }
     };
@@ -498,9 +496,9 @@ namespace ManagedUI.Interop
         /// raising a no-op when there are no subscribers.
         /// </summary>
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            this.m_PropertyChangedHandler?.Invoke(value0, value1);
+            this.m_PropertyChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
@@ -530,9 +528,9 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
-            this.m_ErrorsChangedHandler?.Invoke(value0, value1);
+            this.m_ErrorsChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
@@ -593,9 +591,9 @@ namespace ManagedUI.Interop
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChangedHandler;
         private System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            this.m_PropertyChangedHandler?.Invoke(value0, value1);
+            this.m_PropertyChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
@@ -621,9 +619,9 @@ namespace ManagedUI.Interop
         }
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
         {
-            this.m_ErrorsChangedHandler?.Invoke(value0, value1);
+            this.m_ErrorsChangedHandler?.Invoke(sender, e);
         }
 
         public virtual event System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged
@@ -719,9 +717,9 @@ namespace ManagedUI.Interop
             this.m_spCollectionObserver.reset();
             // Every item is disposed here; the as-cast lets items that are not IDisposable pass
             // through, and a null in the using statement is skipped.
-            foreach (BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel onDisposeIterator in this.ObservableItems)
+            foreach (BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel item in this.ObservableItems)
             {
-                using (onDisposeIterator as IDisposable) { }
+                using (item as IDisposable) { }
             }
             // The flag makes ReleaseNative run at most once even if Release is reached again.
             if (!this.m_IsDisposed)
@@ -751,7 +749,7 @@ namespace ManagedUI.Interop
             {
                 // The base Items list is the ObservableCollection passed to the constructor, so
                 // this cast holds for every instance built through that constructor.
-                return (ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel>)(object)base.Items;
+                return (ObservableCollection<BriraTro.ViewModels.ToolpathLatheFeedsAndSpeedsViewModel.FeedRateUnitValueViewModel>)base.Items;
             }
         }
 
