@@ -54,7 +54,7 @@ internal unsafe partial class Module1
 	internal static void ResetNativeObjectHandle(NativeLayout.NativeObjectRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachObserver(ManagedUI.Interop.NativeObject* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetCategoryHandle(NativeLayout.NativeCategoryRecord* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetModelObserverHandle(NativeLayout.NativeCategoryObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCategoryObserver(NativeLayout.NativeCategoryObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetStandardObserver(NativeLayout.StandardValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachValuesObserver(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetGeometryChain(NativeLayout.NativeChain* record) { NativeMethods.ResetRecord(record); }
@@ -63,7 +63,7 @@ internal unsafe partial class Module1
 	internal static void ResetValueObserver(NativeLayout.ValueObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetToolAngleValuesObserver(NativeLayout.ToolAngleValuesObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void DetachToolAngleValuesObserver(NativeLayout.NativeMemberTarget* observer) { NativeMethods.DetachObserver(observer); }
-	internal static void ToolpathLatheBAxisBasicMotionControlDestroyView(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
+	internal static void DetachMaxInsertDepthTypeValuesObserver(NativeLayout.NativeValuesObserver* observer) { NativeMethods.DetachObserver(observer); }
 	internal static void ResetBAxisManagerPointer(NativeLayout.BAxisManagerSharedPtr* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetCustomManager(NativeLayout.CustomManagerRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetCustomManagerObserver(NativeLayout.CustomManagerObserverRecord* record) { NativeMethods.ResetRecord(record); }

@@ -545,9 +545,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeLayout.NativeValueHandle* ReadIteratorCValue(NativeLayout.Record8_116* _This)
+	internal unsafe static NativeLayout.NativeShapeStyleValue* ReadIteratorCValue(NativeLayout.Record8_116* _This)
 	{
-		return *(NativeLayout.NativeValueHandle**)_This;
+		return *(NativeLayout.NativeShapeStyleValue**)_This;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -562,9 +562,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeLayout.NativeCollectionValue* ReadIteratorDValue(NativeLayout.Record8_110* _This)
+	internal unsafe static NativeLayout.NativeWorkOffsetMethodValue* ReadIteratorDValue(NativeLayout.Record8_110* _This)
 	{
-		return *(NativeLayout.NativeCollectionValue**)_This;
+		return *(NativeLayout.NativeWorkOffsetMethodValue**)_This;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -579,9 +579,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeLayout.NativeValueHandle2* ReadIteratorEValue(NativeLayout.Record8_123* _This)
+	internal unsafe static NativeLayout.NativeTurretIndexPositionValue* ReadIteratorEValue(NativeLayout.Record8_123* _This)
 	{
-		return *(NativeLayout.NativeValueHandle2**)_This;
+		return *(NativeLayout.NativeTurretIndexPositionValue**)_This;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -596,9 +596,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeLayout.NativeCollectionValue2* ReadIteratorFValue(NativeLayout.Record8_122* _This)
+	internal unsafe static NativeLayout.NativeShapeTypeValue* ReadIteratorFValue(NativeLayout.Record8_122* _This)
 	{
-		return *(NativeLayout.NativeCollectionValue2**)_This;
+		return *(NativeLayout.NativeShapeTypeValue**)_This;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -698,9 +698,9 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static NativeLayout.NativeCollectionValue3* ReadIteratorLValue(NativeLayout.Record8_118* _This)
+	internal unsafe static NativeLayout.NativeStartPointValue* ReadIteratorLValue(NativeLayout.Record8_118* _This)
 	{
-		return *(NativeLayout.NativeCollectionValue3**)_This;
+		return *(NativeLayout.NativeStartPointValue**)_This;
 	}
 
 	[SecuritySafeCritical]

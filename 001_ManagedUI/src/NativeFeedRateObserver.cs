@@ -19,8 +19,8 @@ public sealed partial class NativeFeedRateObserver : IDisposable
         pPtr = (NativeFeedRateObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-    private void interop_Finalize() { interop_Dispose(); }
+    private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     /// <summary>
     /// Dereferences the first slot of the record; this is only valid before reset is called.
@@ -51,11 +51,11 @@ public sealed partial class NativeFeedRateObserver : IDisposable
     {
         if (disposing)
         {
-            interop_Dispose();
+            DestroyHandle();
         }
         else
         {
-            interop_Finalize();
+            FinalizeHandle();
         }
     }
 

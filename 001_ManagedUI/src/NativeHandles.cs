@@ -90,7 +90,7 @@ public sealed unsafe partial class OvercutUnitObserverHandle : IDisposable
 
     public void reset()
     {
-        NativeMethods.ResetModelObserverPointer(pPtr);
+        NativeMethods.ResetOvercutUnitObserver(pPtr);
     }
 
     protected void Dispose(bool bDisposing)

@@ -109,7 +109,7 @@ internal static unsafe class NativeMethods
 	internal static void ResetFeedRateValueObserver(NativeLayout.FeedRateTypeValuesObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetContourModificationObserver(NativeLayout.ContourModificationObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetOvercutUnitPointer(NativeLayout.NativeOvercutUnitRecord* record) { ResetRecord(record); }
-	internal static void ResetModelObserverPointer(NativeLayout.OvercutUnitObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetOvercutUnitObserver(NativeLayout.OvercutUnitObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetCollectionObserverPointer(NativeLayout.CollectionObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetParametersPointer(NativeLayout.NativeParametersRecord* record) { ResetRecord(record); }
 	internal static void ResetParametersObserverPointer(NativeLayout.NativeParametersObserverRecord* record) { ResetRecord(record); }
@@ -123,10 +123,10 @@ internal static unsafe class NativeMethods
 	internal static void ResetStartPointObserver(NativeLayout.StartPointObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseValueCollection(ManagedUI.Interop.NativeValueCollection* observer) { DetachObserver(observer); }
 	internal static void ReleaseLatheFeedsModel(NativeLayout.NativeLatheFeedsModel* record) { ResetRecord(record); }
-	internal static void ReleaseModelObserver(NativeLayout.LatheFeedsObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetLatheFeedsObserver(NativeLayout.LatheFeedsObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseFeedRateUnit(NativeLayout.NativeFeedRateUnit* record) { ResetRecord(record); }
 	internal static void ReleaseFeedRateObserver(NativeLayout.FeedRateObserverRecord* record) { ResetRecord(record); }
-	internal static void ReleaseValueCollection(NativeLayout.FeedRateUnitValuesObserverRecord* record) { ResetRecord(record); }
+	internal static void ResetFeedRateUnitValuesObserver(NativeLayout.FeedRateUnitValuesObserverRecord* record) { ResetRecord(record); }
 	internal static void ReleaseSpindleSpeedUnit(NativeLayout.NativeSpindleSpeedUnit* record) { ResetRecord(record); }
 	internal static void ReleaseSpindleSpeedUnitObserver(NativeLayout.SpindleSpeedUnitObserverRecord* record) { ResetRecord(record); }
 	internal static void ResetValuesObserver(void* record) { ResetRecord(record); }

@@ -29,5 +29,5 @@ internal static unsafe class NativeModule
 	internal static void ResetChainModel(NativeLayout.NativeChainModel* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetChainObserver(NativeLayout.ChainModelObserverRecord* record) { NativeMethods.ResetRecord(record); }
 	internal static void ResetCompensationDirection(NativeLayout.NativeCompensationDirection* record) { NativeMethods.ResetRecord(record); }
-	internal static void ResetModelObserver(NativeLayout.CompensationDirectionObserverRecord* record) { NativeMethods.ResetRecord(record); }
+	internal static void ResetCompensationDirectionObserver(NativeLayout.CompensationDirectionObserverRecord* record) { NativeMethods.ResetRecord(record); }
 }

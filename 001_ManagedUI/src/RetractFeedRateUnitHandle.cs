@@ -15,8 +15,8 @@ public sealed partial class RetractFeedRateUnitHandle : IDisposable
         pPtr = (RetractFeedRateUnitRecord*)NativeMethods.NewModelRecord((IObservableModelProxy*)model);
     }
 
-    private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-    private void interop_Finalize() { interop_Dispose(); }
+    private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     /// <summary>
     /// Reads the interface pointer stored at the start of the native record; pPtr must be valid and
@@ -59,11 +59,11 @@ public sealed partial class RetractFeedRateUnitHandle : IDisposable
     {
         if (disposing)
         {
-            interop_Dispose();
+            DestroyHandle();
         }
         else
         {
-            interop_Finalize();
+            FinalizeHandle();
         }
     }
 

@@ -15,8 +15,8 @@ public sealed partial class RetractFeedRateUnitObserver : IDisposable
         pPtr = (RetractFeedRateUnitObserverRecord*)NativeMethods.NewObserverRecord(proxy);
     }
 
-    private unsafe void interop_Dispose() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
-    private void interop_Finalize() { interop_Dispose(); }
+    private unsafe void DestroyHandle() { NativeMethods.DeleteRecord(pPtr); pPtr = null; }
+    private void FinalizeHandle() { DestroyHandle(); }
 
     #region Protected Methods
 
@@ -37,11 +37,11 @@ public sealed partial class RetractFeedRateUnitObserver : IDisposable
     {
         if (disposing)
         {
-            interop_Dispose();
+            DestroyHandle();
         }
         else
         {
-            interop_Finalize();
+            FinalizeHandle();
         }
     }
 

@@ -31,7 +31,7 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeToolSelectionObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeOrientation { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ThreadAllowanceNative { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionValue2 { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeShapeTypeValue { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ToolCheckPositionNative { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSpindleOriginModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct SpindleOriginModelObserverRecord { private long m_Pointer; }
@@ -49,8 +49,8 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct InteropModelNativeRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeToolAngleRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeModelObserverRecord { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue { private int m_Value; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeValueHandle2 { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeWorkOffsetMethodValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeTurretIndexPositionValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeLeadTarget { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeLeadObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeLeadObserverHandleRecord { private long m_Pointer; }
@@ -103,9 +103,9 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeStartPointHandle { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeRetractValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeFeedRateValue { private int m_Value; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeSharedValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativePassMethodValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeStartActionValue { private int m_Value; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue3 { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeStartPointValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ParametricNativeModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ShapeStyleNativeModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct RopeNativeModel { private long m_Pointer; }
@@ -115,7 +115,7 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeChainModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCategoryRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeObservableSource { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValueHandle { private long m_Pointer; }
+	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeShapeStyleValue { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeCollectionRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeObjectRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ChainModelObserverRecord { private long m_Pointer; }
@@ -175,7 +175,7 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CompensationDirectionObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct StandardValuesObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeValuesObserver { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue5 { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCompensationDirectionValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeChain { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct GeometryChainObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeMotionControl { private long m_Pointer; }
@@ -183,8 +183,8 @@ namespace NativeLayout
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeToolAngleControlMethod { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct ToolAngleValuesObserverRecord { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeMemberTarget { private long m_Pointer; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeValueHandle3 { private int m_Value; }
-	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeCollectionValue4 { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeToolAngleControlMethodValue { private int m_Value; }
+	[StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass] public struct NativeMaxInsertDepthTypeValue { private int m_Value; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct NativeSectionModel { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct BAxisManagerSharedPtr { private long m_Pointer; }
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct CustomManagerRecord { private long m_Pointer; }

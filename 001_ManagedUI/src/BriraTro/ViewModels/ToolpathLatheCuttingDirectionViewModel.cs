@@ -268,7 +268,7 @@ public sealed partial class LatheFeedsObserverHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		NativeMethods.ReleaseModelObserver(pPtr);
+		NativeMethods.ResetLatheFeedsObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -828,7 +828,7 @@ public sealed partial class FeedRateUnitValuesObserver : IDisposable
 
 	public unsafe void reset()
 	{
-		NativeMethods.ReleaseValueCollection(pPtr);
+		NativeMethods.ResetFeedRateUnitValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -971,14 +971,14 @@ public abstract class EditableEnumValueBase
   void AddCollectionValue 
   (
     System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, 
-    NativeLayout.NativeCollectionValue2*                                                                                    spValue
+    NativeLayout.NativeShapeTypeValue*                                                                                    spValue
   );
 
   protected abstract unsafe
   void RemoveCollectionValue 
   (
     System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, 
-    NativeLayout.NativeCollectionValue2*                                                                                    spValue
+    NativeLayout.NativeShapeTypeValue*                                                                                    spValue
   );
 
   /// <summary>
@@ -1233,12 +1233,12 @@ public partial class ShapeTypeEnumValue
   /// <summary>
   /// The native value holds the enum's number.
   /// </summary>
-  protected override unsafe void AddCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeCollectionValue2* spValue )
+  protected override unsafe void AddCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeShapeTypeValue* spValue )
   {
     collection.Add ( *(BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType*) spValue );
   }
 
-  protected override unsafe void RemoveCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeCollectionValue2* spValue )
+  protected override unsafe void RemoveCollectionValue ( System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType> collection, NativeLayout.NativeShapeTypeValue* spValue )
   {
     collection.Remove ( *(BriraTro.ViewModels.ToolpathLatheThreadShapeTypeViewModel.ShapeType*) spValue );
   }

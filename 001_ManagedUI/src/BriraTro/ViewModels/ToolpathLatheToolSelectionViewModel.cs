@@ -44,7 +44,7 @@ namespace BriraTro.ViewModels
 
         #region destruction
 
-        private void ___OnDisposing()
+        private void ReleaseModel()
         {
             if (!m_IsDisposed)
             {
@@ -52,9 +52,7 @@ namespace BriraTro.ViewModels
             }
         }
 
-        //This is required because the fast dispose path does not generate a call
-        //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 

@@ -30,7 +30,7 @@ namespace BriraTro.ViewModels
             }
 
             #region destruction
-            private void ___OnDisposing()
+            private void ReleaseModel()
             {
                 if (!m_IsDisposed)
                 {
@@ -38,9 +38,7 @@ namespace BriraTro.ViewModels
                 }
             }
 
-            //This is required because the fast dispose path does not generate a call
-            //to partial void OnDisposed()
-            private void ___OnDisposed()
+            private void OnDisposed()
             {
             }
 
@@ -110,7 +108,7 @@ namespace BriraTro.ViewModels
         }
 
         #region destruction
-        private void ___OnDisposing()
+        private void ReleaseModel()
         {
             if (!m_IsDisposed)
             {
@@ -118,9 +116,7 @@ namespace BriraTro.ViewModels
             }
         }
 
-        //This is required because the fast dispose path does not generate a call
-        //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 

@@ -42,8 +42,6 @@ namespace ManagedUI.Interop
             }
         }
 
-        //This is required because the fast dispose path does not generate a call
-        //to partial void OnDisposed()
         private void OnDisposed()
         {
         }
@@ -63,13 +61,13 @@ namespace ManagedUI.Interop
 
         // The native value holds the enum's number.
         protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
-            NativeLayout.NativeValueHandle2* spValue)
+            NativeLayout.NativeTurretIndexPositionValue* spValue)
         {
             collection.Add(*(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition*)spValue);
         }
 
         protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
-            NativeLayout.NativeValueHandle2* spValue)
+            NativeLayout.NativeTurretIndexPositionValue* spValue)
         {
             collection.Remove(*(ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition*)spValue);
         }

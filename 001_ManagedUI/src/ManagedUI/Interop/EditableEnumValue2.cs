@@ -27,8 +27,8 @@ namespace ManagedUI.Interop
         }
 
         // The native value holds the enum's number.
-        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue) { collection.Add(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
-        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue) { collection.Remove(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeStartPointValue* spValue) { collection.Add(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeStartPointValue* spValue) { collection.Remove(*(ToolpathLatheThreadMultiStartViewModel.StartPoint*)spValue); }
 
         #region AssignValueCommand
         /// <summary>

@@ -19,13 +19,13 @@ namespace ManagedUI.Interop
         /// Derived classes turn each native collection entry into a StartPoint and add it to the
         /// collection.
         /// </summary>
-        protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue);
+        protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeStartPointValue* spValue);
 
         /// <summary>
         /// The counterpart of AddCollectionValue, removing the StartPoint that matches a native
         /// entry.
         /// </summary>
-        protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeCollectionValue3* spValue);
+        protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheThreadMultiStartViewModel.StartPoint> collection, NativeLayout.NativeStartPointValue* spValue);
 
         #region Members
         private bool m_IsDisposed;

@@ -20,8 +20,8 @@ public class EditableEnumViewModel3 : ManagedUI.Interop.EditableValueViewModelBa
     }
 
     // The native value holds the enum's number.
-    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue) { collection.Add(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
-    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue) { collection.Remove(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativePassMethodValue* spValue) { collection.Add(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativePassMethodValue* spValue) { collection.Remove(*(BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod*)spValue); }
 
 #pragma warning disable HAA0401
 #pragma warning disable HAA0603

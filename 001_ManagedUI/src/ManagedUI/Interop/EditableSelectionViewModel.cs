@@ -36,13 +36,13 @@ namespace ManagedUI.Interop
       /// Derived classes turn one native collection entry into a managed value and add it to the
       /// given collection; the pointer is only valid for the duration of the call.
       /// </summary>
-      protected abstract unsafe void AddCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue);
+      protected abstract unsafe void AddCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeWorkOffsetMethodValue* spValue);
 
       /// <summary>
       /// Counterpart of AddCollectionValue, called when the native side reports that an entry has
       /// gone from the collection.
       /// </summary>
-      protected abstract unsafe void RemoveCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue);
+      protected abstract unsafe void RemoveCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeWorkOffsetMethodValue* spValue);
 
       /// <summary>
       /// Disconnects each observer from its native selection before resetting it, so no
@@ -334,12 +334,12 @@ namespace BriraTro.ViewModels
          }
 
          // The native value holds the enum's number.
-         protected override unsafe void AddCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue)
+         protected override unsafe void AddCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeWorkOffsetMethodValue* spValue)
          {
             collection.Add(*(WorkOffsetMethod*)spValue);
          }
 
-         protected override unsafe void RemoveCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeCollectionValue* spValue)
+         protected override unsafe void RemoveCollectionValue(ObservableCollection<WorkOffsetMethod> collection, NativeLayout.NativeWorkOffsetMethodValue* spValue)
          {
             collection.Remove(*(WorkOffsetMethod*)spValue);
          }

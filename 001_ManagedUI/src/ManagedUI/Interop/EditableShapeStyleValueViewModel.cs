@@ -54,9 +54,9 @@ namespace ManagedUI.Interop
         }
         
         // The native value holds the enum's number.
-        protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue) { collection.Add(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
+        protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeShapeStyleValue* spValue) { collection.Add(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
         
-        protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue) { collection.Remove(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
+        protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeShapeStyleValue* spValue) { collection.Remove(*(global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle*)spValue); }
         
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected override void Dispose(bool disposing)

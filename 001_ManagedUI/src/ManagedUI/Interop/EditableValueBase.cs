@@ -72,8 +72,6 @@ namespace ManagedUI.Interop
             }
         }
 
-        //This is required because the fast dispose path does not generate a call
-        //to partial void OnDisposed()
         private void OnDisposed()
         {
         }
@@ -142,10 +140,10 @@ namespace ManagedUI.Interop
         /// collection, either the standard or the recent values.
         /// </summary>
         protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
-            NativeLayout.NativeValueHandle2* spValue);
+            NativeLayout.NativeTurretIndexPositionValue* spValue);
 
         protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> collection,
-            NativeLayout.NativeValueHandle2* spValue);
+            NativeLayout.NativeTurretIndexPositionValue* spValue);
 
         [Category("EditableValue")]
         public ObservableCollection<ToolpathLatheTurretIndexPositionViewModel.TurretIndexPosition> RecentValues

@@ -38,9 +38,9 @@ namespace ManagedUI.Interop
 
 		private readonly global::ValueObserverHandle m_spRecentValuesObserver;
 
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeMaxInsertDepthTypeValue* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeMaxInsertDepthTypeValue* spValue);
 
 		/// <summary>
 		/// Each observer's native view is destroyed before its shared handle is reset, because the
@@ -51,9 +51,9 @@ namespace ManagedUI.Interop
 		{
 			if (m_IsDisposed)
 				return;
-			Module1.ToolpathLatheBAxisBasicMotionControlDestroyView(m_spStandardValuesObserver.op_MemberSelection());
+			Module1.DetachMaxInsertDepthTypeValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			Module1.ToolpathLatheBAxisBasicMotionControlDestroyView(m_spRecentValuesObserver.op_MemberSelection());
+			Module1.DetachMaxInsertDepthTypeValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			if (!m_IsDisposed)
 			{
@@ -265,12 +265,12 @@ namespace ManagedUI.Interop
 		}
 
 		// The native value holds the enum's number.
-		protected override unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue)
+		protected override unsafe void AddCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeMaxInsertDepthTypeValue* spValue)
 		{
 			collection.Add(*(ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType*)spValue);
 		}
 
-		protected override unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeCollectionValue4* spValue)
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType> collection, NativeLayout.NativeMaxInsertDepthTypeValue* spValue)
 		{
 			collection.Remove(*(ToolpathLatheBAxisAdvancedMotionControlViewModel.MaxInsertDepthType*)spValue);
 		}

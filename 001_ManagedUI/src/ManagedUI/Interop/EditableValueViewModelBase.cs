@@ -256,9 +256,9 @@ namespace ManagedUI.Interop
             }
         }
         
-        protected abstract unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue);
+        protected abstract unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeShapeStyleValue* spValue);
         
-        protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeValueHandle* spValue);
+        protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::BriraTro.ViewModels.ToolpathLatheThreadCustomShapeParametricViewModel.ShapeStyle> collection, global::NativeLayout.NativeShapeStyleValue* spValue);
         
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected override void Dispose(bool disposing)

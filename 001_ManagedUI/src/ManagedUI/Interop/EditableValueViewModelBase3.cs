@@ -308,9 +308,9 @@ public abstract class EditableValueViewModelBase3 : ManagedUI.Interop.PassMethod
     /// Adds the value behind the native shared pointer to the given collection; each subclass
     /// decides how it is converted.
     /// </summary>
-    abstract protected unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue);
+    abstract protected unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativePassMethodValue* spValue);
 
-    abstract protected unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativeSharedValue* spValue);
+    abstract protected unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.ToolpathLatheThreadCustomConditionsViewModel.PassMethod> collection, NativeLayout.NativePassMethodValue* spValue);
 
 
     #endregion Methods

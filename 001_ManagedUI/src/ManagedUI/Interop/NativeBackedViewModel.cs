@@ -64,7 +64,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Runs the registered property destroyers once, while the native model is still held.
         /// </summary>
-        private void ___OnDisposing()
+        private void ReleaseModel()
         {
             if (!m_IsDisposed)
             {
@@ -74,9 +74,7 @@ namespace ManagedUI.Interop
             }
         }
 
-        //This is required because the fast dispose path does not generate a call
-        //to partial void OnDisposed()
-        private void ___OnDisposed()
+        private void OnDisposed()
         {
         }
 
@@ -197,7 +195,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    ___OnDisposing();
+                    ReleaseModel();
                 }
                 finally //continue destructor chain
                 {

@@ -77,7 +77,7 @@ public sealed partial class NativeCategoryObserverHandle : global::System.IDispo
     
     public unsafe void reset()
     {
-        global::Module1.ResetModelObserverHandle(pPtr);
+        global::Module1.ResetCategoryObserver(pPtr);
         global::System.GC.KeepAlive(this);
     }
     
@@ -238,7 +238,7 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Runs the registered property destroyers once, while the native model is still held.
         /// </summary>
-        private void __DesignerDispose()
+        private void ReleaseModel()
         {
             if (!(this.m_IsDisposed))
             {
@@ -259,7 +259,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    __DesignerDispose();
+                    ReleaseModel();
                 }
                 finally
                 {

@@ -220,9 +220,9 @@ namespace ManagedUI.Interop
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}
 
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> collection, NativeLayout.NativeCompensationDirectionValue* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisGeometryChainViewModel.CompensationDirection> collection, NativeLayout.NativeCompensationDirectionValue* spValue);
 
 		/// <summary>
 		/// Each observer is first detached from the native value list and then reset; doing it in

@@ -259,7 +259,7 @@ public sealed partial class CompensationDirectionObserver : IDisposable
 
     public unsafe void reset()
     {
-        NativeModule.ResetModelObserver(pPtr);
+        NativeModule.ResetCompensationDirectionObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -183,7 +183,7 @@ namespace ManagedUI.Interop
         {
         }
         
-        private unsafe void __DesignerDispose(
+        private unsafe void ReleaseCollection(
                     )
         {
             if (m_IsDisposed)
@@ -249,7 +249,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    __DesignerDispose();
+                    ReleaseCollection();
                 }
                 finally
                 {

@@ -30,7 +30,7 @@ namespace ManagedUI.Interop
 
         #region IDisposable Members
 
-        private void interop_Dispose()
+        private void MarkDisposed()
         {
             // Sets the flag once; later calls do nothing.
             if (!m_IsDisposed)

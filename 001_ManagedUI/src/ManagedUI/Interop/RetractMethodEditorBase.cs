@@ -52,7 +52,7 @@ namespace ManagedUI.Interop
         /// Each observer hands its current pointer to Module1.DetachRetractMethodValuesObserver before reset clears it, so that
         /// call sees the pointer while it is still held.
         /// </summary>
-        private unsafe void interop_Dispose()
+        private unsafe void ReleaseValueObservers()
         {
             if (m_IsDisposed)
                 return;
@@ -206,7 +206,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    interop_Dispose();
+                    ReleaseValueObservers();
                 }
                 finally
                 {

@@ -34,12 +34,12 @@ public class ToolAngleAssignableValue : ToolAngleEditableValueBase
 	public override BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod Value { get; set; }
 
 	// The native value holds the enum's number.
-	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue)
+	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeToolAngleControlMethodValue* spValue)
 	{
 		collection.Add(*(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod*)spValue);
 	}
 
-	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue)
+	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeToolAngleControlMethodValue* spValue)
 	{
 		collection.Remove(*(BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod*)spValue);
 	}

@@ -174,9 +174,9 @@ public abstract class ToolAngleEditableValueBase : NativeViewModelBase2, IDispos
 	/// Derived classes convert a native value handle into an enum entry and add it to, or remove it
 	/// from, the given list.
 	/// </summary>
-	protected abstract unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue);
+	protected abstract unsafe void AddCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeToolAngleControlMethodValue* spValue);
 
-	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeValueHandle3* spValue);
+	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<BriraTro.ViewModels.Toolpath.BAxis.ToolpathLatheBAxisBasicMotionControlViewModel.ToolAngleControlMethod> collection, NativeToolAngleControlMethodValue* spValue);
 
 	/// <summary>
 	/// Order matters here: the value observers are detached first, then the base releases the

@@ -230,12 +230,12 @@ namespace BriraTro.ViewModels.Toolpath.BAxis
 			}
 
 			// The native value holds the enum's number.
-			protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue)
+			protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCompensationDirectionValue* spValue)
 			{
 				collection.Add(*(CompensationDirection*)spValue);
 			}
 
-			protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCollectionValue5* spValue)
+			protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<CompensationDirection> collection, NativeLayout.NativeCompensationDirectionValue* spValue)
 			{
 				collection.Remove(*(CompensationDirection*)spValue);
 			}
