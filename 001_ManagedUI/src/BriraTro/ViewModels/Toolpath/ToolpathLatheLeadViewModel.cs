@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using ManagedUI.Interop;
+using ZalvoBex.ViewModels;
 
 namespace BriraTro.ViewModels.Toolpath
 {
