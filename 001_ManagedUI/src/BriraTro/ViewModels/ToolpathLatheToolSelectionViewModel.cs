@@ -157,7 +157,7 @@ namespace BriraTro.ViewModels
         }
         #endregion //properties
 
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// Sets the local flag, then always continues into the native-backed base through the
         /// finally block.
@@ -190,6 +190,6 @@ namespace BriraTro.ViewModels
                 }
             }
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
     }
 }

@@ -44,7 +44,7 @@ namespace BriraTro.ViewModels
 
             #endregion //destruction
 
-            #region dfm IDisposable impl
+            #region IDisposable impl
             /// <summary>
             /// Same dispose pattern as the parent classes: set the local flag, then always forward
             /// to the base.
@@ -77,7 +77,7 @@ namespace BriraTro.ViewModels
                     }
                 }
             }
-            #endregion //dfm IDisposable impl
+            #endregion //IDisposable impl
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace BriraTro.ViewModels
             GC.KeepAlive(this);
         }
         #endregion
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// Sets the local flag, then always continues the base dispose chain through the finally
         /// block.
@@ -190,6 +190,6 @@ namespace BriraTro.ViewModels
                 }
             }
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
     }
 }

@@ -99,7 +99,7 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
         #endregion //impl
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// Sets the local flag, then always continues the base dispose chain through the finally
         /// block, even if the flag update throws.
@@ -132,6 +132,6 @@ namespace ManagedUI.Interop
                 }
             }
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
     }
 }

@@ -168,7 +168,7 @@ namespace ManagedUI.Interop
         }
         #endregion //debugger    display
 
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// The disposing path runs the local teardown, then the base chain, then releases the
         /// recent and standard observers. Each step sits in a finally block, so a throw in one step
@@ -221,6 +221,6 @@ namespace ManagedUI.Interop
                 }
             }
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
     }
 }

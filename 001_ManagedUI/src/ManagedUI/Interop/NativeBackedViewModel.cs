@@ -183,7 +183,7 @@ namespace ManagedUI.Interop
         }
         #endregion //impl
 
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// On the disposing path, local teardown runs first, then the observer, then the native
         /// model. Each step is in a finally block so that a failure does not skip the later ones.
@@ -226,7 +226,7 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
 
         public void RaiseErrorsChanged(string propertyName)
         {

@@ -185,7 +185,7 @@ namespace ManagedUI.Interop
         }
         #endregion //impl
 
-        #region dfm IDisposable impl
+        #region IDisposable impl
         /// <summary>
         /// The finalizer path does nothing here. On the disposing path, the observer is released
         /// before the model, and both releases run in finally blocks even if local teardown throws.
@@ -223,7 +223,7 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        #endregion //dfm IDisposable impl
+        #endregion //IDisposable impl
 
         public void RaiseErrorsChanged(string propertyName)
         {

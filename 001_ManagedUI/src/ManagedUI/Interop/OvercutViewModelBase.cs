@@ -18,15 +18,15 @@ public sealed partial class OvercutHandle : IDisposable
 
 	unsafe public IToolpathLatheThreadOvercut* GetPointer()
 	{
-		IToolpathLatheThreadOvercut* _result = *(IToolpathLatheThreadOvercut**)pPtr;
+		IToolpathLatheThreadOvercut* result = *(IToolpathLatheThreadOvercut**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	unsafe public IToolpathLatheThreadOvercut* op_MemberSelection()
 	{
-		IToolpathLatheThreadOvercut* _result = *(IToolpathLatheThreadOvercut**)pPtr;
+		IToolpathLatheThreadOvercut* result = *(IToolpathLatheThreadOvercut**)pPtr;
 		GC.KeepAlive(this);
-		return _result;
+		return result;
 	}
 	/// <summary>
 	/// Frees the native overcut. RawNativeModel reads through this handle, so it must not be used
@@ -187,9 +187,9 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				global::IToolpathLatheThreadOvercut* _result = m_spNativeModel.GetPointer();
+				global::IToolpathLatheThreadOvercut* result = m_spNativeModel.GetPointer();
 				GC.KeepAlive(this);
-				return _result;
+				return result;
 			}
 		}
 
